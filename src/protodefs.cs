@@ -316,6 +316,7 @@ namespace ELVOVIO
 
     };
 
+#if OLDER_TRIP_DEFS // older copies of TRIP_TYPE and TRIP_STATUS; the build uses the fuller ones in InfoProDataGlobalStructs.cs
     #region class TRIP_STATUS
 
     /// <summary>
@@ -361,6 +362,7 @@ namespace ELVOVIO
     };
 
     #endregion 
+#endif
 
     /// <summary>
     /// Pack = 1 with seven shorts gives exactly 14 bytes per sample, with no padding, so it can be
