@@ -5,10 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Management;
 using Microsoft.VisualBasic.FileIO;
-using ELVOVIO.MODBUS;
-using Plot;
+using MODBUS;
 using System.IO.Compression;
-using System.Diagnostics.Eventing.Reader;
 using System.Runtime.InteropServices;
 using System.Configuration.Install;
 

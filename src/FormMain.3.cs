@@ -812,7 +812,7 @@ namespace ELVOVIO
     {
       string folderName = Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-        @"TalteTix\InfoPro");
+        "TalteTix", "InfoPro");
       // CreateDirectory does nothing when the folder already exists.
       Directory.CreateDirectory(folderName);
       return Path.Combine(folderName, prefix + DateTime.Now.ToString("yyyyMMddHHmmss") + extension);

@@ -10,9 +10,7 @@ using System.Resources;
 using System.Linq;
 using System.IO;
 
-using ELVOVIO.Configuration;
-using ELVOVIO.Comm;
-using static CommIntf;
+using static ELVOVIO.CommIntf;
 
 using Microsoft.VisualBasic;
 using MODBUS;
@@ -23,7 +21,7 @@ using System.ComponentModel.Design;
 using System.Drawing.Drawing2D;
 
 namespace ELVOVIO {
-    using static ELVOVIO.Properties.Settings;
+    using static global::ELVOVIO.Properties.Settings;
 
     public partial class FormMain : Form {
         #region Tabs
@@ -97,6 +95,7 @@ namespace ELVOVIO {
 
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.USBD:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.USBD:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.USBD:
                 ConfigurePages(fullTrendPages);
                 return;
 
@@ -108,6 +107,8 @@ namespace ELVOVIO {
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.USB:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NONE:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.USB:
                 // TrendsEnabled is read on every call and cast to bool, so the cast throws if the
                 // setting is not a bool. Over USBD the trend pages are always shown, whatever this
                 // setting says.
@@ -199,13 +200,14 @@ namespace ELVOVIO {
 
         /// <summary>
         /// _viewMenuItems is null until pages are first configured; the loop guard skips it then,
-        /// but ConfigureFileMenu still needs a valid index.
+        /// and ConfigureFileMenu is skipped for index -1 (no page).
         /// </summary>
         private void CheckViewMenuItem(int index) {
             for (int i = 0; _viewMenuItems != null && i < _viewMenuItems.Length; i++)
                 _viewMenuItems[i].Checked = i == index;
 
-            ConfigureFileMenu(index);
+            if (index >= 0)     // -1 while the last page is removed (Mono raises the event then)
+                ConfigureFileMenu(index);
         }
 
 
@@ -270,7 +272,7 @@ namespace ELVOVIO {
 
             // With settingsIntf null the comparison is false and nothing is parsed; the parse
             // result is discarded.
-            if (settingsIntf?.SettingsSource == Settings.DATA_SOURCE.DATA_DEFAULT)
+            if (settingsIntf?.SettingsSource == DATA_SOURCE.DATA_DEFAULT)
                 _ = settingsIntf?.ParseSettings("", _serialNumberTU);
 
             ShowConnectionStatus();

@@ -6,7 +6,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Management;
-using System.Windows.Automation;
 using System.Windows.Forms;
 
 namespace ELVOVIO
@@ -135,6 +134,7 @@ namespace ELVOVIO
                     Bitmap LogoBitmap = new Bitmap(Image.FromFile(openFileDialog1.FileName));
                     string localFolder = "";
                     localFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Contoso Trip Systems", "InfoPro");
+                    Directory.CreateDirectory(localFolder);
                     // The file is copied into the per-user InfoPro folder and overwrites any file
                     // with the same name. Only the bare file name is stored, so the logo is looked
                     // up in that folder.

@@ -1,7 +1,3 @@
-using ELVOVIO.MVP;
-using ELVOVIO.Telemetry;
-using ELVOVIO.UI;
-using InfoPro.MVP;
 using System;
 using System.Drawing.Printing;
 using System.Text;

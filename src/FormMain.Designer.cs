@@ -2,20 +2,6 @@ namespace ELVOVIO
 {
     partial class FormMain
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -130,15 +116,15 @@ namespace ELVOVIO
             this.tabTrends = new System.Windows.Forms.TabPage();
             this.printDialog1 = new System.Windows.Forms.PrintDialog();
             this.printDocument1 = new System.Drawing.Printing.PrintDocument();
-            this.elvovioCtrl = new ELVOVIO.ELVOVIO();
-            this.readingsCtrl = new ELVOVIO.Readings();
-            this.waveformsCtrl = new ELVOVIO.Waveforms();
-            this.tripHistoryCtrl = new ELVOVIO.TripHistory();
-            this.settingsCtrl = new ELVOVIO.Settings();
-            this.tccCtrl = new ELVOVIO.TCC();
-            this.testsCtrl = new ELVOVIO.BreakerTests();
-            this.testsTripUnitCtrl = new ELVOVIO.TripUnitTests();
-            this.trendsCtrl = new ELVOVIO.Trends();
+            this.elvovioCtrl = new global::ELVOVIO.ELVOVIO();
+            this.readingsCtrl = new global::ELVOVIO.Readings();
+            this.waveformsCtrl = new global::ELVOVIO.Waveforms();
+            this.tripHistoryCtrl = new global::ELVOVIO.TripHistory();
+            this.settingsCtrl = new global::ELVOVIO.Settings();
+            this.tccCtrl = new global::ELVOVIO.TCC();
+            this.testsCtrl = new global::ELVOVIO.BreakerTests();
+            this.testsTripUnitCtrl = new global::ELVOVIO.TripUnitTests();
+            this.trendsCtrl = new global::ELVOVIO.Trends();
             this.menuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();

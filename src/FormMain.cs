@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Windows.Automation;
 using System.Windows.Forms;
 using System.Reflection;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
@@ -48,7 +47,7 @@ namespace ELVOVIO
         private const  string COLOR_NAME_EU     = "PhaseColorsEU";
         private const  string COLOR_TAG         = "PhaseColors";
 
-        private (TabPage Tab, EventHandler Callback, EventHandler Click, EventHandler Enter, EventHandler Leave)[] _tabDescriptors;
+        private (TabPage page, EventHandler open, EventHandler save, EventHandler saveAs, EventHandler print)[] _tabDescriptors;
         private ToolStripMenuItem[] _viewMenuItems;
 
         private string _brkName = string.Empty;
@@ -344,8 +343,6 @@ namespace ELVOVIO
 
         private void FormMainLoad(object sender, EventArgs e)
         {
-            var aeMyForm = AutomationElement.FromHandle(this.Handle);
-
             var fSize = FindFont();
 
             // The ratio of the found font size to the designer font drives all scaling. For
@@ -407,7 +404,7 @@ namespace ELVOVIO
                 _logWriter.log($"InfoPro-AC Ver: {version}, Computer: {Environment.MachineName}");
                 _logWriter.log("Args: " + string.Join(", ", args));
                 _logWriter.log($"Screen: {SystemInformation.WorkingArea.Size}, App: {Size}, " +
-                               $"DPI: {DeviceDpi}, Zoom: {ZoomFactor}, Font: {Font.Size}");
+                               $"Zoom: {ZoomFactor}, Font: {Font.Size}");
 
                 // Forces a paint now, so the window is drawn before the connection attempt below
                 // runs on the UI thread.

@@ -883,14 +883,14 @@ namespace ELVOVIO
                 // and a 2501 ms limit. Fractions of a millisecond are cut off. A value above
                 // 65.535 s makes the decimal-to-ushort conversion throw, which lands in
                 // InternalError on every check.
-                ushort timeout = (ushort)((decimal)ELVOVIO.Properties.Settings.Default["ResponseTimeout"] * 1000);
+                ushort timeout = (ushort)((decimal)global::ELVOVIO.Properties.Settings.Default["ResponseTimeout"] * 1000);
                 TimeSpan time = new TimeSpan(0, 0, 0, 0, timeout + 1);
                 foreach (SentMsgElem e in _sentMsgs.ToList())
                 {
                     if (now - e.Time > time)
                     {
                         Array.Resize(ref _completeInputBuffer, 0);
-                        ushort retries = (ushort)ELVOVIO.Properties.Settings.Default["RetriesPerRequest"];
+                        ushort retries = (ushort)global::ELVOVIO.Properties.Settings.Default["RetriesPerRequest"];
                         if (e.Retries < retries)
                         {
                             // The retry re-sends the same object under a new sequence number and
@@ -1345,7 +1345,7 @@ namespace ELVOVIO
             bool stp = true;
             try
             {
-                stp = _presenter.StartUpdates();
+                stp = _presenter.StartUpdates(false, true);
 
                 DateTime now = DateTime.Now;
                 // Waits up to 10 s, polling every 1 ms, for both the send queue and the in-flight
@@ -1588,7 +1588,7 @@ namespace ELVOVIO
                 if (msghdr != null && rsp.NAKSeq == msghdr.Seq)
                 {
                     _sentMsgs.Remove(e);
-                    ushort retries = (ushort)ELVOVIO.Properties.Settings.Default["RetriesPerRequest"];
+                    ushort retries = (ushort)global::ELVOVIO.Properties.Settings.Default["RetriesPerRequest"];
                     if (rsp.Error == MsgErrorList.ERR_INT_STATE && e.Retries < retries)
                     {
                         Thread.Sleep(200);

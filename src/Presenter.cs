@@ -8,9 +8,8 @@ using static ELVOVIO.ServiceInfo;
 using static ELVOVIO.Waveforms;
 using static ELVOVIO.Trends;
 using static ELVOVIO.FormModbusTest;
-using static ELVOVIO.MODBUS;
+using MODBUS;
 using System.Windows.Forms;
-using static ELVOVIO.IfThet;
 using static ELVOVIO.ELVOVIO;
 
 namespace ELVOVIO
