@@ -200,14 +200,13 @@ namespace ELVOVIO {
 
         /// <summary>
         /// _viewMenuItems is null until pages are first configured; the loop guard skips it then,
-        /// and ConfigureFileMenu is skipped for index -1 (no page).
+        /// but ConfigureFileMenu still needs a valid index.
         /// </summary>
         private void CheckViewMenuItem(int index) {
             for (int i = 0; _viewMenuItems != null && i < _viewMenuItems.Length; i++)
                 _viewMenuItems[i].Checked = i == index;
 
-            if (index >= 0)     // -1 while the last page is removed (Mono raises the event then)
-                ConfigureFileMenu(index);
+            ConfigureFileMenu(index);
         }
 
 

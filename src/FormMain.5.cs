@@ -904,6 +904,7 @@ namespace ELVOVIO
 
         private void TabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (tabControl.SelectedIndex < 0) return;   // no page: Mono raises this while the last page is removed
             CheckViewMenuItem(tabControl.SelectedIndex);
             ShowConnectionStatus();
         }
