@@ -25,7 +25,15 @@ namespace ELVOVIO
             USB,
             NET,
             USB_MODBUS,
-            NET_MODBUS
+            NET_MODBUS,
+            USBD,
+            USB24,
+            Modbus,
+            RS232,
+            // Names other parts of the program use for the unconnected state.
+            OFF = NONE,
+            DISCONN = NONE,
+            TEST_DAT = NONE
         };
 
         public delegate void DataInputCallback(ref byte[] data);

@@ -645,8 +645,60 @@ namespace ELVOVIO
       }
     }
 
+    /// <summary>
+    /// Reads back what SaveTripHistory writes: the counters, and the last trip when any trip is
+    /// counted.
+    /// </summary>
     public void ParseTripHist(string fileName, StreamReader file)
     {
+      _logWriter.log ($"Parse Trip Hist From File \"{fileName}\"");
+      string line = string.Empty;
+      while (line != SaveTags.PrivateTripHist && !file.EndOfStream)
+      {
+        line = file.ReadLine ();
+      }
+      if (line != SaveTags.PrivateTripHist) throw new Exception ("Invalid Trip History File");
+
+      // Breaker, SerialNumberTU, SaveTime and TotalTrips, then one line per counted type, up to
+      // the blank line.
+      TripHist tripHist = new TripHist { Version = Settings.VERSION_L_L_VOLTAGE };
+      line = file.ReadLine ();
+      while (!string.IsNullOrEmpty (line))
+      {
+        int eq = line.IndexOf ('=');
+        if (eq > 0 && Enum.TryParse (line.Substring (0, eq), out TRIP_TYPE type))
+        {
+          tripHist.Totals.Trips[(int)type] = Convert.ToUInt16 (line.Substring (eq + 1));
+        }
+        line = file.ReadLine ();
+      }
+
+      string lastTrip = "[" + CommonStrings.MANUFACTURER + " trip_#last]";
+      while (line != lastTrip && !file.EndOfStream)
+      {
+        line = file.ReadLine ();
+      }
+      if (line == lastTrip)
+      {
+        // The lines in the order SaveTripEvent writes them.
+        Func<string, string> value = key => Support.GetAfterString (file.ReadLine (), key + "=");
+        tripHist.NumBufs = 1;
+        tripHist.TripBuf[0].TripType = Enum.TryParse (value ("TripType"), out TRIP_TYPE type) ? (byte)type : (byte)0;
+        tripHist.TripBuf[0].CTRating = Convert.ToUInt16 (value ("CT"));
+        tripHist.TripBuf[0].Vab = Convert.ToUInt32 (value ("PhaseABVoltage"));
+        tripHist.TripBuf[0].Vbc = Convert.ToUInt32 (value ("PhaseBCVoltage"));
+        tripHist.TripBuf[0].Vca = Convert.ToUInt32 (value ("PhaseCAVoltage"));
+        tripHist.TripBuf[0].Ia = Convert.ToUInt32 (value ("PhaseACurrent"));
+        tripHist.TripBuf[0].Ib = Convert.ToUInt32 (value ("PhaseBCurrent"));
+        tripHist.TripBuf[0].Ic = Convert.ToUInt32 (value ("PhaseCCurrent"));
+        tripHist.TripBuf[0].Ig = Convert.ToUInt32 (value ("GroundFaultCurrent"));
+        tripHist.TripBuf[0].In = Convert.ToUInt32 (value ("Unbalanced"));
+      }
+
+      _tripHistory = tripHist;
+      TripHistorySource = DATA_SOURCE.DATA_FILE;
+      DisplayTripHistory (fileName);
+      _logWriter.log ("Parse Trip Hist End");
     }
 
     public string SaveTripHistory(Stream st, byte freq, string brkName, string snTU, string snLD, string revTU, string revLD)
@@ -906,25 +958,112 @@ namespace ELVOVIO
     {
     }
 
+    /// <summary>
+    /// Reads back what SaveSettings writes. An empty name reads nothing and keeps the settings
+    /// shown. The result is false when the file fails to load.
+    /// </summary>
     public bool ParseSettings (string settingsFile, string snTU)
     {
-      return false;
+      bool res = false;
+      if (settingsFile.Length == 0)
+      {
+        return res;
+      }
+      try
+      {
+        _logWriter.log ($"Parse Settings From File \"{settingsFile}\"");
+        XDocument file = XDocument.Load (settingsFile, LoadOptions.None);
+        XElement root = file.Element ("TripUnit");
+        if (root == null) throw new Exception ("Invalid Settings File (Root)");
+        if (root.Element ("UnitType")?.Value != Settings.GetUnitName (MODBUS.UNIT_TYPE.ELVOVIO)) throw new Exception ("Invalid Settings File (Unit Type)");
+        XElement sysSettings = root.Element ("SystemSettings");
+        if (sysSettings == null) throw new Exception ("Invalid Settings File (System Settings)");
+        XElement settings = root.Element ("Settings");
+        if (settings == null) throw new Exception ("Invalid Settings File (Device Settings)");
+        XElement modbusSettings = root.Element ("ModbusSettings");
+        if (modbusSettings == null) throw new Exception ("Invalid Settings File (Modbus Settings)");
+        Settings.CheckHash (file, "TripUnit");
+
+        _serialNumberTU = root.Element ("SerialNumber")?.Value ?? "";
+        SettingsSource = DATA_SOURCE.DATA_FILE;
+        // The groups are enabled first: DisplaySysSettings shows the CT rating only in an enabled
+        // group.
+        EnableSettingsGrps (true);
+        DispSettings.SysSettings = InSettings.SysSettings = LoadSysSettings (sysSettings, FrmRev, ShowError);
+        DisplaySysSettings (settingsFile);
+        InSettings.DevSettings = LoadDevSettings (settings, FrmRev, ShowError);
+        DisplaySettings (settingsFile, InSettings.DevSettings);
+        _modbusConfig = LoadModbusSettings (modbusSettings, FrmRev, ShowError);
+
+        IndicateSettingsChanged (true);
+        _logWriter.log ("Parse Settings End");
+        res = true;
+      }
+      catch (Exception ex)
+      {
+        ShowError (ex);
+      }
+      return res;
     }
 
+    /// <summary>
+    /// The file holds only the CT rating; the rest are the fixed values SetSystemSettings uses.
+    /// </summary>
     public static SystemSettings LoadSysSettings(XElement sysSettings, SwVer rev, Settings.ShowMsgDeleg func)
     {
-      return new SystemSettings();
+      return new SystemSettings
+      {
+        CTRating = (ushort)Settings.GetElementValue (sysSettings, "CTRating", func),
+        CTSecondary = 100,
+        CTNeutralSec = 100,
+        Frequency = 60
+      };
     }
 
 
     public static DeviceSettings LoadDevSettings(XElement devSettings, SwVer rev, Settings.ShowMsgDeleg func)
     {
-      return new DeviceSettings();
+      // The element names SaveDevSettings writes: GFType, GFQTType and the NOL* fields are read
+      // from the SetTags1 names.
+      return new DeviceSettings
+      {
+        LTEnabled = (byte)Settings.GetElementValue (devSettings, "LTEnabled", func),
+        LTPickup = Settings.GetElementValue (devSettings, "LTPickup", func),
+        LTDelay = (ushort)Settings.GetElementValue (devSettings, "LTDelay", func),
+        LTThermMem = (byte)Settings.GetElementValue (devSettings, "LTThermMem", func),
+        STEnabled = (byte)Settings.GetElementValue (devSettings, "STEnabled", func),
+        STPickup = Settings.GetElementValue (devSettings, "STPickup", func),
+        STDelay = (ushort)Settings.GetElementValue (devSettings, "STDelay", func),
+        STI2T = (byte)Settings.GetElementValue (devSettings, "STI2T", func),
+        GFType = (byte)Settings.GetElementValue (devSettings, SetTags1.GFEnabled, func),
+        GFPickup = Settings.GetElementValue (devSettings, "GFPickup", func),
+        GFDelay = (ushort)Settings.GetElementValue (devSettings, "GFDelay", func),
+        GFI2T = (byte)Settings.GetElementValue (devSettings, "GFI2T", func),
+        GFQTType = (byte)Settings.GetElementValue (devSettings, SetTags1.GFQTEnabled, func),
+        GFQTPickup = Settings.GetElementValue (devSettings, "GFQTPickup", func),
+        InstantEnabled = (byte)Settings.GetElementValue (devSettings, "InstantEnabled", func),
+        InstantPickup = Settings.GetElementValue (devSettings, "InstantPickup", func),
+        QTInstPickup = Settings.GetElementValue (devSettings, "QTInstPickup", func),
+        NOLEnabled = (byte)Settings.GetElementValue (devSettings, SetTags1.UBEnabled, func),
+        NOLPickup = Settings.GetElementValue (devSettings, "UBPickup", func),
+        NOLDelay = (ushort)Settings.GetElementValue (devSettings, "UBDelay", func)
+      };
     }
 
+    /// <summary>
+    /// Address and reply delay come from the file; the rest are the fixed values
+    /// ProcessUnitSettings uses.
+    /// </summary>
     public static RS485Configuration LoadModbusSettings (XElement modbusSettings, SwVer rev, Settings.ShowMsgDeleg func)
     {
-      return new RS485Configuration();
+      return new RS485Configuration
+      {
+        Enabled = 1,
+        RS485BaudRate = 0,
+        RS485Parity = 0,
+        RS485Addr = (byte)Settings.GetElementValue (modbusSettings, "RS485Addr", func),
+        ReplyDelay = (byte)Settings.GetElementValue (modbusSettings, "ModbusReplyDelay", func)
+      };
     }
 
     public XDocument SaveSettings(Stream st, string brkr, string revTU, string revLD, string snTU, string snLD)

@@ -514,8 +514,12 @@ namespace ELVOVIO
                     ShowText("Configuring unit ...");
                     // 600000 ms is a 10-minute watchdog, restarted for each device; if it fires,
                     // timer1_Tick shows the error.
-                    timer1.Interval = 600000;  //copy/CRC-CCITT needs more time
-                    timer1.Enabled = true;
+                    // Started on the UI thread, where the timer can tick; this loop runs on the worker.
+                    WinFormsSupport.InvokeIfRequired(this, (c) =>
+                    {
+                        timer1.Interval = 600000;  //copy/CRC-CCITT needs more time
+                        timer1.Enabled = true;
+                    });
                     if (_dwnldOnly && dest != _connectionPoint)
                     {
                         ClearApplication(dest);

@@ -105,6 +105,21 @@ namespace ELVOVIO
         }
 
         /// <summary>
+        /// Serial (RS-485) only, for FormRS485: the TCP choice and group are hidden. Modbus cannot
+        /// be disabled over the Modbus link itself, and baud rate and parity are settable only
+        /// from FULL_MODBUS_SUPPORT firmware on.
+        /// </summary>
+        protected void ShowSerialOnly(bool modbusLink, bool fullModbusSupport)
+        {
+            radBtnTCP.Visible = grpBoxTCP.Visible = false;
+            radBtnDisabled.Location = radBtnTCP.Location;
+            radBtnDisabled.Enabled = !modbusLink;
+            cmbBoxBaudRate.Enabled = cmbBoxParity.Enabled = fullModbusSupport;
+            buttonOK.Top = buttonCancel.Top = grpBoxTCP.Top;
+            ClientSize = new System.Drawing.Size(ClientSize.Width, buttonOK.Bottom + 12);
+        }
+
+        /// <summary>
         /// Shared by all three radios; only the chosen link's group stays editable.
         /// </summary>
         private void radBtn_CheckedChanged(object sender, EventArgs e)
@@ -131,7 +146,6 @@ namespace ELVOVIO
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormModbus));
             this.radBtnSerial = new System.Windows.Forms.RadioButton();
             this.radBtnTCP = new System.Windows.Forms.RadioButton();
             this.radBtnDisabled = new System.Windows.Forms.RadioButton();
@@ -148,11 +162,11 @@ namespace ELVOVIO
             this.lblAddress = new System.Windows.Forms.Label();
             this.grpBoxTCP = new System.Windows.Forms.GroupBox();
             this.labelGateway = new System.Windows.Forms.Label();
-            this.ipBoxGateway = new ELVOVIO.IPBox();
-            this.ipBoxMask = new ELVOVIO.IPBox();
+            this.ipBoxGateway = new IPBox();
+            this.ipBoxMask = new IPBox();
             this.labelMask = new System.Windows.Forms.Label();
             this.labelEnterIP = new System.Windows.Forms.Label();
-            this.ipBoxIP = new ELVOVIO.IPBox();
+            this.ipBoxIP = new IPBox();
             this.grpBoxSerial.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDnDelay)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numUpDnAddr)).BeginInit();
@@ -201,7 +215,7 @@ namespace ELVOVIO
             this.buttonCancel.Location = new System.Drawing.Point(218, 378);
             this.buttonCancel.Margin = new System.Windows.Forms.Padding(2);
             this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(56, 19);
+            this.buttonCancel.Size = new System.Drawing.Size(56, 23);
             this.buttonCancel.TabIndex = 4;
             this.buttonCancel.Text = "Cancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
@@ -212,7 +226,7 @@ namespace ELVOVIO
             this.buttonOK.Location = new System.Drawing.Point(12, 379);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(2);
             this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Size = new System.Drawing.Size(56, 19);
+            this.buttonOK.Size = new System.Drawing.Size(56, 23);
             this.buttonOK.TabIndex = 3;
             this.buttonOK.Text = "OK";
             this.buttonOK.UseVisualStyleBackColor = true;
@@ -425,7 +439,6 @@ namespace ELVOVIO
             this.Controls.Add(this.radBtnTCP);
             this.Controls.Add(this.radBtnSerial);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormModbus";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "MODBUS";

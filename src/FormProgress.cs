@@ -16,6 +16,8 @@ namespace ELVOVIO
         public FormProgress()
         {
             this.InitializeComponent();
+            // Shown modeless, so the Cancel button's DialogResult alone would not close it.
+            this.ButtonCancel.Click += (s, e) => this.Hide();
         }
 
         public FormProgress(string msg) : this()
@@ -27,11 +29,15 @@ namespace ELVOVIO
         private void FormProgress_Load(object sender, EventArgs e)
         {
             // Añado evaluación del zoom para tamaño de fuente en el formulario
-            Font = new Font(Font.FontFamily, Font.Size * frmGUIAPP.GetZoomFactor());
+            Font = new Font(Font.FontFamily, Font.Size * FormMain.ZoomFactor);
         }
 
-        public void SetMsgText(string msg)
+        /// <summary>
+        /// A locked window cannot be dismissed: its Cancel button is disabled.
+        /// </summary>
+        public void SetMsgText(string msg, bool locked)
         {
+            this.ButtonCancel.Enabled = !locked;
             this.Message.Text = msg;
             this.CenterToParent();
             this.Show();

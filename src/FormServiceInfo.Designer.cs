@@ -46,7 +46,7 @@ namespace ELVOVIO
             this.BtnOK.Location = new System.Drawing.Point(12, 114);
             this.BtnOK.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.BtnOK.Name = "BtnOK";
-            this.BtnOK.Size = new System.Drawing.Size(56, 19);
+            this.BtnOK.Size = new System.Drawing.Size(56, 23);
             this.BtnOK.TabIndex = 8;
             this.BtnOK.Text = "OK";
             this.BtnOK.UseVisualStyleBackColor = true;
@@ -57,7 +57,7 @@ namespace ELVOVIO
             this.BtnCancel.Location = new System.Drawing.Point(259, 114);
             this.BtnCancel.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.BtnCancel.Name = "BtnCancel";
-            this.BtnCancel.Size = new System.Drawing.Size(56, 19);
+            this.BtnCancel.Size = new System.Drawing.Size(56, 23);
             this.BtnCancel.TabIndex = 9;
             this.BtnCancel.Text = "Cancel";
             this.BtnCancel.UseVisualStyleBackColor = true;

@@ -200,7 +200,7 @@ class ListPrinter
             {
                 TextGridCell textCell = grid.Cells[i][j];
                 Rectangle rct = new Rectangle(Convert.ToInt32(x + textCell.Location.X * scaling), Convert.ToInt32(y), Convert.ToInt32(textCell.Width * scaling), Convert.ToInt32(height + 2 * margin));
-                if (textCell.Visible && textCell.WidthType != TextGridCell.CellWidthType.Hidden)
+                if (textCell.Visible && textCell.WidthType != TextGridCell.WIDTH_TYPE.NONE)
                 {
                     g.DrawRectangle(blackPen, rct);
                     if (!textCell.Enabled)

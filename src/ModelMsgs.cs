@@ -2232,7 +2232,7 @@ namespace ELVOVIO
             try
             {
                 SampleSet[] data = new SampleSet[Waveforms.SAMPLES_ARRAY_SIZE];
-                for (int i = 0; i < Waveforms.SAMPLES_ARRAY_SIZE; i++)
+                for (int i = 0; i < rsp.Waveform.Samples.Length; i++)
                 {
                     data[i] = (SampleSet)Support.CopyObjects(rsp.Waveform.Samples[i], data[i]);
                 }

@@ -1,6 +1,6 @@
 using System;
 using static ELVOVIO.Model;
-using static ELVOVIO.Utils;
+using static ELVOVIO.WinFormsSupport;
 using static ELVOVIO.CommIntf;
 using static ELVOVIO.TripData;
 using static ELVOVIO.ElvoVioMsg;

@@ -105,6 +105,13 @@ public static class Printer
         e.Graphics.DrawString(text2, font, Brushes.Black, x2, y);
     }
 
+    public static void PrintLine(PrintPageEventArgs e, Font font, String text1, float x1, String text2, float x2,
+                                 String text3, float x3, String text4, float x4, float y)
+    {
+        PrintLine(e, font, text1, x1, text2, x2, y);
+        PrintLine(e, font, text3, x3, text4, x4, y);
+    }
+
     /// <summary>
     /// The caller's brush keeps the new colour after this call.
     /// </summary>

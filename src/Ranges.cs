@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using HelperNS;
 
 namespace ELVOVIO
 {
-    using static MODBUS;
+    using MODBUS;
 
     /// <summary>
     /// Limits, steps and choice lists for each protection setting, picked by unit type
@@ -254,6 +253,19 @@ namespace ELVOVIO
             GF_TYPE_RSDL,
             GF_TYPE_RET,
             NUM_TYPES,
+            /// <summary>
+            /// Position of "Return" in the GF type box, which lists no "OFF".
+            /// </summary>
+            GF_SOURCE_PCT = 1,
+        }
+
+        /// <summary>
+        /// Positions in the quick-trip GF type box when it offers both types: OFF, Residual, Return.
+        /// </summary>
+        public enum QT_GF_TYPE {
+            GF_QT_OFF = 0,
+            GF_QT_RSDL,
+            GF_QT_PRO2,
         }
 
         public static string[] GF_MODE_NAME = new string[] {
@@ -279,9 +291,20 @@ namespace ELVOVIO
         };
 
         /// <summary>
+        /// Programmable relay operation codes as the trip unit stores them. Settings relies on 0 for
+        /// the alarm relay and 1 for zone blocking.
+        /// </summary>
+        public enum SETTING_STATES {
+            ALARMS_RELEY = 0,
+            Z_BLOCK = 1,
+            DISABLED = 2,
+            FORCE_CL = 3,
+        }
+
+        /// <summary>
         /// Each entry pairs display text with the SETTING_STATES code for that choice.
         /// </summary>
-        public static ( string, int )[]
+        public static ( string name, int index )[]
             PROG_RELEY_STATE_II = new ( string, int )[] {
                 ( "OFF", (int)SETTING_STATES.DISABLED ),
                 ( "Alarms", (int)SETTING_STATES.ALARMS_RELEY ),
@@ -305,6 +328,20 @@ namespace ELVOVIO
             "Alarm",
             "Trip",
         };
+
+        /// <summary>
+        /// Values are indices into RP_MODE_NAME and UB_MODE_NAME.
+        /// </summary>
+        public enum REVERSEPOWER_TYPE {
+            RP_MODE_OFF = 0,
+            RP_MODE_ALARM,
+            RP_MODE_TRIP,
+        }
+        public enum UNBALANCE_TYPE {
+            UB_MODE_OFF = 0,
+            UB_MODE_ALARM,
+            UB_MODE_TRIP,
+        }
 
         public static void PopulateCT(NumericUpDown updn, ushort ct, bool enabled, SwVer ver, bool breakerl = false )
         {
@@ -1057,7 +1094,7 @@ namespace ELVOVIO
         {
         }
 
-        public static ( string, int )[] PROG_RELEY_STATE = PROG_RELEY_STATE_II;
+        public static ( string name, int index )[] PROG_RELEY_STATE = PROG_RELEY_STATE_II;
 
         public static void PopulateProgReley(ComboBox cb)
         {

@@ -428,7 +428,7 @@ namespace ELVOVIO
 			m.KVA = (int)(readings2.KVA * multiplier);
 			m.PF = (short)readings2.PF;
 			// The high word is shifted 16 bits and the low word added before scaling by 1000.
-			m.WHr = ((readings2.KWHrL0 << 16) + readings2.KWHrL1) * 1000L;
+			m.WHr = (uint)((readings2.KWHrL0 << 16) + readings2.KWHrL1) * 1000L;
 			m.VAHr = (uint)((readings2.KVAHr0 << 16) + readings2.KVAHr1) * 1000L;
 			m.NSOV = readings2.NSOV;
 	

@@ -1,7 +1,5 @@
-using CommIntf;
-using Configuration;
+using static ELVOVIO.CommIntf;
 using MODBUS;
-using SystemInstance;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -29,9 +27,9 @@ namespace ELVOVIO
                 }
             }
             grpVoltages.Enabled = enable;
-            // Phase rotation needs REL_2 or later, plus either an RS232 connection or the backfed
-            // VDM personality bit.
-            grpPhases.Enabled = enable && (rev >= REL_2_VERSION && (_connection == CONNECTION.RS232 || _personality.BackfedVDM != 0));
+            // Phase rotation needs REL_2 or later, plus either a direct USB serial connection or the
+            // backfed VDM personality bit.
+            grpPhases.Enabled = enable && (rev >= REL_2_VERSION && (_connection == CONNECTION.USB || _personality.BackfedVDM != 0));
             // Phase loss controls are hidden, not just disabled, before REL_2.
             grpPhases.Visible = ckBxPhaseLoss.Visible = ckBxPhaseLoss1.Visible = ckBxPhaseLoss2.Visible = rev >= REL_2_VERSION; 
             grpPowerDir.Enabled = enable;
@@ -69,8 +67,8 @@ namespace ELVOVIO
             if (rev < FULL_MODBUS_SUPPORT)
             {
                 // Older firmware caps the baud index at 1 and keeps the reply delay at least 2.
-                ModbusConfig.RS485BaudRate = (byte)Math.Min(ModbusConfig.RS485BaudRate, 1);
-                ModbusConfig.ReplyDelay = (byte)Math.Max(ModbusConfig.ReplyDelay, 2);
+                ModbusConfig.RS485BaudRate = (byte)Math.Min(ModbusConfig.RS485BaudRate, (byte)1);
+                ModbusConfig.ReplyDelay = (byte)Math.Max(ModbusConfig.ReplyDelay, (byte)2);
             }
         }
 

@@ -127,7 +127,7 @@ namespace ELVOVIO
 
         public bool OpenSysSet(CommIntf.CONNECTION connection, MODBUS.UNIT_TYPE unit)
         {
-            using (var pop = new FormSysSet(DispSettings.SysSettings, unit, SettingsAvailable, connection != CommIntf.CONNECTION.TEST_DAT, FrmRev))
+            using (var pop = new FormSysSet(DispSettings.SysSettings, unit, SettingsAvailable, connection != CommIntf.CONNECTION.NONE, FrmRev))
             {
                 if (pop.ShowDialog() == DialogResult.OK)
                 {
@@ -138,10 +138,10 @@ namespace ELVOVIO
                     if (!DispSettings.SysSettings.Equals(newSettings) || FrmRev != pop.FrmRev || !SettingsAvailable)
                     {
                         DispSettings.SysSettings = newSettings;
-                        // With test data the revision chosen in the dialog drives which groups are
-                        // shown. With a live unit its own FrmRev is kept.
-                        EnableSettingsGrps(true, unit, connection != CommIntf.CONNECTION.TEST_DAT ? FrmRev : pop.FrmRev);
-                        UpdateStatus(connection, connection != CommIntf.CONNECTION.TEST_DAT ? FrmRev : pop.FrmRev);
+                        // Offline the revision chosen in the dialog drives which groups are shown.
+                        // With a live unit its own FrmRev is kept.
+                        EnableSettingsGrps(true, unit, connection != CommIntf.CONNECTION.NONE ? FrmRev : pop.FrmRev);
+                        UpdateStatus(connection, connection != CommIntf.CONNECTION.NONE ? FrmRev : pop.FrmRev);
                         // Groups are enabled before DisplaySysSettings, which fills the system
                         // fields only while grpSysSet is enabled.
                         ConfigureRelays();

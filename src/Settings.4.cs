@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.IO;
-using static ELVOVIO.MODBUS;
+using MODBUS;
 using static ELVOVIO.Ranges;
 using System.Security.Cryptography;
 
@@ -235,7 +235,7 @@ namespace ELVOVIO
                     }
                     // While connected, a file for another unit type is refused. Offline, the tool
                     // switches to the file's unit type instead.
-                    if (_connection != ConnectionType.Offline && unitType != FormMain.UnitType)
+                    if (_connection != CommIntf.CONNECTION.NONE && unitType != FormMain.UnitType)
                     {
                         MessageBox.Show(String.Format(SETTINGS_TU, GetUnitName(unitType), GetUnitName(FormMain.UnitType)), "InfoPro-AC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return res;
@@ -270,7 +270,7 @@ namespace ELVOVIO
                         // version is adopted and the status display updated.
                         if (FrmRev != null && version.Major != FrmRev.Major)
                         {
-                            if (_connection != ConnectionType.Offline)
+                            if (_connection != CommIntf.CONNECTION.NONE)
                             {
                                 MessageBox.Show(String.Format(SETTINGS_VERSION, version, FrmRev), "InfoPro-AC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return res;

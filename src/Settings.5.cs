@@ -149,10 +149,18 @@ namespace ELVOVIO
         public static void SaveNetworkSettings(XDocument doc, NetworkConfig network, SwVer rev )
         {
         }
+        /// <summary>
+        /// The hash covers the document text with Windows line ends, as .NET writes it on Windows,
+        /// so a file hashes alike on every platform.
+        /// </summary>
+        private static string HashText(XDocument doc)
+        {
+            return doc.ToString().Replace("\r\n", "\n").Replace("\n", "\r\n");
+        }
         public static void AddHash(XDocument doc, string unit)
         {
             // compute hash
-            byte[] docBytes = Encoding.UTF8.GetBytes(doc.ToString());
+            byte[] docBytes = Encoding.UTF8.GetBytes(HashText(doc));
             SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
             byte[] hash = sha1.ComputeHash(docBytes);
             // save hash
@@ -165,7 +173,7 @@ namespace ELVOVIO
             if (hashElem == null) { throw new Exception("Invalid File (Missing Element)"); }
             string savedHash = hashElem.Value;
             hashElem.Value = "";
-            byte[] docBytes = Encoding.UTF8.GetBytes(doc.ToString());
+            byte[] docBytes = Encoding.UTF8.GetBytes(HashText(doc));
             SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
             byte[] hash = sha1.ComputeHash(docBytes);
             if( savedHash != Convert.ToBase64String(hash)) { throw new Exception("The File Has Been Altered!"); }

@@ -87,7 +87,8 @@ namespace ELVOVIO
 
                     Printer.PrintLine(e, printFont, "Breaker Aux. Contact Type:", leftMargin, Ranges.BKR_POS_CNT_TYPE[sysSettings.BkrPosCntType], valueCol, topMargin += lineHeight);
 
-                    Printer.PrintLine(e, printFont, "Power Flow Direction:", leftMargin, Ranges.POWER_DIRECTION[sysSettings.PowerDirection], valueCol, topMargin += lineHeight);
+                    // As on screen, only the lowest bit of PowerDirection selects the text.
+                    Printer.PrintLine(e, printFont, "Power Flow Direction:", leftMargin, Ranges.POWER_DIRECTION[sysSettings.PowerDirection & 0x0001], valueCol, topMargin += lineHeight);
                     if (FrmRev >= REL_4_VERSION)
                     {
                         string[] CTpolarity = FrmRev >= REL_4_1_VERSION ? Ranges.RANGE_CT_POLARITY_4_1 : Ranges.RANGE_CT_POLARITY_4_0;
@@ -298,7 +299,7 @@ namespace ELVOVIO
                     set.SysSettings = sysSettings;
                     set.DevSettings = settings;
 
-                    List<AlarmDescriptor> alarmDescriptors = GetAlarmDescriptors(set);
+                    AlarmDescriptor[] alarmDescriptors = GetAlarmDescriptors(set);
 
                     foreach (AlarmDescriptor descriptor in alarmDescriptors)
                     {
@@ -314,8 +315,8 @@ namespace ELVOVIO
                                 descriptor.Print + ":",
                                 leftMargin, EnDis(userAlarms, (uint)descriptor.RelayBit),
                                 colRelay2, bRelay2 ? EnDis(relay2Alarms, (uint)descriptor.RelayBit) : "",
+                                col3, valSys,
                                 ALMcol,
-                                valSys,
                                 topMargin += lineHeight);
                             }
                             else
@@ -329,8 +330,8 @@ namespace ELVOVIO
                                     descriptor.Print + ":",
                                     leftMargin, ((userAlarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false),
                                     colRelay2, bRelay2 ? (((relay2Alarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false)) : "",
+                                    col3, (descriptor.SystemAlarm) ? valCurrentAlarm : EnDis(false),
                                     ALMcol,
-                                    (descriptor.SystemAlarm) ? valCurrentAlarm : EnDis(false),
                                     topMargin += lineHeight);
                             }
 
@@ -345,7 +346,7 @@ namespace ELVOVIO
                         Printer.PrintLine(e, printFont, "Prog Relay Contact Operation:", leftMargin - sizeTab.Width, Array.Find(Ranges.PROG_RELEY_STATE, p => p.Item2 == settings.ProgRelay).Item1,
                                             colRelay2, bRelay2 ? Array.Find(Ranges.PROG_RELEY_STATE, p => p.Item2 == settings.ProgRelay2).Item1 : "",
                                             col3, "",
-                                            ALMcol, "",
+                                            ALMcol,
                                             topMargin += lineHeight);
 
                         // zone block operation
@@ -360,17 +361,17 @@ namespace ELVOVIO
                             Printer.PrintLine(e, printFont, "ST Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 1u) : "",
                                             colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 1u) : "",
                                             col3, "",
-                                            ALMcol, "",
+                                            ALMcol,
                                             topMargin += lineHeight);
                             Printer.PrintLine(e, printFont, "Inst Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 2u) : "",
                                             colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 2u) : "",
                                             col3, "",
-                                            ALMcol, "",
+                                            ALMcol,
                                             topMargin += lineHeight);
                             Printer.PrintLine(e, printFont, "GF Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 4u) : "",
                                             colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 4u) : "",
                                             col3, "",
-                                            ALMcol, "",
+                                            ALMcol,
                                             topMargin += lineHeight);
                         }
                     }

@@ -440,7 +440,7 @@ namespace ELVOVIO
       {
         // The settings event is raised only while disconnected or while the settings groups are
         // enabled.
-        if(_connection == CommIntf.CONNECTION.OFF || SettingsAvailable)
+        if(_connection == CommIntf.CONNECTION.NONE || SettingsAvailable)
           Command(this, new CmdEventArgs(COMMAND_TYPE.CMD_TYPE_SETTINGS, changed, null));
       }
     }
@@ -457,7 +457,7 @@ namespace ELVOVIO
         {
           _logWriter.log(string.Format("Settings Status: {0}, {1}, {2}, {3}",
             _connection, connection, FrmRev, rev));
-          if((connection != CommIntf.CONNECTION.OFF &&
+          if((connection != CommIntf.CONNECTION.NONE &&
             FrmRev != null && rev != null) || _unit != FormMain.UnitType)
           {
             // Each revision is mapped to the last entry of COMPATIBLE_VERSIONS_STEPS that it

@@ -512,7 +512,7 @@ namespace ELVOVIO
             }
             else
             {
-                Rectangle rect = new Rectangle((int)X, (int)Y, e.MarginBounds.Width - (int)X, e.MarginBounds.Height - (int)Y);
+                Rectangle rect = new Rectangle((int)X, (int)Y, e.MarginBounds.Right - (int)X, e.MarginBounds.Height - (int)Y);
                 DrawTCC(rect, e.Graphics);
                 e.HasMorePages = true;
             }
@@ -681,7 +681,7 @@ namespace ELVOVIO
                 }
 
                 gridTCCTripData.Height = gridTCCTripData.ColumnHeadersHeight +
-                    gridTCCTripData.Rows.GetRowsHeight(DataGridViewElementStates.None) + 2
+                    gridTCCTripData.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 2
                 ;
 
                 if (0 == gridPickupTests.Rows.Count)
@@ -697,7 +697,7 @@ namespace ELVOVIO
                 }
 
                 gridPickupTests.Height = gridPickupTests.ColumnHeadersHeight +
-                    gridPickupTests.Rows.GetRowsHeight(DataGridViewElementStates.None) + 2
+                    gridPickupTests.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 2
                 ;
 
                 txtBoxNotes.Top = gridPickupTests.Top + gridPickupTests.Height + MAX_TRIPS;

@@ -314,8 +314,8 @@ namespace ELVOVIO
             return records.Length;
         }
         /// <summary>
-        /// Reads every record in the file. Source keeps its old text when breaker is null, and
-        /// _ready is signalled once loading finishes.
+        /// Reads every record in the file and shows them. Source keeps its old text when breaker
+        /// is null, and _ready is signalled once loading finishes.
         /// </summary>
         public void ReadAllRecords(string file, byte address, string breaker)
         {
@@ -324,8 +324,14 @@ namespace ELVOVIO
                 Address = address;
                 _total = ReadTrendRecords(ref _records, file, 0, GetRecordsNumber(file));
                 TrendsSource = DATA_SOURCE.DATA_TRIP_UNIT;
-                Source = breaker ?? Source;
-                UpdateStatus(true);
+                // Model calls this on a worker thread, so the controls are updated on the UI thread.
+                this.InvokeIfRequired(_ =>
+                {
+                    Source = breaker ?? Source;
+                    UpdateStatus(true);
+                    ConfigureDisplay();
+                    DisplayTrends();
+                });
                 _ready.Set();
             }
             catch (Exception ex)
@@ -346,8 +352,6 @@ namespace ELVOVIO
                     _frmProgress.SetMsgText("Reading Trends Data...", false);
                     ReadAllRecords(file ?? TrendsWriter.TrendName(Environment.GetCommandLineArgs()[(int)CMD_LINE_ARG.TCP_UART_FLAG], Address), Address, breaker);
                     _frmProgress.Hide();
-                    ConfigureDisplay();
-                    DisplayTrends();
                 }
                 else
                     ShowError("Invalid File / Modbus Address");
@@ -388,6 +392,7 @@ namespace ELVOVIO
                 // buffer for PeriodsGaps.
                 Array.Resize(ref _records, 3153600);
                 Array.Clear(_records, 0, _records.Length);
+                _period = int.MaxValue;
                 for (int i = 0; i < oldsize; i++)
                 {
                     period = trends[i].Period != 0 ? trends[i].Period : period;
@@ -508,7 +513,7 @@ namespace ELVOVIO
                             for (long i = 0; i < max; i++)
                             {
                                 text = sr.ReadLine();
-                                // An empty line leaves its entry in trends null.
+                                // An empty line leaves its entry null; nulls are dropped below.
                                 if (text != null && text.Length > 0)
                                 {
                                     string[] elements = text.Split(',');
@@ -552,7 +557,8 @@ namespace ELVOVIO
                                         trends[i].KWHr = Convert.ToInt32(elements[(int)TREND_RECORD_CSV_ORDER.KWH]);
                                         trends[i].KVAHr = Convert.ToInt32(elements[(int)TREND_RECORD_CSV_ORDER.KVAH]);
 
-                                        period = Math.Min(period, (int)trends[i].Period);
+                                        // As in the binary reader, a Period of 0 sets no period.
+                                        if (trends[i].Period != 0) period = Math.Min(period, (int)trends[i].Period);
                                     }
                                     else
                                         throw new Exception(string.Format("Invalid Line: {0}", text));
@@ -568,6 +574,7 @@ namespace ELVOVIO
                             Source = file;
                             // Reload is disabled while a file is shown.
                             UpdateStatus(false);
+                            trends = trends.Where(t => t != null).ToArray();
                             int size = PeriodsGaps(ref trends, ref records);
                             ResizeRecords(size, ref records);
                         }
@@ -604,8 +611,9 @@ namespace ELVOVIO
             DisplayTrends();
         }
         /// <summary>
-        /// Writes _records to a new file, and an existing file is never replaced. Null slots are
-        /// skipped, so gaps are not written, and reading the file back rebuilds them from Time.
+        /// Writes _records to a new file, and an existing file is never replaced. Null slots and the
+        /// repeated copies PeriodsGaps makes of a record are skipped, so each record is written
+        /// once, and reading the file back rebuilds gaps and repeats from Time and Period.
         /// </summary>
         public void SaveTrends(string file, string brkr, string revTU, string snTU)
         {
@@ -634,7 +642,7 @@ namespace ELVOVIO
                             sw.WriteLine(RECORD_UNITS);
                             for (long i = 0; i < _records.Length; i++)
                             {
-                                if (_records[i] != null)
+                                if (_records[i] != null && (i == 0 || _records[i] != _records[i - 1]))
                                     sw.WriteLine(string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16},{17},{18},{19},{20},{21},{22},{23},{24}", _records[i].Time, _records[i].Period,
                                         _records[i].CT, _records[i].RelAlarms, _records[i].Status, _records[i].StatusMask, _records[i].Reserved, _records[i].Va, _records[i].Vb, _records[i].Vc,
                                         _records[i].Vab, _records[i].Vbc, _records[i].Vca, _records[i].Ia, _records[i].Ib, _records[i].Ic, _records[i].In, _records[i].Ig, _records[i].KWa, _records[i].KWb, _records[i].KWc, _records[i].KVA,
@@ -655,7 +663,7 @@ namespace ELVOVIO
                             byte[] raw = Support.StructureToByteArray(new TrendFileHdr { FileID = 11251864512741684727UL, FileVersion = 0, Address = Address, RecordIndex = 0 });
                             bw.Write(raw);
                             for (long i = 0; i < _records.Length; i++)
-                                if (_records[i] != null)
+                                if (_records[i] != null && (i == 0 || _records[i] != _records[i - 1]))
                                 {
                                     byte[] raw1 = Support.StructureToByteArray(_records[i]);
                                     bw.Write(raw1);
@@ -1621,7 +1629,7 @@ namespace ELVOVIO
             this.chkBxAutoV = new System.Windows.Forms.CheckBox();
             this.chkBxAutoC = new System.Windows.Forms.CheckBox();
             this.chkBxAutoP = new System.Windows.Forms.CheckBox();
-            this.dataCursor = new ELVOVIO.DataCursor();
+            this.dataCursor = new global::ELVOVIO.DataCursor();
             this.pnlEvents = new System.Windows.Forms.Panel();
             this.btnEvents = new System.Windows.Forms.Button();
             this.lblEvents = new System.Windows.Forms.Label();

@@ -20,8 +20,8 @@ namespace ELVOVIO
             this.lblTestsSrc = new System.Windows.Forms.Label();
             this.grpUnlock = new System.Windows.Forms.GroupBox();
             this.chkBoxUnlock = new System.Windows.Forms.CheckBox();
-            this.gridTripUnitTests = new ELVOVIO.TextGridView();
-            this.gridOther = new ELVOVIO.TextGridView();
+            this.gridTripUnitTests = new TextGridView();
+            this.gridOther = new TextGridView();
             this.grpUnit.SuspendLayout();
             this.grpUnlock.SuspendLayout();
             this.SuspendLayout();

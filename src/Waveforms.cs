@@ -8,6 +8,7 @@ using System.Drawing.Printing;
 using System.Reflection;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace ELVOVIO
 {
@@ -30,6 +31,9 @@ namespace ELVOVIO
                          NUMBER_CURRENTS = 3,
                          NUMBER_NEUTRALS = 1,
                          NUMBER_GROUNDS = 1;
+
+        // Samples in one group: one cycle.
+        public const int SAMPLES_ARRAY_SIZE = 63;
 
         #endregion
 
@@ -853,7 +857,7 @@ namespace ELVOVIO
             while (line != "[Public Record_Information]" && !stream.EndOfStream)
                 line = stream.ReadLine();
             line = stream.ReadLine();
-            if (line.StartsWith(Waveforms.SOURCE_TU))
+            if (line?.StartsWith(Waveforms.SOURCE_TU) == true)
             {
                 // The Source line must contain a comma after the unit type. An unknown type falls
                 // back to MODBUS.UNIT_TYPE.COM.
@@ -962,11 +966,12 @@ namespace ELVOVIO
                 // and 11 secondary. Moving a field in the writer means changing these indexes too.
                 items = line.Split(',');
                 names[i] = items[1];
+                phase[i] = items[2];
                 units[i] = items[4];
-                scalings[i] = Convert.ToDouble(items[5]);
-                skew[i] = Convert.ToDouble(items[7]);
-                spans[i] = Convert.ToDouble(items[9]);
-                factors[i] = new Tuple<uint, double>(Convert.ToUInt32(items[10]), Convert.ToDouble(items[11]));
+                scalings[i] = Convert.ToDouble(items[5], CultureInfo.InvariantCulture);
+                skew[i] = Convert.ToDouble(items[7], CultureInfo.InvariantCulture);
+                spans[i] = Convert.ToDouble(items[9], CultureInfo.InvariantCulture);
+                factors[i] = new Tuple<uint, double>(Convert.ToUInt32(items[10]), Convert.ToDouble(items[11], CultureInfo.InvariantCulture));
             }
 
             //read frequency
@@ -1030,7 +1035,8 @@ namespace ELVOVIO
                 rms.Ia = rmsval[3];
                 rms.Ib = rmsval[4];
                 rms.Ic = rmsval[5];
-                rms.In = rmsval[6];
+                // Slot 6 holds Ig in a ground-return file (see SaveWaveforms).
+                if (curr == "Neutral") rms.In = rmsval[6]; else rms.Ig = rmsval[6];
             }
 
             while (line != "--- file type: DAT ASCII ---" && !file.EndOfStream)
@@ -1086,7 +1092,7 @@ namespace ELVOVIO
                 if (i == 6 && conv.Current == "Ground Return")
                     i++;
 
-                line = String.Format("{0},{1},{2},,{3},{4},{5},{6},{7},{8},{9},{10},{11}", (cnt++), conv.Channels[i].Name, conv.Channels[i].Phase, conv.Channels[i].Units,
+                line = String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},,{3},{4},{5},{6},{7},{8},{9},{10},{11}", (cnt++), conv.Channels[i].Name, conv.Channels[i].Phase, conv.Channels[i].Units,
                     conv.Channels[i].A, conv.Channels[i].B, conv.Channels[i].Skew,
                     -conv.Channels[i].Span, conv.Channels[i].Span,
                     conv.Channels[i].Prim, conv.Channels[i].Scnd, conv.Channels[i].PS);
@@ -1177,6 +1183,16 @@ namespace ELVOVIO
 
             if (WaveformsSource == DATA_SOURCE.DATA_TRIP_UNIT || WaveformsSource == DATA_SOURCE.DATA_FILE)
             {
+                // The capture's descriptor (set at capture or read from the file) tells its
+                // channels, current type, CT and frequency; the live settings may differ.
+                vdm = _convDesc[set].NumChan == 7;
+                gf = _convDesc[set].Current != "Neutral";
+                ct = (ushort)_convDesc[set].Channels[OFFSET_CURRENTS].Prim;
+                freq = (byte)_convDesc[set].Frequency;
+                // As when printing, an opened file keeps its own breaker, serials and revisions.
+                if (WaveformsSource == DATA_SOURCE.DATA_FILE)
+                    (brkName, snTU, snLD, revTU, revLD) = (_brkName, _serialNumberTU, _serialNumberLD, _frmRevTU, _frmRevLD);
+
                 // AutoFlush makes every line reach the stream before it is rewound below. The
                 // writer is left undisposed, because disposing it would also close the stream that
                 // is read back at the end.
@@ -1192,9 +1208,9 @@ namespace ELVOVIO
                 file.WriteLine("--- file type: INF ---");
                 file.WriteLine("[Public Record_Information]");
 
-                // UnitType must have an entry in TRIP_UNITS, otherwise First throws. ParseExtras
-                // maps P2 back to P1.
-                string line = SOURCE_TU + Ranges.TRIP_UNITS.First(u => u.P1 == UnitType)?.P2 +
+                // A UnitType with no entry in TRIP_UNITS writes an empty name, which ParseExtras
+                // maps back to COM. Otherwise ParseExtras maps P2 back to P1.
+                string line = SOURCE_TU + Ranges.TRIP_UNITS.FirstOrDefault(u => u.P1 == UnitType)?.P2 +
                               ", InfoProACv"+ Assembly.GetEntryAssembly().GetName().Version?.ToString() + "-LDv" + revLD + "-TUv" + revTU;
                 file.WriteLine(line);
 

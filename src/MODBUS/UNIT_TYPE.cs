@@ -11,6 +11,10 @@ namespace MODBUS
         ELVOVIO = 33,
         ELVOVIO_II = 1,
         ELVOVIO_NW = 15,
-        ELVOVIO_GF = 41
+        ELVOVIO_GF = 41,
+        AC_PROUP = 34,
+        N_TYPE = 51,
+        COM = 254,
+        NOT_DETECTED = 255
     }
 }
