@@ -691,7 +691,7 @@ namespace ELVOVIO
             // two fields on this line. OpenBreakerTests reads it whole with ReadLine. Both leading
             // lines end in CRLF and come before the seven grid sections, in the order the reader
             // expects.
-            return  string.Format(CommonStrings.APP_NAME + " Ver: {0}\r\n", Assembly.GetEntryAssembly().GetName().Version) +
+            return  string.Format("TortaFen-AC Ver: {0}\r\n", Assembly.GetEntryAssembly().GetName().Version) +
                     string.Format("Save Time: {0}\r\n", DateTime.Now.ToString("yyyy-MM-dd,HH:mm:ss")) +
                     TextGridView.ToCSV(gridProjectInfo) +
                     TextGridView.ToCSV(gridBreakerInfo) +

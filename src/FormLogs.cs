@@ -98,6 +98,7 @@ namespace ELVOVIO
 
 		private void InitializeComponent()
 		{
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormLogs));
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.grpBoxLevel = new System.Windows.Forms.GroupBox();
@@ -282,6 +283,7 @@ namespace ELVOVIO
             this.Controls.Add(this.grpBoxLevel);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOK);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormLogs";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "QT Ctrl Logs Setup";

@@ -146,6 +146,7 @@ namespace ELVOVIO
 
 		private void InitializeComponent()
 		{
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormModbus));
             this.radBtnSerial = new System.Windows.Forms.RadioButton();
             this.radBtnTCP = new System.Windows.Forms.RadioButton();
             this.radBtnDisabled = new System.Windows.Forms.RadioButton();
@@ -439,6 +440,7 @@ namespace ELVOVIO
             this.Controls.Add(this.radBtnTCP);
             this.Controls.Add(this.radBtnSerial);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormModbus";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "MODBUS";

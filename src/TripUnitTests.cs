@@ -452,7 +452,7 @@ namespace ELVOVIO
         {
             try
             {
-                _logWriter.log(String.Format("Read Trip Unit Test Data From File \"{0}\"", file));
+                _logWriter.log(String.Format("Read Breaker Test Data From File \"{0}\"", file));
 
                 // The extension check ignores case. "data.csv" and "DATA.Csv" are read.
                 // "data.csv.bak" gives ".BAK", and a name with no extension gives an empty string;
@@ -499,7 +499,7 @@ namespace ELVOVIO
                         String.Format("Unknown File Type: {0}", Path.GetExtension(file)));
                 }
 
-                _logWriter.log(String.Format("Read Trip Unit Test Data End"));
+                _logWriter.log(String.Format("Read Breaker Test Data End"));
             }
             catch (Exception ex)
             {
@@ -518,7 +518,7 @@ namespace ELVOVIO
         {
             try
             {
-                _logWriter.log(String.Format("Save Trip Unit Test Data To File \"{0}\"", file));
+                _logWriter.log(String.Format("Save Breaker Test Data To File \"{0}\"", file));
 
                 if (Path.GetExtension(file).ToUpper() == ".CSV")
                 {
@@ -540,7 +540,7 @@ namespace ELVOVIO
                         String.Format("Unknown File Type: {0}", Path.GetExtension(file)));
                 }
 
-                _logWriter.log("Save Trip Unit Test Data End");
+                _logWriter.log("Save Breaker Test Data End");
             }
             catch (Exception ex)
             {

@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ELVOVIO.Tests
+{
+    /// <summary>
+    /// One FormMain for all UI tests, built and shown as Program does: it looks for a trip unit,
+    /// finds none and goes offline.
+    /// </summary>
+    public class AppFixture : IDisposable
+    {
+        public FormMain Form { get; }
+
+        public AppFixture()
+        {
+            Form = new FormMain();
+            Form.Show();
+            Ui.PumpUntil(() => Ui.Field<Form>(Form, "_frmNoTripUnit")?.Visible == true, 30);
+        }
+
+        public void Dispose() => Form.Dispose();
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture> { }
+
+    public static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+
+        /// <summary>Runs the message loop until the condition holds; false after the timeout.</summary>
+        public static bool PumpUntil(Func<bool> done, double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        /// <summary>Picks a unit in the Device menu's trip unit box, as a user does offline.</summary>
+        public static void ChooseUnit(FormMain form, string name)
+        {
+            Field<ToolStripComboBox>(form, "tripUnitToolStripComboBox").SelectedItem = name;
+            PumpUntil(() => false, 0.2);
+        }
+
+        public static string[] TabTitles(FormMain form) =>
+            Field<TabControl>(form, "tabControl").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+    }
+}
