@@ -357,7 +357,7 @@ namespace ELVOVIO
             this.Margin = new Padding(2);
             this.Name = "FormTrends";
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Trends Settings";
+            this.Text = "Timing Settings";
             this.Load += new System.EventHandler(this.FormTrends_Load);
             ((System.ComponentModel.ISupportInitialize)(this.numUpDnStoreTime)).EndInit();
             this.ResumeLayout(false);
