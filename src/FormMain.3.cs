@@ -801,11 +801,30 @@ namespace ELVOVIO
 
     private Bitmap GetScreen()
     {
-      Rectangle bounds = tabControl.SelectedTab.Bounds;
       // The caller owns the returned bitmap.
-      Bitmap screenshot = new Bitmap(bounds.Width, bounds.Height);
-      tabControl.SelectedTab.DrawToBitmap(screenshot, bounds);
-      return screenshot;
+      return DrawToBitmap(tabControl.SelectedTab);
+    }
+
+    // Mono's DrawToBitmap paints a control without its children, so each visible child is drawn
+    // into its own bitmap and laid over its parent, the last in the collection first as it lies
+    // lowest.
+    private static Bitmap DrawToBitmap(Control control)
+    {
+      Bitmap bitmap = new Bitmap(control.Width, control.Height);
+      control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+      using (Graphics g = Graphics.FromImage(bitmap))
+      {
+        for (int i = control.Controls.Count - 1; i >= 0; i--)
+        {
+          Control child = control.Controls[i];
+          if (child.Visible && child.Width > 0 && child.Height > 0)
+          {
+            using (Bitmap image = DrawToBitmap(child))
+              g.DrawImage(image, child.Bounds);
+          }
+        }
+      }
+      return bitmap;
     }
 
     private string MakeTimeStampedName(string prefix, string extension)

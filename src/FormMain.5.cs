@@ -133,7 +133,7 @@ namespace ELVOVIO
                     // before anything is copied or saved to settings.
                     Bitmap LogoBitmap = new Bitmap(Image.FromFile(openFileDialog1.FileName));
                     string localFolder = "";
-                    localFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Contoso Trip Systems", "InfoPro");
+                    localFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), CommonStrings.MANUFACTURER, "InfoPro");
                     Directory.CreateDirectory(localFolder);
                     // The file is copied into the per-user InfoPro folder and overwrites any file
                     // with the same name. Only the bare file name is stored, so the logo is looked
