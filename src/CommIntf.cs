@@ -418,12 +418,11 @@ namespace ELVOVIO
                 int count = _s.EndRead(ar);
                 if (ar.IsCompleted && (count > 0))
                 {
-                    Array.Resize(ref _msgBuffer, count);
+                    // A new array for every read: the callback may hand it on to another thread
+                    // (Presenter.CompleteMessage) while the next read is already running.
+                    _msgBuffer = new byte[count];
                     Array.Copy(_inputBuffer, _msgBuffer, count);
 
-                    // The callback gets the shared _msgBuffer, which the next read overwrites, so
-                    // data it keeps must be copied. The next read starts only after the callback
-                    // returns.
                     _inCallback(ref _msgBuffer);
 
                     _s.BeginRead(_inputBuffer, 0, _inputBuffer.Length, new AsyncCallback(GetInputData), _inputBuffer);

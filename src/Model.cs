@@ -443,7 +443,8 @@ namespace ELVOVIO
                 {
                     // An existing network link is closed, and the code pauses 200 ms before
                     // reopening. Over NET the call counts as connected once the socket opens and
-                    // the connect message is sent. No reply is awaited.
+                    // the connect message is sent. No reply is awaited; its ACK starts the
+                    // exchange (ProcessACKMsg).
                     if (_commIntf.IsConnected())
                     {
                         _commIntf.IntfClose();
@@ -451,6 +452,10 @@ namespace ELVOVIO
                     }
                     if (_commIntf.IntfOpen(_server, 57349))
                     {
+                        // SendMsg picks the interface from _connection, and a failed USB attempt
+                        // before this one has left the download-only flag set.
+                        _connection = type;
+                        _dwnldOnly = false;
                         MsgConnect msg = new MsgConnect(new MsgHdr(3, 0, 1, 4));
                         SendMsg(msg);
                         connected = true;

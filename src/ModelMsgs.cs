@@ -1513,6 +1513,9 @@ namespace ELVOVIO
                             // switch it has the same effect as break.
                             continue;
                         case MsgCode.CONNECT :
+                            // Over the network the device that answers is the connection point,
+                            // as a USB device answering from its own address is.
+                            if (_connection == CommIntf.CONNECTION.NET) _connectionPoint = rsp.Hdr.Src;
                             StartCommunication();
                             break;
                         case MsgCode.SET_SETTINGS :
