@@ -78,6 +78,8 @@ namespace ELVOVIO
         triphistIntf.TripHistorySource = DATA_SOURCE.DATA_TRIP_UNIT;
         // The history now comes from the unit, so no file name is tied to it when it is printed.
         _tripHistFile = string.Empty;
+        // Clear is enabled only while trips are held (TripHistory.UpdateStatus).
+        ShowConnectionStatus();
 
         if (_brkCtrl?.IsDisposed == false) {
           _brkCtrl.UpdateStatus(hist);

@@ -324,8 +324,10 @@ namespace ELVOVIO
                 Address = address;
                 _total = ReadTrendRecords(ref _records, file, 0, GetRecordsNumber(file));
                 TrendsSource = DATA_SOURCE.DATA_TRIP_UNIT;
-                // Model calls this on a worker thread, so the controls are updated on the UI thread.
-                this.InvokeIfRequired(_ =>
+                // Model calls this on a worker thread, so the controls are updated on the UI thread:
+                // the form's, since this control has no handle before its tab is first shown, and
+                // Mono then reports no invoke required and would build its handles on the worker.
+                (TopLevelControl ?? this).InvokeIfRequired(_ =>
                 {
                     Source = breaker ?? Source;
                     UpdateStatus(true);
