@@ -68,13 +68,11 @@ namespace ELVOVIO.Tests
     [Collection("Unit")]
     public class UnitTests
     {
-        readonly UnitFixture _app;
         readonly FormMain _form;
         readonly UnitState _unit;
 
         public UnitTests(UnitFixture app)
         {
-            _app = app;
             _form = app.Form;
             _unit = app.State;
         }
@@ -141,11 +139,11 @@ namespace ELVOVIO.Tests
 
         T Get<T>(string name) => Ui.Field<T>(_form, name);
 
-        void Select(string tab)
+        void Select(string tab) => Answer(() =>
         {
             Get<TabControl>("tabControl").SelectedTab = Get<TabPage>(tab);
             Ui.PumpUntil(() => false, 0.3);
-        }
+        });
 
         /// <summary>Pumps until done holds; a message box popping up meanwhile is closed and fails the test.</summary>
         bool Wait(Func<bool> done)
@@ -269,7 +267,7 @@ namespace ELVOVIO.Tests
             Select("tabSettings");
             Menu("resetToFactoryDefaultsToolStripMenuItem", f => Type(f, SecurityCode), Press("Yes"));
             Assert.True(Wait(() => Get<ToolStripStatusLabel>("toolStripStatusLabelCommissioned").Text == "Unit un-commissioned"));
-            Assert.Equal(40, _unit.DevSettings.LTDelay);
+            Assert.Equal(new UnitState().DevSettings.LTDelay, _unit.DevSettings.LTDelay);
         }
 
         [Fact]
@@ -306,7 +304,7 @@ namespace ELVOVIO.Tests
             Menu("getSettingsToolStripMenuItem");
             Assert.True(Wait(() => trips.TripHist?.NumBufs == _unit.Trips.Count && Ui.Field<SampleGroup[,]>(trips, "_samples")[0, 4] != null));
             Assert.Equal((byte)TRIP_TYPE.TRIP_TYPE_ST, trips.TripHist.TripBuf[0].TripType);
-            Assert.Equal((uint)(5 * 612), trips.TripHist.TripBuf[0].Ia);
+            Assert.Equal((uint)(5 * _unit.Ia), trips.TripHist.TripBuf[0].Ia);
             // The captured phase A current: a peak of 3060 A on the 1200:1 A CT at 4096 counts per secondary ampere.
             Assert.InRange(Ui.Field<SampleGroup[,]>(trips, "_samples")[0, 0].Ia.Max(), 14700, 14780);
 
@@ -320,8 +318,8 @@ namespace ELVOVIO.Tests
         {
             Select("tabReadings");
             Readings readings = Get<Readings>("readingsCtrl");
-            Assert.True(Wait(() => Text(_form, "readingsCtrl", "segEnergyReal") == ((long)_unit.WHr / 1000).ToString()));
             lock (_unit) _unit.WHr = 5e6;
+            Assert.True(Wait(() => Text(_form, "readingsCtrl", "segEnergyReal") == "5000"));
             Answer(() => Ui.Field<Button>(readings, "btnRstEnergy").PerformClick(), Press("OK"));
             Assert.True(Wait(() => Text(_form, "readingsCtrl", "segEnergyReal") == "0"));
         }

@@ -165,11 +165,12 @@ namespace TripUnit
             Func<double, short> clip = x => (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(x)));
             Func<int, short> volts = p => clip(Math.Sqrt(2) * v[p] * ConvDesc.VOLTS_SMP_TO_V * Math.Sin(th + Angle(p)));
             Func<int, short> amps = p => clip(Math.Sqrt(2) * a[p] / ct * (p == 3 ? nsec : sec) / 100 * ConvDesc.PHASE_SMP_TO_CT * Math.Sin(th + Angle(p % 3) - lag));
+            Func<double, ushort> u = x => (ushort)Math.Round(x);
             rms = new AmpsVoltsRMS4
             {
-                Va = (ushort)v[0], Vb = (ushort)v[1], Vc = (ushort)v[2],
-                Vab = (ushort)LineToLine(v[0], Angle(0), v[1], Angle(1)), Vbc = (ushort)LineToLine(v[1], Angle(1), v[2], Angle(2)), Vca = (ushort)LineToLine(v[2], Angle(2), v[0], Angle(0)),
-                Ia = (uint)a[0], Ib = (uint)a[1], Ic = (uint)a[2], In = (uint)a[3], Ig = set > 0 ? Trips[set - 1].Ig : (uint)Ig
+                Va = u(v[0]), Vb = u(v[1]), Vc = u(v[2]),
+                Vab = u(LineToLine(v[0], Angle(0), v[1], Angle(1))), Vbc = u(LineToLine(v[1], Angle(1), v[2], Angle(2))), Vca = u(LineToLine(v[2], Angle(2), v[0], Angle(0))),
+                Ia = u(a[0]), Ib = u(a[1]), Ic = u(a[2]), In = u(a[3]), Ig = set > 0 ? Trips[set - 1].Ig : u(Ig)
             };
             return new SampleSet { Va = volts(0), Vb = volts(1), Vc = volts(2), Ia = amps(0), Ib = amps(1), Ic = amps(2), In = amps(3) };
         }
