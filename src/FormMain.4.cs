@@ -86,10 +86,11 @@ namespace ELVOVIO {
 
             // Packs the unit into the high byte and the connection into the low byte, so both
             // enums must fit in 8 bits. For example, unit 2 and connection 1 give 2 << 8 | 1 =
-            // 513. Any pair not listed, including every ELVOVIO link other than USBD, falls to the
-            // empty page set.
+            // 513. Any pair not listed, including every ELVOVIO link other than USBD and NET_MODBUS,
+            // falls to the empty page set.
             switch ((byte)unit << 8 | (byte)connection) {
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO << 8 | (byte)CONNECTION.USBD:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO << 8 | (byte)CONNECTION.NET_MODBUS:
                 ConfigurePages(elvoVioPages);
                 return;
 
@@ -105,10 +106,13 @@ namespace ELVOVIO {
 
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.NET_MODBUS:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NET_MODBUS:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NET_MODBUS:
                 // TrendsEnabled is read on every call and cast to bool, so the cast throws if the
                 // setting is not a bool. Over USBD the trend pages are always shown, whatever this
                 // setting says.

@@ -1,5 +1,6 @@
 using ELVOVIO;
 using ELVOVIO.Properties;
+using MODBUS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -702,7 +703,520 @@ namespace ELVOVIO
             }
         }
     }
+    /// <summary>
+    /// Modbus TCP (the hosted start): reads the unit's holding registers with function 3 and
+    /// writes them with function 16, at the blocks ModbusRegs places. Like ModelMsgs it keeps one
+    /// request in flight; a reply is matched to it by transaction id, and the request tells which
+    /// block the reply's registers fill. Unit ELVOVIO uses the ...Regs1 blocks, the others the
+    /// ...Regs2 blocks.
+    /// </summary>
     public class ModelModbus : Model
     {
+        private const byte READ_REGS = 3;
+        private const byte WRITE_REGS = 16;
+        /// <summary>
+        /// The MBAP bytes up to and including Length, which Length does not count.
+        /// </summary>
+        private const int MBAP_PREFIX = 6;
+
+        private readonly (ushort Reg, Type Block)[] STARTUP_REGS2 =
+        {
+            (ModbusRegs.UNIT_SETTINGS2,     typeof(UnitSettingsRegs2)),
+            (ModbusRegs.SYS_SETTINGS2,      typeof(SysSettingsRegs2)),
+            (ModbusRegs.SYS_SETTINGS2_EX,   typeof(SysSettingsRegs2Ex)),
+            (ModbusRegs.MISC_SETTINGS2,     typeof(MiscSettingsRegs2)),
+            (ModbusRegs.DEV_SETTINGS2,      typeof(DevSettingsRegs2))
+        };
+        private readonly (ushort Reg, Type Block)[] SETTINGS_REGS2 =
+        {
+            (ModbusRegs.UNIT_SETTINGS2,     typeof(UnitSettingsRegs2)),
+            (ModbusRegs.SYS_SETTINGS2,      typeof(SysSettingsRegs2)),
+            (ModbusRegs.SYS_SETTINGS2_EX,   typeof(SysSettingsRegs2Ex)),
+            (ModbusRegs.DEV_SETTINGS2,      typeof(DevSettingsRegs2))
+        };
+        private readonly (ushort Reg, Type Block)[] DYNAMICS_REGS2 =
+        {
+            (ModbusRegs.READINGS2,          typeof(ReadingsRegs2)),
+            (ModbusRegs.POWER_DEMAND2,      typeof(PowerDemandRegs2))
+        };
+        private readonly (ushort Reg, Type Block)[] ALARMS_REGS2 = { (ModbusRegs.ALARMS2, typeof(AlarmsRegs2)) };
+        private readonly (ushort Reg, Type Block)[] TRIP_REGS2 = { (ModbusRegs.TRIP_HIST2, typeof(TripHistRegs2)) };
+        /// <summary>
+        /// The range multiplier goes first: the view scales the other ELVOVIO blocks by it.
+        /// </summary>
+        private readonly (ushort Reg, Type Block)[] SETTINGS_REGS1 =
+        {
+            (ModbusRegs.DEV_SETTINGS1_EX,   typeof(DevSettingsRegs1Ex)),
+            (ModbusRegs.DEV_SETTINGS1,      typeof(DevSettingsRegs1)),
+            (ModbusRegs.DEV_SETTINGS1_EX2,  typeof(DevSettingsRegs1Ex2)),
+            (ModbusRegs.DEV_SETTINGS1_EX3,  typeof(DevSettingsRegs1Ex3))
+        };
+        private readonly (ushort Reg, Type Block)[] UNIT_REGS1 = { (ModbusRegs.UNIT_SETTINGS1, typeof(UnitSettingsRegs1)) };
+        private readonly (ushort Reg, Type Block)[] DYNAMICS_REGS1 = { (ModbusRegs.READINGS1, typeof(ReadingsRegs1)) };
+        /// <summary>
+        /// The extension is merged into the history the first block builds, so it comes second.
+        /// </summary>
+        private readonly (ushort Reg, Type Block)[] TRIP_REGS1 =
+        {
+            (ModbusRegs.TRIP_HIST1,         typeof(TripHistRegs1)),
+            (ModbusRegs.TRIP_HIST1_EX,      typeof(TripHistRegs1Ex))
+        };
+
+        /// <summary>
+        /// The last system settings read, which ProcessUserSettings shows with the device settings.
+        /// </summary>
+        private SysSettingsRegs2 _sysSettings2;
+        /// <summary>
+        /// Set by GetSettings: the device settings read next are shown; at connection they are only
+        /// kept, as ModelMsgs keeps the startup settings.
+        /// </summary>
+        private bool _showSettings = false;
+        private TripHist _tripHist;
+
+        private bool Regs1 => _unit == UNIT_TYPE.ELVOVIO;
+
+        public override void SetComCallback(CommIntf.CONNECTION type)
+        {
+            _commIntf.SetNetCallback(DataReceivedModbus);
+        }
+
+        /// <summary>
+        /// CommIntf reuses its buffer for the next read, so the presenter gets a copy.
+        /// </summary>
+        private void DataReceivedModbus(ref byte[] data)
+        {
+            if (data.Length > 0)
+            {
+                byte[] copy = (byte[])data.Clone();
+                _presenter.CompleteMessage(ref copy);
+            }
+        }
+
+        /// <summary>
+        /// The tabs follow the unit and the Modbus link; then the settings blocks are read and the
+        /// updates start.
+        /// </summary>
+        protected override void StartCommunication(bool change = false)
+        {
+            base.StartCommunication(false);
+            _presenter.ReconfigureUnit(_connection);
+            _showSettings = false;
+            foreach (ModbusTcpReq req in Regs1 ? ReadReqs(UNIT_REGS1.Concat(SETTINGS_REGS1)) : ReadReqs(STARTUP_REGS2))
+            {
+                QueueModbus(req);
+            }
+            _presenter.StartTimers();
+        }
+
+        private ModbusTcpReq[] ReadReqs(IEnumerable<(ushort Reg, Type Block)> blocks)
+        {
+            return blocks.Select(b => new ModbusTcpReq
+            {
+                Length = (ushort)(Marshal.SizeOf(typeof(ModbusTcpReq)) - MBAP_PREFIX),
+                UnitId = _modbus,
+                Func = READ_REGS,
+                StartReg = b.Reg,
+                Qty = (ushort)(Marshal.SizeOf(b.Block) / 2)
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// The registers are given in host order.
+        /// </summary>
+        private void WriteRegs(ushort reg, byte[] regs)
+        {
+            ModbusTcpWriteReq req = new ModbusTcpWriteReq
+            {
+                Length = (ushort)(Marshal.SizeOf(typeof(ModbusTcpReq)) - MBAP_PREFIX + 1 + regs.Length),
+                UnitId = _modbus,
+                Func = WRITE_REGS,
+                StartReg = reg,
+                Qty = (ushort)(regs.Length / 2),
+                ByteCount = (byte)regs.Length
+            };
+            ModbusRegs.SwapWords(regs, 0, regs.Length).CopyTo(req.Values, 0);
+            QueueModbus(req);
+        }
+
+        private void WriteCommand(byte command, ushort key = 0, ushort value = 0)
+        {
+            byte[] regs = new byte[6];
+            Buffer.BlockCopy(new ushort[] { command, key, value }, 0, regs, 0, regs.Length);
+            WriteRegs(ModbusRegs.COMMAND, regs);
+        }
+
+        private void QueueModbus(ModbusTcpMsg msg)
+        {
+            _modbusToSend.Enqueue(msg);
+            if (_sentModbus.Count == 0)
+                SendMsg(_modbusToSend.Dequeue());
+        }
+
+        /// <summary>
+        /// Each send, retries included, takes the next transaction id.
+        /// </summary>
+        protected override void SendMsg(ModbusTcpMsg msg, int retry = 0)
+        {
+            try
+            {
+                msg.TransId = _msgSeq++;
+                byte[] data = Support.StructureToByteArray(msg);
+                Array.Resize(ref data, MBAP_PREFIX + msg.Length);
+                _logWriter.log("Sent: " + ObjectDumper.Write(msg));
+                _commIntf.SendData(ref data);
+                _sentModbus.Add(new SentMsgModbusTcp(DateTime.Now, msg, retry));
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        /// <summary>
+        /// Cuts every complete frame from the input: MBAP_PREFIX bytes plus the MBAP Length.
+        /// </summary>
+        public override void CompleteMessage(ref byte[] rawMessage)
+        {
+            try
+            {
+                _completeInputBuffer = _completeInputBuffer.Concat(rawMessage).ToArray();
+                while (_completeInputBuffer.Length >= Marshal.SizeOf(typeof(ModbusTcpMsg)))
+                {
+                    ModbusTcpMsg hdr = (ModbusTcpMsg)Support.RawDataToObject(ref _completeInputBuffer, typeof(ModbusTcpMsg));
+                    int size = MBAP_PREFIX + hdr.Length;
+                    if (_completeInputBuffer.Length < size)
+                        break;
+                    byte[] msg = _completeInputBuffer.Take(size).ToArray();
+                    _completeInputBuffer = _completeInputBuffer.Skip(size).ToArray();
+                    LogMessage("Rcvd: ", ref msg);
+                    ProcessModbusMsg(hdr, ref msg);
+                }
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        /// <summary>
+        /// A read reply becomes the block its request asked for, with each register swapped to host
+        /// order; anything else stays the reply header.
+        /// </summary>
+        protected override object IdentifyMsg(ref byte[] message)
+        {
+            ModbusTcpRsp rsp = (ModbusTcpRsp)Support.RawDataToObject(ref message, typeof(ModbusTcpRsp));
+            ModbusTcpReq req = _sentModbus.Find(e => e.Message.TransId == rsp.TransId)?.Message as ModbusTcpReq;
+            Type block = rsp.Func == READ_REGS && req != null ? BlockType(req) : null;
+            if (block == null)
+                return rsp;
+            byte[] regs = ModbusRegs.SwapWords(message, Marshal.SizeOf(typeof(ModbusTcpRsp)), rsp.ByteCount);
+            return Support.RawDataToObject(ref regs, block);
+        }
+
+        private Type BlockType(ModbusTcpReq req)
+        {
+            if (req.StartReg >= ModbusRegs.SAMPLES2)
+                return typeof(SampleGrpRegs2);
+            if (req.StartReg >= ModbusRegs.TRIP_DATA2 && req.StartReg < ModbusRegs.TripData(ProtocolConst.NUM_TRIP_BUFFERS))
+                return typeof(TripDataRegs2);
+            return STARTUP_REGS2.Concat(DYNAMICS_REGS2).Concat(ALARMS_REGS2).Concat(TRIP_REGS2)
+                .Concat(UNIT_REGS1).Concat(SETTINGS_REGS1).Concat(DYNAMICS_REGS1).Concat(TRIP_REGS1)
+                .FirstOrDefault(b => b.Reg == req.StartReg && Marshal.SizeOf(b.Block) == 2 * req.Qty).Block;
+        }
+
+        /// <summary>
+        /// A reply with no pending request (late, after a retry) is dropped. An exception reply
+        /// drops the queued requests.
+        /// </summary>
+        private void ProcessModbusMsg(ModbusTcpMsg hdr, ref byte[] message)
+        {
+            try
+            {
+                SentMsgModbusTcp sent = _sentModbus.Find(e => e.Message.TransId == hdr.TransId);
+                if (sent != null)
+                {
+                    object block = IdentifyMsg(ref message);
+                    _sentModbus.Remove(sent);
+                    if ((hdr.Func & 0x80) != 0)
+                        CommunicationError($"Modbus Exception {message[MBAP_PREFIX + 2]} to Register: {((ModbusTcpReq)sent.Message).StartReg}");
+                    else
+                        ProcessRegs(((ModbusTcpReq)sent.Message).StartReg, block);
+                }
+
+                if (_modbusToSend.Count > 0)
+                {
+                    if (_sentModbus.Count == 0)
+                        SendMsg(_modbusToSend.Dequeue());
+                }
+                else
+                {
+                    _presenter.ProgressHide();
+                }
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        private void ProcessRegs(ushort reg, object block)
+        {
+            try
+            {
+                switch (block)
+                {
+                    case UnitSettingsRegs2 regs:    _presenter.ProcessUnitSettings(regs);
+                        break;
+                    case SysSettingsRegs2 regs:     _sysSettings2 = regs;
+                                                    _presenter.ProcessSysSettings(regs);
+                        break;
+                    case SysSettingsRegs2Ex regs:   _presenter.ProcessSysSettingsEx(regs);
+                        break;
+                    case MiscSettingsRegs2 regs:    _presenter.ProcessMiscSettings(regs);
+                        break;
+                    case DevSettingsRegs2 regs:     if (_showSettings)
+                                                        _presenter.ProcessUserSettings(_sysSettings2, regs);
+                                                    else
+                                                        _presenter.ProcessDevSettings(regs);
+                                                    _showSettings = false;
+                        break;
+                    case ReadingsRegs2 regs:        _presenter.ProcessReadings(regs);
+                        break;
+                    case AlarmsRegs2 regs:          _presenter.ProcessAlarms(regs);
+                        break;
+                    case PowerDemandRegs2 regs:     _presenter.ProcessPowerDemand(regs);
+                        break;
+                    case TripHistRegs2 regs:        ProcessTripHist(regs);
+                        break;
+                    case TripDataRegs2 regs:        ProcessTripData((reg - ModbusRegs.TRIP_DATA2) / (Marshal.SizeOf(typeof(TripDataRegs2)) / 2), regs);
+                        break;
+                    case SampleGrpRegs2 regs:       ProcessSampleGrp((reg - ModbusRegs.SAMPLES2) / ProtocolConst.SAMPLES_PER_CYCLE, regs);
+                        break;
+                    case UnitSettingsRegs1 regs:    _presenter.ProcessUnitSettings(regs);
+                        break;
+                    case DevSettingsRegs1Ex regs:   _presenter.ElvoVioCtrl.DevSettingsRegs1Ex = regs;
+                        break;
+                    case DevSettingsRegs1 regs:     _presenter.ElvoVioCtrl.DevSettingsRegs1 = regs;
+                                                    _presenter.SetSystemSettings(regs);
+                        break;
+                    case DevSettingsRegs1Ex2 regs:  _presenter.ElvoVioCtrl.DevSettingsRegs1Ex2 = regs;
+                        break;
+                    case DevSettingsRegs1Ex3 regs:  _presenter.ProcessSettings3(regs);
+                        break;
+                    case ReadingsRegs1 regs:        _presenter.DisplayReadings(regs);
+                                                    _presenter.DisplayAlarms(regs.Alarms);
+                                                    _presenter.DisplayStatusTU(regs.Alarms);
+                        break;
+                    case TripHistRegs1 regs:        _presenter.ProcessTripHist(regs);
+                        break;
+                    case TripHistRegs1Ex regs:      _presenter.ProcessTripHistExt(regs);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                InternalError(e);
+            }
+        }
+
+        /// <summary>
+        /// The counts come first; the stored trips (at most NUM_TRIP_BUFFERS) are read after them.
+        /// </summary>
+        private void ProcessTripHist(TripHistRegs2 regs)
+        {
+            _tripHist = new TripHist { NumBufs = regs.NumBufs, Version = _presenter.FrmRev };
+            _tripHist.Totals.Trips = regs.Trips;
+            int bufs = Math.Min((int)ProtocolConst.NUM_TRIP_BUFFERS, _tripHist.NumBufs);
+            for (int t = 0; t < bufs; t++)
+            {
+                QueueModbus(ReadReqs(new[] { (ModbusRegs.TripData(t), typeof(TripDataRegs2)) })[0]);
+            }
+            if (bufs == 0)
+                ProcessTripHistory();
+        }
+
+        private void ProcessTripData(int trip, TripDataRegs2 regs)
+        {
+            _tripHist.TripBuf[trip] = _presenter.ConvertTripData(trip, regs);
+            if (trip == Math.Min((int)ProtocolConst.NUM_TRIP_BUFFERS, _tripHist.NumBufs) - 1)
+                ProcessTripHistory();
+        }
+
+        /// <summary>
+        /// As in ModelMsgs, the trip waveforms are read unless the unit's history is already shown
+        /// with the same total trip count; firmware before PARTIAL_WAVEFORMS_SUPPORT serves none.
+        /// </summary>
+        private void ProcessTripHistory()
+        {
+            bool getTrips = !(_presenter.TripHistoryCtrl.TripHistorySource == DATA_SOURCE.DATA_TRIP_UNIT &&
+                TripHistory.GetTotalTripsNum(_tripHist) == TripHistory.GetTotalTripsNum(_presenter.TripHistoryCtrl.TripHist)) &&
+                _presenter.FrmRev >= ModbusConst.PARTIAL_WAVEFORMS_SUPPORT;
+            _presenter.ProcessTripHistory(_tripHist, getTrips);
+            if (getTrips)
+                QueueSamples(1, Math.Min((int)ProtocolConst.NUM_TRIP_BUFFERS, _tripHist.NumBufs));
+        }
+
+        /// <summary>
+        /// One read per set, cycle and channel.
+        /// </summary>
+        private void QueueSamples(int first, int last)
+        {
+            _presenter.ProgressStart("Getting Samples from Trip Unit ...", false);
+            _logWriter.log("Getting Samples");
+            for (int set = first; set <= last; set++)
+                for (int cycle = 0; cycle < ProtocolConst.NUM_SAMPLE_GRPS; cycle++)
+                    for (int channel = 0; channel < ProtocolConst.NUM_CHANNELS; channel++)
+                        QueueModbus(ReadReqs(new[] { (ModbusRegs.Samples(set, cycle, channel), typeof(SampleGrpRegs2)) })[0]);
+        }
+
+        /// <summary>
+        /// group is the sample group's index from SAMPLES2 (see ModbusRegs.Samples). The live set
+        /// is stamped with the time it was read.
+        /// </summary>
+        private void ProcessSampleGrp(int group, SampleGrpRegs2 regs)
+        {
+            int channel = group % ProtocolConst.NUM_CHANNELS;
+            int cycle = group / ProtocolConst.NUM_CHANNELS % ProtocolConst.NUM_SAMPLE_GRPS;
+            int set = group / ProtocolConst.NUM_CHANNELS / ProtocolConst.NUM_SAMPLE_GRPS;
+            _presenter.ProcessSampleGrp(regs, new TimeDate(DateTime.Now), set, cycle, channel);
+        }
+
+        /// <summary>
+        /// Retries or gives up on every request older than the response timeout, as ModelMsgs does.
+        /// </summary>
+        protected override void CheckMsgTimeout()
+        {
+            try
+            {
+                TimeSpan time = new TimeSpan(0, 0, 0, 0, (ushort)((decimal)Properties.Settings.Default["ResponseTimeout"] * 1000) + 1);
+                foreach (SentMsgModbusTcp e in _sentModbus.ToList())
+                {
+                    if (DateTime.Now - e.Time > time)
+                    {
+                        Array.Resize(ref _completeInputBuffer, 0);
+                        if (e.Retries < (ushort)Properties.Settings.Default["RetriesPerRequest"])
+                        {
+                            SendMsg(e.Message, e.Retries + 1);
+                        }
+                        else
+                        {
+                            CommunicationError($"No Response to Register: {((ModbusTcpReq)e.Message).StartReg}");
+                            _presenter.ProgressHide();
+                        }
+                        _sentModbus.Remove(e);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                InternalError(e);
+            }
+        }
+
+        public override void GetDynamics(ModbusTcpReq[] msgs)
+        {
+            foreach (ModbusTcpReq msg in msgs)
+            {
+                QueueModbus(msg);
+            }
+        }
+
+        protected override void GetUpdates()
+        {
+            GetDynamics(ReadReqs(Regs1 ? DYNAMICS_REGS1 : DYNAMICS_REGS2));
+        }
+
+        /// <summary>
+        /// The ELVOVIO tab gets its settings with the trip history.
+        /// </summary>
+        public override void GetSettings(SwVer ver)
+        {
+            try
+            {
+                _presenter.SettingsSource = DATA_SOURCE.DATA_NONE;
+                _showSettings = true;
+                foreach (ModbusTcpReq req in Regs1 ? ReadReqs(SETTINGS_REGS1.Concat(TRIP_REGS1)) : ReadReqs(SETTINGS_REGS2))
+                {
+                    QueueModbus(req);
+                }
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        public override void GetWaveforms()
+        {
+            try
+            {
+                QueueSamples(0, 0);
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        public override void GetTripHistory()
+        {
+            try
+            {
+                base.GetTripHistory();
+                foreach (ModbusTcpReq req in ReadReqs(Regs1 ? TRIP_REGS1 : TRIP_REGS2))
+                {
+                    QueueModbus(req);
+                }
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        /// <summary>
+        /// The device settings and the power demand period are written, then the settings are read
+        /// back and shown.
+        /// </summary>
+        public override void ApplySettingsRegs2(DevSettingsRegs2 dev2, byte period)
+        {
+            try
+            {
+                WriteRegs(ModbusRegs.DEV_SETTINGS2, Support.StructureToByteArray(dev2));
+                WriteCommand(MsgCode.SET_POWER_DEMAND, 0x5657, period);
+                GetSettings(_presenter.FrmRev);
+            }
+            catch (Exception e)
+            {
+                IntfPortError(e);
+            }
+        }
+
+        public override void ClearEnergy()
+        {
+            WriteCommand(MsgCode.RESET_ENERGY);
+            GetUpdates();
+        }
+
+        /// <summary>
+        /// The mask is the one ModelMsgs sends with CLR_EVENTS.
+        /// </summary>
+        public override void ClearAlarms()
+        {
+            WriteCommand(MsgCode.CLR_EVENTS, 0xDC);
+            GetDynamics(ReadReqs(Regs1 ? DYNAMICS_REGS1 : ALARMS_REGS2));
+        }
+
+        public override void ClearTripHistory()
+        {
+            WriteCommand(MsgCode.CLR_TRIP_HIST);
+            GetTripHistory();
+        }
+
+        public override void ResetPowerDemand()
+        {
+            WriteCommand(MsgCode.SET_POWER_DEMAND, 0xDEAD);
+            GetUpdates();
+        }
     }
 }
