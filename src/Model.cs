@@ -719,19 +719,16 @@ namespace ELVOVIO
         /// </summary>
         private const int MBAP_PREFIX = 6;
 
-        private readonly (ushort Reg, Type Block)[] STARTUP_REGS2 =
-        {
-            (ModbusRegs.UNIT_SETTINGS2,     typeof(UnitSettingsRegs2)),
-            (ModbusRegs.SYS_SETTINGS2,      typeof(SysSettingsRegs2)),
-            (ModbusRegs.SYS_SETTINGS2_EX,   typeof(SysSettingsRegs2Ex)),
-            (ModbusRegs.MISC_SETTINGS2,     typeof(MiscSettingsRegs2)),
-            (ModbusRegs.DEV_SETTINGS2,      typeof(DevSettingsRegs2))
-        };
+        /// <summary>
+        /// Read at connection and by Get. The unit settings give the serial number as the breaker
+        /// name until the misc settings give the name.
+        /// </summary>
         private readonly (ushort Reg, Type Block)[] SETTINGS_REGS2 =
         {
             (ModbusRegs.UNIT_SETTINGS2,     typeof(UnitSettingsRegs2)),
             (ModbusRegs.SYS_SETTINGS2,      typeof(SysSettingsRegs2)),
             (ModbusRegs.SYS_SETTINGS2_EX,   typeof(SysSettingsRegs2Ex)),
+            (ModbusRegs.MISC_SETTINGS2,     typeof(MiscSettingsRegs2)),
             (ModbusRegs.DEV_SETTINGS2,      typeof(DevSettingsRegs2))
         };
         private readonly (ushort Reg, Type Block)[] DYNAMICS_REGS2 =
@@ -801,7 +798,7 @@ namespace ELVOVIO
             base.StartCommunication(false);
             _presenter.ReconfigureUnit(_connection);
             _showSettings = false;
-            foreach (ModbusTcpReq req in Regs1 ? ReadReqs(UNIT_REGS1.Concat(SETTINGS_REGS1)) : ReadReqs(STARTUP_REGS2))
+            foreach (ModbusTcpReq req in Regs1 ? ReadReqs(UNIT_REGS1.Concat(SETTINGS_REGS1)) : ReadReqs(SETTINGS_REGS2))
             {
                 QueueModbus(req);
             }
@@ -913,13 +910,18 @@ namespace ELVOVIO
             return Support.RawDataToObject(ref regs, block);
         }
 
+        private static ushort StartReg(ModbusTcpMsg msg)
+        {
+            return msg is ModbusTcpReq req ? req.StartReg : ((ModbusTcpWriteReq)msg).StartReg;
+        }
+
         private Type BlockType(ModbusTcpReq req)
         {
             if (req.StartReg >= ModbusRegs.SAMPLES2)
                 return typeof(SampleGrpRegs2);
             if (req.StartReg >= ModbusRegs.TRIP_DATA2 && req.StartReg < ModbusRegs.TripData(ProtocolConst.NUM_TRIP_BUFFERS))
                 return typeof(TripDataRegs2);
-            return STARTUP_REGS2.Concat(DYNAMICS_REGS2).Concat(ALARMS_REGS2).Concat(TRIP_REGS2)
+            return SETTINGS_REGS2.Concat(DYNAMICS_REGS2).Concat(ALARMS_REGS2).Concat(TRIP_REGS2)
                 .Concat(UNIT_REGS1).Concat(SETTINGS_REGS1).Concat(DYNAMICS_REGS1).Concat(TRIP_REGS1)
                 .FirstOrDefault(b => b.Reg == req.StartReg && Marshal.SizeOf(b.Block) == 2 * req.Qty).Block;
         }
@@ -938,9 +940,9 @@ namespace ELVOVIO
                     object block = IdentifyMsg(ref message);
                     _sentModbus.Remove(sent);
                     if ((hdr.Func & 0x80) != 0)
-                        CommunicationError($"Modbus Exception {message[MBAP_PREFIX + 2]} to Register: {((ModbusTcpReq)sent.Message).StartReg}");
+                        CommunicationError($"Modbus Exception {message[MBAP_PREFIX + 2]} to Register: {StartReg(sent.Message)}");
                     else
-                        ProcessRegs(((ModbusTcpReq)sent.Message).StartReg, block);
+                        ProcessRegs(StartReg(sent.Message), block);
                 }
 
                 if (_modbusToSend.Count > 0)
@@ -1100,7 +1102,7 @@ namespace ELVOVIO
                         }
                         else
                         {
-                            CommunicationError($"No Response to Register: {((ModbusTcpReq)e.Message).StartReg}");
+                            CommunicationError($"No Response to Register: {StartReg(e.Message)}");
                             _presenter.ProgressHide();
                         }
                         _sentModbus.Remove(e);

@@ -81,13 +81,19 @@ namespace MODBUS
 
     /// <summary>
     /// Write registers request (function 16). Only the first ByteCount bytes of Values go on the
-    /// wire, as MBAP Length tells.
+    /// wire, as MBAP Length tells. It repeats the fields of ModbusTcpReq instead of deriving from
+    /// it: Mono 6.8 marshals a class two derivations deep past its size.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public class ModbusTcpWriteReq : ModbusTcpReq
+    public class ModbusTcpWriteReq : ModbusTcpMsg
     {
+        private ushort _startReg;
+        private ushort _qty;
         public byte ByteCount;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 246)]
         public byte[] Values = new byte[246];
+
+        public ushort StartReg { get => Modbus.BSWAP16(_startReg); set => _startReg = Modbus.BSWAP16(value); }
+        public ushort Qty { get => Modbus.BSWAP16(_qty); set => _qty = Modbus.BSWAP16(value); }
     }
 }
