@@ -74,6 +74,13 @@ namespace ELVOVIO
             {
                 _commIntf.Dispose();
             }
+            // The timers stop with the model; their ticks would reach a disposed presenter and view.
+            if (disposing)
+            {
+                _timerTimeout.Dispose();
+                _timerRequest.Dispose();
+                _timerTrends.Dispose();
+            }
         }
         public void SetPresenter(Presenter presenter)
         {
@@ -782,15 +789,11 @@ namespace ELVOVIO
             _commIntf.SetNetCallback(DataReceivedModbus);
         }
 
-        /// <summary>
-        /// CommIntf reuses its buffer for the next read, so the presenter gets a copy.
-        /// </summary>
         private void DataReceivedModbus(ref byte[] data)
         {
             if (data.Length > 0)
             {
-                byte[] copy = (byte[])data.Clone();
-                _presenter.CompleteMessage(ref copy);
+                _presenter.CompleteMessage(ref data);
             }
         }
 
