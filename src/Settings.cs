@@ -398,14 +398,14 @@ namespace ELVOVIO
         ctrl.Font = this.Font;
       }
       // Settings are shown on load only when the control is visible and both the incoming and
-      // displayed CT ratings are non-zero. The displayed device settings go with the displayed
-      // system settings, whose CT rating sets the ranges; settings read from the unit at start-up
-      // wait in InSettings for Get Current Settings.
+      // displayed CT ratings are non-zero. The device settings shown go with the displayed system
+      // settings, whose CT rating sets the ranges: settings read from the unit at start-up for
+      // another CT wait in InSettings for Get Current Settings.
       if(this.Visible && InSettings?.SysSettings?.CTRating != 0 && DispSettings?.SysSettings?.CTRating != 0)
       {
         EnableSettingsGrps(true, _unit, FrmRev);
         DisplaySysSettings(_brkName);
-        DisplaySettings(_brkName, DispSettings.DevSettings);
+        DisplaySettings(_brkName, InSettings.SysSettings.CTRating == DispSettings.SysSettings.CTRating ? InSettings.DevSettings : DispSettings.DevSettings);
       }
     }
     #region Notify message functions

@@ -17,12 +17,17 @@ namespace ELVOVIO.Tests
 
         public AppFixture()
         {
+            Ui.ForgetFormMain();
             Form = new FormMain();
             Form.Show();
             Ui.PumpUntil(() => Ui.Field<Form>(Form, "_frmNoTripUnit")?.Visible == true, 30);
         }
 
-        public void Dispose() => Form.Dispose();
+        public void Dispose()
+        {
+            Form.Dispose();
+            Ui.ForgetFormMain();
+        }
     }
 
     [CollectionDefinition("App")]
@@ -31,6 +36,16 @@ namespace ELVOVIO.Tests
     public static class Ui
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// A program holds one FormMain for its life; a new one must not find the last one's
+        /// presenter or error handler in the statics.
+        /// </summary>
+        public static void ForgetFormMain()
+        {
+            typeof(FormMain).GetField("_presenter", Any).SetValue(null, null);
+            typeof(Ranges).GetField("Command", Any).SetValue(null, null);
+        }
 
         public static T Field<T>(object o, string name)
         {

@@ -31,7 +31,7 @@ namespace ELVOVIO.Tests
             settings["TrendsStoreTime"] = (ushort)1;
             settings["TrendsLocation"] = TrendsDir;
             Unit.Start();
-            ForgetFormMain();
+            Ui.ForgetFormMain();
             Form = new FormMain();
             Form.Show();
             Ui.PumpUntil(() => Ui.Field<Form>(Form, "_frmNoTripUnit")?.Visible == true, 30);
@@ -41,21 +41,10 @@ namespace ELVOVIO.Tests
             Ui.PumpUntil(() => UnitTests.Text(Form, "readingsCtrl", "segIa") == "612", 30);
         }
 
-        /// <summary>
-        /// A program holds one FormMain for its life; a new one must not find the last one's
-        /// presenter or error handler in the statics.
-        /// </summary>
-        static void ForgetFormMain()
-        {
-            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
-            typeof(FormMain).GetField("_presenter", statics).SetValue(null, null);
-            typeof(Ranges).GetField("Command", statics).SetValue(null, null);
-        }
-
         public void Dispose()
         {
             if (!Form.IsDisposed) Form.Dispose();
-            ForgetFormMain();
+            Ui.ForgetFormMain();
             Unit.Stop();
             Properties.Settings.Default["TrendsEnabled"] = false;
             Directory.Delete(TrendsDir, true);
