@@ -1280,6 +1280,9 @@ namespace ELVOVIO
             SolidBrush sb = new SolidBrush(Color.Black);
 
             Graphics g = e.Graphics;
+            // As on screen, the capture's channels tell whether it holds voltages; the live status
+            // may differ, e.g. for a capture opened from a file.
+            volts = _convDesc[PRESENT_SET].NumChan == 7;
 
             float LeftMargin = e.MarginBounds.X;
             float TopMargin = e.MarginBounds.Y;
