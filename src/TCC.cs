@@ -288,15 +288,16 @@ namespace ELVOVIO
                 if (null == xPersonality)
                     throw new Exception(string.Format("Invalid TCC Test Data File (Personality) \"{0}\"", file));
 
-                SwVer revTU = null;
+                // SaveTestData writes an empty revision when none is known yet (offline, before a
+                // firmware is chosen). Such a file holds only the elements every release has, so it
+                // reads as the first release.
+                SwVer revTU = Settings.REL_1_VERSION;
                 string rev = root.Element("FirmwareRevision").Value;
                 if (null != rev && rev.Length > 0)
                 {
                     string[] strs = rev.Split('.');
                     revTU = new SwVer(Convert.ToByte(strs[0]), Convert.ToByte(strs[1]), Convert.ToByte(strs[2]), Convert.ToByte(strs[3]));
                 }
-                else
-                    throw new Exception(string.Format("Invalid TCC Test Data File (Firmware Revision) \"{0}\"", file));
 
                 _sysSettings = Settings.LoadSysSettings(xSysSett, revTU, ShowError);
                 _devSettings = Settings.LoadDevSettings(xDevSett, revTU, ShowError);
