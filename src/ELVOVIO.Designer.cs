@@ -357,6 +357,7 @@ namespace ELVOVIO
       this.ckBxGFQTON.TabIndex = 19;
       this.ckBxGFQTON.Text = "Quick Trip GF";
       this.ckBxGFQTON.UseVisualStyleBackColor = false;
+      this.ckBxGFQTON.CheckedChanged += new System.EventHandler (this.ckBxGFQTON_CheckedChanged);
       // 
       // numUpDownQTGFpickup
       // 

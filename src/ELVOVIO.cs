@@ -1677,6 +1677,7 @@ namespace ELVOVIO
       try
       {
         _logWriter.log ($"QT GF Type Changed: {ckBxGFQTON.Checked}");
+        numUpDownQTGFpickup.Enabled = ckBxGFQTON.Enabled && ckBxGFQTON.Checked;
         Ranges.SetNumUpDown (numUpDownQTGFpickup);
         numUpDownQTGFpickup.DecimalPlaces = 0;
         IndicateSettingsChanged (true);

@@ -143,9 +143,10 @@ namespace ELVOVIO
 
         private void UpdateFileMenu()
         {
-            // A null _tabDescriptors gives null, which also disables the item.
-            openToolStripMenuItem.Enabled = _tabDescriptors?[tabControl.SelectedIndex].Item2 != null;
-            saveAsToolStripMenuItem.Enabled = _tabDescriptors?[tabControl.SelectedIndex].Item4 != null &&
+            // A null _tabDescriptors gives null, which also disables the item. An item holding
+            // sub-items (the AC-PRO page's Settings and Trip History) stays enabled for them.
+            openToolStripMenuItem.Enabled = _tabDescriptors?[tabControl.SelectedIndex].Item2 != null || openToolStripMenuItem.DropDownItems.Count > 0;
+            saveAsToolStripMenuItem.Enabled = (_tabDescriptors?[tabControl.SelectedIndex].Item4 != null || saveAsToolStripMenuItem.DropDownItems.Count > 0) &&
                                               (tabControl.SelectedTab != tabSettings || settingsCtrl.SettingsSource == DATA_SOURCE.DATA_TRIP_UNIT || settingsCtrl.SettingsSource == DATA_SOURCE.DATA_FILE || settingsCtrl.SettingsAvailable) &&
                                               (tabControl.SelectedTab != tabTripHistory || tripHistoryCtrl.TripHistorySource == DATA_SOURCE.DATA_TRIP_UNIT || tripHistoryCtrl.TripHistorySource == DATA_SOURCE.DATA_FILE) &&
                                               (tabControl.SelectedTab != tabWaveforms || waveformsCtrl.WaveformsSource == DATA_SOURCE.DATA_TRIP_UNIT || waveformsCtrl.WaveformsSource == DATA_SOURCE.DATA_FILE);
@@ -163,7 +164,7 @@ namespace ELVOVIO
                 saveToolStripMenuItem.DropDownItems[0].Enabled = saveToolStripMenuItem.Enabled && _settingsFile.Length > 0;
                 saveToolStripMenuItem.DropDownItems[1].Enabled = saveToolStripMenuItem.Enabled && _tripHistFile.Length > 0;
             }
-            printToolStripMenuItem.Enabled = _tabDescriptors?[tabControl.SelectedIndex].Item5 != null && saveAsToolStripMenuItem.Enabled;
+            printToolStripMenuItem.Enabled = (_tabDescriptors?[tabControl.SelectedIndex].Item5 != null || printToolStripMenuItem.DropDownItems.Count > 0) && saveAsToolStripMenuItem.Enabled;
             // A toolbar button is disabled whenever its menu item has sub-items, even if the item
             // is enabled.
             toolStripButtonOpen.Enabled = openToolStripMenuItem.Enabled && openToolStripMenuItem.DropDownItems.Count == 0;
