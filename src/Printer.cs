@@ -52,10 +52,10 @@ public static class Printer
 
             float wFile = wDate + strSize.Width;
             // When the file line would collide with the text on its left, only the part after the
-            // last backslash is printed.
+            // last directory separator is printed.
             if (wFile > (float)e.MarginBounds.Width)
             {
-                var split = outStr.Split('\\');
+                var split = outStr.Split(System.IO.Path.DirectorySeparatorChar);
                 outStr = "File: " + split.Last();
                 strSize = g.MeasureString(outStr, font);
             }
