@@ -26,7 +26,7 @@ namespace ELVOVIO.Tests
             Properties.Settings.Default["RetriesPerRequest"] = (ushort)3;
             _server = new ModbusServer(Unit);
             _server.Start(PORT);
-            DropRangesHandlers();
+            Ui.ForgetFormMain();
             Form = new FormMain();
             Form.Show();
             Ui.PumpUntil(() => Ui.Field<Form>(Form, "_frmNoTripUnit")?.Visible == true, 30);
@@ -45,15 +45,8 @@ namespace ELVOVIO.Tests
             Ui.Field<Presenter>(Form, "_presenter").Disconnect();
             Form.Dispose();
             _server.Stop();
-            DropRangesHandlers();
+            Ui.ForgetFormMain();
         }
-
-        /// <summary>
-        /// Every FormMain adds its error handler to the static Ranges.Command and none removes it
-        /// (a run of the program has one FormMain); a disposed one's must not take the errors of
-        /// the next FormMain in this test run.
-        /// </summary>
-        static void DropRangesHandlers() => typeof(Ranges).GetField("Command", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     [CollectionDefinition("Modbus")]
