@@ -281,7 +281,9 @@ namespace ELVOVIO
                     }
                     else
                     {
-                        throw new Exception("Invalid Settings File (Firmware Revision)");
+                        // Saved before any firmware was known (offline, before System Settings names
+                        // one): such a file holds only the elements every release has.
+                        version = REL_1_VERSION;
                     }
                     _brkName = root.Element("BreakerName").Value;
                     _serialNumberTU = root.Element("SerialNumber").Value;

@@ -192,7 +192,8 @@ namespace ELVOVIO.Tests
         {
             Ui.ChooseUnit(_form, Ranges.TRIP_UNITS.First(u => u.P1 == MODBUS.UNIT_TYPE.ELVOVIO_II).P2);
             var settings = Get<Settings>("settingsCtrl");
-            SystemSettings();
+            settings.FrmRev = null;   // as at start, before System Settings names one
+            Select("tabSettings");
             Assert.True(settings.SettingsAvailable);
             var lt = Ui.Field<NumericUpDown>(settings, "numUpDownLTpickup");
             lt.Text = (lt.Maximum + 1000).ToString();
