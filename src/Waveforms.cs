@@ -1304,6 +1304,14 @@ namespace ELVOVIO
             // With half = 1 the date ends at the right margin, and with half = 2 it is centred.
             int half = (string)Properties.Settings.Default["LogoFile"] == "" ? 1 : 2; //if no logo use whole width, otherwise half
             g.DrawString(text, BoldFont, Brushes.Black, e.MarginBounds.X + e.MarginBounds.Width / half - mesure.Width / half, TopMargin);
+            // The user's logo, kept in the folder Load Logo copies it into, is scaled to fit the line
+            // right of the centred date and set against the right margin; disposing frees the file.
+            if (half == 2)
+                using (Image logo = Image.FromFile(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), CommonStrings.MANUFACTURER, "InfoPro", (string)Properties.Settings.Default["LogoFile"])))
+                {
+                    float scale = Math.Min((e.MarginBounds.Width - mesure.Width) / 2 / logo.Width, line / logo.Height);
+                    g.DrawImage(logo, e.MarginBounds.Right - logo.Width * scale, TopMargin, logo.Width * scale, logo.Height * scale);
+                }
 
             const string SM = "TU SN: {0}, LD SN: {1}, TU Rev: {2}, LD Rev: {3}";
 

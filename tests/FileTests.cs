@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -90,7 +89,7 @@ namespace ELVOVIO.Tests
         T Get<T>(string name) => Ui.Field<T>(_form, name);
 
         /// <summary>A file of tests/data, in the format the program's own save writes.</summary>
-        static string Data(string name) =>
+        internal static string Data(string name) =>
             Path.Combine(Path.GetDirectoryName(typeof(FileTests).Assembly.Location), "..", "..", "..", "data", name);
 
         /// <summary>The file without its lines that name the program version or the save time.</summary>
@@ -115,42 +114,7 @@ namespace ELVOVIO.Tests
             return Dialogs.Answer(() => menu.PerformClick(), path, other: other);
         }
 
-        /// <summary>
-        /// Prints through File > Print. No printer exists here and Mono's preview controller needs one
-        /// (PageSettings.PaperSize throws), so the print dialog is cancelled and the pages are drawn
-        /// by raising the document's own BeginPrint and PrintPage events on letter-size bitmaps, as
-        /// PrintDocument.Print does.
-        /// </summary>
-        List<Bitmap> Print(List<string> msgs, ToolStripItem menu = null)
-        {
-            var doc = Get<PrintDocument>("printDocument1");
-            menu = menu ?? Get<ToolStripMenuItem>("printToolStripMenuItem");
-            Assert.True(menu.Enabled, menu.Text + " is disabled");
-            doc.DocumentName = null;
-            msgs.AddRange(Dialogs.Answer(() => menu.PerformClick(), cancel: true));
-            Assert.NotNull(doc.DocumentName);
-            const BindingFlags inst = BindingFlags.Instance | BindingFlags.NonPublic;
-            typeof(PrintDocument).GetMethod("OnBeginPrint", inst).Invoke(doc, new object[] { new PrintEventArgs() });
-            var pages = new List<Bitmap>();
-            bool more;
-            do
-            {
-                var size = Ui.Field<bool>(doc.DefaultPageSettings, "landscape") ? new Size(1100, 850) : new Size(850, 1100);
-                var page = new Bitmap(size.Width, size.Height);
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(Color.White);
-                    var e = new PrintPageEventArgs(g, new Rectangle(100, 100, size.Width - 200, size.Height - 200), new Rectangle(Point.Empty, size), doc.DefaultPageSettings);
-                    typeof(PrintDocument).GetMethod("OnPrintPage", inst).Invoke(doc, new object[] { e });
-                    more = e.HasMorePages;
-                }
-                pages.Add(page);
-            } while (more && pages.Count < 20);
-            Application.DoEvents();
-            if (Environment.GetEnvironmentVariable("FILES_PAGES") is string dir)
-                for (int i = 0; i < pages.Count; i++) pages[i].Save(Path.Combine(dir, doc.DocumentName.Replace('/', '-') + i + ".png"));
-            return pages;
-        }
+        List<Bitmap> Print(List<string> msgs, ToolStripItem menu = null) => Ui.Print(_form, msgs, menu);
 
         /// <summary>Pages with ink on them beyond the header lines.</summary>
         static bool Inked(Bitmap page)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -87,9 +88,24 @@ namespace ELVOVIO.Tests
         public void LoadLogoKeepsThePictureInTheProgramsFolderAndRemoveLogoForgetsIt()
         {
             string logo = TempFile(".png");
-            using (var bmp = new Bitmap(40, 20)) bmp.Save(logo);
+            using (var bmp = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Magenta);
+                bmp.Save(logo);
+            }
             AnswerFile(Field<OpenFileDialog>("openFileDialog1"), logo);
             Click("loadLogoToolStripMenuItem");
+            TabItem("Waveforms").PerformClick();
+            AnswerFile(Field<OpenFileDialog>("openFileDialog1"), FileTests.Data("waveforms.cff"));
+            Click("openToolStripMenuItem");
+            // The Waveforms report sets the logo right of the capture date, in the top right of the page.
+            Func<bool> printed = () =>
+            {
+                Bitmap page = Ui.Print(_form, new List<string>())[0];
+                return Enumerable.Range(page.Width / 2, page.Width / 2).Count(x => Enumerable.Range(0, page.Height / 5)
+                    .Any(y => page.GetPixel(x, y).ToArgb() == Color.Magenta.ToArgb())) > 10;
+            };
+            Assert.True(printed());
 
             string folder = Path.GetDirectoryName((string)Ui.Call(_form, "MakeTimeStampedName", "x", ".x"));
             Assert.True(File.Exists(Path.Combine(folder, Path.GetFileName(logo))));
@@ -100,6 +116,7 @@ namespace ELVOVIO.Tests
             Click("removeLogoToolStripMenuItem");
             Assert.Equal("", AppSettings.Default.LogoFile);
             Assert.False(Field<ToolStripMenuItem>("removeLogoToolStripMenuItem").Enabled);
+            Assert.False(printed());
             File.Delete(Path.Combine(folder, Path.GetFileName(logo)));
             File.Delete(logo);
         }

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -78,6 +82,43 @@ namespace ELVOVIO.Tests
         {
             Field<ToolStripComboBox>(form, "tripUnitToolStripComboBox").SelectedItem = name;
             PumpUntil(() => false, 0.2);
+        }
+
+        /// <summary>
+        /// Prints through File > Print. No printer exists here and Mono's preview controller needs one
+        /// (PageSettings.PaperSize throws), so the print dialog is cancelled and the pages are drawn
+        /// by raising the document's own BeginPrint and PrintPage events on letter-size bitmaps, as
+        /// PrintDocument.Print does.
+        /// </summary>
+        public static List<Bitmap> Print(FormMain form, List<string> msgs, ToolStripItem menu = null)
+        {
+            var doc = Field<PrintDocument>(form, "printDocument1");
+            menu = menu ?? Field<ToolStripMenuItem>(form, "printToolStripMenuItem");
+            Assert.True(menu.Enabled, menu.Text + " is disabled");
+            doc.DocumentName = null;
+            msgs.AddRange(Dialogs.Answer(() => menu.PerformClick(), cancel: true));
+            Assert.NotNull(doc.DocumentName);
+            const BindingFlags inst = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(PrintDocument).GetMethod("OnBeginPrint", inst).Invoke(doc, new object[] { new PrintEventArgs() });
+            var pages = new List<Bitmap>();
+            bool more;
+            do
+            {
+                var size = Field<bool>(doc.DefaultPageSettings, "landscape") ? new Size(1100, 850) : new Size(850, 1100);
+                var page = new Bitmap(size.Width, size.Height);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    var e = new PrintPageEventArgs(g, new Rectangle(100, 100, size.Width - 200, size.Height - 200), new Rectangle(Point.Empty, size), doc.DefaultPageSettings);
+                    typeof(PrintDocument).GetMethod("OnPrintPage", inst).Invoke(doc, new object[] { e });
+                    more = e.HasMorePages;
+                }
+                pages.Add(page);
+            } while (more && pages.Count < 20);
+            Application.DoEvents();
+            if (Environment.GetEnvironmentVariable("FILES_PAGES") is string dir)
+                for (int i = 0; i < pages.Count; i++) pages[i].Save(Path.Combine(dir, doc.DocumentName.Replace('/', '-') + i + ".png"));
+            return pages;
         }
 
         public static string[] TabTitles(FormMain form) =>
