@@ -1228,5 +1228,26 @@ namespace ELVOVIO
             WriteCommand(MsgCode.SET_POWER_DEMAND, 0xDEAD);
             GetUpdates();
         }
+
+        /// <summary>
+        /// cmd is the code FormBrkCtrl gives, MsgCode.SET_STT or MsgCode.CLOSE_BRK. As in
+        /// ModelMsgs, a trip is followed by the trip history.
+        /// </summary>
+        public override void TripCloseBrk(byte cmd)
+        {
+            WriteCommand(cmd);
+            if (cmd == MsgCode.SET_STT)
+                GetTripHistory();
+            GetUpdates();
+        }
+
+        /// <summary>
+        /// The switch (FormBrkCtrl.QT_ON or QT_OFF) is the key, as the one value of CLR_EVENTS is.
+        /// </summary>
+        public override void SetQT(ushort cmd)
+        {
+            WriteCommand(MsgCode.SET_QT, cmd);
+            GetUpdates();
+        }
     }
 }

@@ -115,5 +115,23 @@ namespace ELVOVIO.Tests
                                            && trips.TripHistorySource == DATA_SOURCE.DATA_TRIP_UNIT, 10));
             Assert.True(Locked(() => _unit.Trips.Count == 0));
         }
+
+        [Fact]
+        public void BreakerControlTripsAndClosesTheBreaker()
+        {
+            lock (_unit)
+            {
+                _unit.DevSettings.ForcedTripEn = 1;
+                _unit.DevSettings.ProgRelay = (byte)Ranges.SETTING_STATES.FORCE_CL;
+            }
+            GetSettings();
+            ListView status = Ui.Field<ListView>(Ui.Field<Readings>(_form, "readingsCtrl"), "lstViewStatus");
+            foreach ((string button, bool open, string shown) in new[] { ("btnTrip", true, "Breaker open"), ("btnClose", false, "Breaker closed") })
+            {
+                UnitTests.Answer(() => Ui.Call(_form, "ControlBreakerToolStripMenuItem_Click", null, EventArgs.Empty),
+                    f => f.BeginInvoke((Action)(() => { Ui.Field<Button>(f, button).PerformClick(); f.Close(); })), Press("Yes"));
+                Assert.True(Ui.PumpUntil(() => Locked(() => _unit.BreakerOpen == open) && status.Items.Cast<ListViewItem>().Any(i => i.Text == shown), 10));
+            }
+        }
     }
 }

@@ -23,8 +23,9 @@ namespace MODBUS
         public const ushort DEV_SETTINGS2 = 7120;
         /// <summary>
         /// Three registers written together: the command (a MsgCode: RESET_ENERGY, CLR_EVENTS,
-        /// CLR_TRIP_HIST, SET_POWER_DEMAND), then its key or mask, then its value. SET_POWER_DEMAND
-        /// takes key 0x5657 to set the period in the value, 0xDEAD to reset the demand.
+        /// CLR_TRIP_HIST, SET_POWER_DEMAND, SET_STT to trip, CLOSE_BRK, SET_QT), then its key or
+        /// mask, then its value. SET_POWER_DEMAND takes key 0x5657 to set the period in the value,
+        /// 0xDEAD to reset the demand; SET_QT takes the switch (1 on, 0 off) as its key.
         /// </summary>
         public const ushort COMMAND = 7190;
         public const ushort TRIP_HIST2 = 7200;

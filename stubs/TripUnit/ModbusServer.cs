@@ -228,6 +228,19 @@ namespace TripUnit
                     u.Demand.PeakKWD = u.Demand.LastKWD;
                     u.Demand.PeakKVAD = u.Demand.LastKVAD;
                     return 0;
+                // SET_STT trips at once (no safe-trip exchange here); both need the Modbus forced trip (FormBrkCtrl).
+                case MsgCode.SET_STT when u.DevSettings.ForcedTripEn != 0:
+                    if (!u.BreakerOpen)
+                        u.RecordTrip(TRIP_TYPE.TRIP_TYPE_FORCED, u.Now, 1.0);
+                    u.BreakerOpen = true;
+                    u.Status |= STATUS_ALARM_TYPE.STS_BREAKER_OPEN;
+                    return 0;
+                case MsgCode.CLOSE_BRK when u.DevSettings.ForcedTripEn != 0:
+                    if (u.BreakerOpen)
+                        u.OpsCount++;
+                    u.BreakerOpen = false;
+                    u.Status &= ~STATUS_ALARM_TYPE.STS_BREAKER_OPEN;
+                    return 0;
             }
             return ILLEGAL_VALUE;
         }
