@@ -241,6 +241,9 @@ namespace TripUnit
                     u.BreakerOpen = false;
                     u.Status &= ~STATUS_ALARM_TYPE.STS_BREAKER_OPEN;
                     return 0;
+                case MsgCode.SET_QT when u.DevSettings.ModbusQTEnabled != 0:
+                    u.Status = key != 0 ? u.Status | STATUS_ALARM_TYPE.STS_QT_ON : u.Status & ~STATUS_ALARM_TYPE.STS_QT_ON;
+                    return 0;
             }
             return ILLEGAL_VALUE;
         }

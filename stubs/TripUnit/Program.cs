@@ -3,7 +3,7 @@
 // program's network route: TCP port 57349 on 127.0.0.1 only. The USB route cannot be stood in for
 // here: under Mono on Linux SerialPort does not open a pseudo-terminal.
 //
-//   mono TripUnit.exe [unit=II|NW|GF] [ia=A] [ib=A] [ic=A] [in=A] [ig=A] [va=V] [vb=V] [vc=V] [pf=0.92] [port=57349] [modbus=PORT]
+//   mono TripUnit.exe [unit=II|NW|GF] [ia=A] [ib=A] [ic=A] [in=A] [ig=A] [va=V] [vb=V] [vc=V] [pf=0.92] [port=57349] [modbus=PORT] [forcedtrip=1]
 //
 // Currents and phase-to-neutral voltages set what the readings and the live waveforms show.
 using System;
@@ -36,6 +36,7 @@ namespace TripUnit
                     case "vc": state.Vc = v; break;
                     case "pf": state.PF = v; break;
                     case "port": port = (int)v; break;
+                    case "forcedtrip": state.DevSettings.ForcedTripEn = (byte)v; break;
                     case "modbus": new ModbusServer(state) { Log = Console.WriteLine }.Start((int)v); break;
                     default:
                         Console.Error.WriteLine("Unknown argument: " + string.Join("=", kv));
