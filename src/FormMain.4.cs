@@ -106,12 +106,15 @@ namespace ELVOVIO {
 
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.NET:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_II << 8 | (byte)CONNECTION.NET_MODBUS:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NET:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_NW << 8 | (byte)CONNECTION.NET_MODBUS:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NET:
             case (byte)MODBUS.UNIT_TYPE.ELVOVIO_GF << 8 | (byte)CONNECTION.NET_MODBUS:
                 // TrendsEnabled is read on every call and cast to bool, so the cast throws if the
                 // setting is not a bool. Over USBD the trend pages are always shown, whatever this
@@ -121,6 +124,7 @@ namespace ELVOVIO {
 
             case (byte)MODBUS.UNIT_TYPE.N_TYPE << 8 | (byte)CONNECTION.NONE:
             case (byte)MODBUS.UNIT_TYPE.N_TYPE << 8 | (byte)CONNECTION.USB:
+            case (byte)MODBUS.UNIT_TYPE.N_TYPE << 8 | (byte)CONNECTION.NET:
                 ConfigurePages((bool)Properties.Settings.Default["TrendsEnabled"] ? basicTrendPages : basicPages);
                 return;
 

@@ -16,6 +16,22 @@ namespace ELVOVIO
         }
 
         /// <summary>
+        /// As in an IP address box, an octet over 255 becomes 255.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string text = string.Join(".", Text.Split('.').Select(o => ulong.TryParse(o, out ulong n) && n > 255 ? "255" : o));
+            if (text != Text)
+            {
+                int caret = SelectionStart;
+                Text = text;
+                SelectionStart = caret;
+            }
+            else
+                base.OnTextChanged(e);
+        }
+
+        /// <summary>
         /// Reading text that is not four dot-separated numbers from 0 to 255 throws
         /// FormatException or OverflowException.
         /// </summary>

@@ -2093,6 +2093,7 @@ namespace ELVOVIO
             // 
             this.trckBarZoom.AutoSize = false;
             this.trckBarZoom.Location = new System.Drawing.Point(1032, 572);
+            this.trckBarZoom.Maximum = 0;
             this.trckBarZoom.Name = "trckBarZoom";
             this.trckBarZoom.Size = new System.Drawing.Size(120, 20);
             this.trckBarZoom.TabIndex = 38;

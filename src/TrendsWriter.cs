@@ -107,6 +107,7 @@ namespace ELVOVIO
                 }
                 desc.Header.Address = modbusAddr;
                 WriteHeader(desc);
+                desc.Stream.Flush();
                 return desc;
             }
             catch

@@ -18,6 +18,8 @@ namespace ELVOVIO.Tests
         public Unit Unit { get; } = new Unit(new UnitState());
         public UnitState State => Unit.State;
         public string TrendsDir { get; } = Path.Combine(Path.GetTempPath(), "unit_trends_" + Guid.NewGuid().ToString("N"));
+        /// <summary>Where the program's log stood before connecting.</summary>
+        public int LogStart { get; }
 
         public UnitFixture()
         {
@@ -30,12 +32,18 @@ namespace ELVOVIO.Tests
             settings["TrendsStorePeriod"] = (ushort)1;
             settings["TrendsStoreTime"] = (ushort)1;
             settings["TrendsLocation"] = TrendsDir;
+            // A record left by an earlier session, so the read at connect finds one.
+            var writer = new TrendsWriter();
+            TrendDescriptor earlier = writer.ConfigureTrend(Trends.TrendName(State.BreakerName), 0, 1, 1);
+            writer.StoreTrend(earlier, 1, 1, (uint)TimeDate.DateTimeToSec(DateTime.Now.AddMinutes(-1)), 1200);
+            TrendsWriter.CloseTrend(earlier);
             Unit.Start();
             Ui.ForgetFormMain();
             Form = new FormMain();
             Form.Show();
             Ui.PumpUntil(() => Ui.Field<Form>(Form, "_frmNoTripUnit")?.Visible == true, 30);
             Ui.Field<Form>(Form, "_frmNoTripUnit").Hide();
+            LogStart = LogWriter.Instance.GetLog().Length;
             Ui.ChooseUnit(Form, "AC-PRO-II");
             UnitTests.Answer(() => Ui.Call(Form, "NetworkConnectToolStripMenuItem_Click", null, EventArgs.Empty), f => UnitTests.Type(f, "127.0.0.1"));
             Ui.PumpUntil(() => UnitTests.Text(Form, "readingsCtrl", "segIa") == "612", 30);
@@ -59,11 +67,13 @@ namespace ELVOVIO.Tests
     {
         readonly FormMain _form;
         readonly UnitState _unit;
+        readonly int _logStart;
 
         public UnitTests(UnitFixture app)
         {
             _form = app.Form;
             _unit = app.State;
+            _logStart = app.LogStart;
         }
 
         /// <summary>Runs run, answering the modal dialogs it opens, in order, with the given steps.</summary>
@@ -339,11 +349,25 @@ namespace ELVOVIO.Tests
             Assert.Equal(_unit.Demand.LastKWD, _unit.Demand.PeakKWD);
         }
 
+        /// <summary>View > Trends... (hidden as the code leaves it) while connected: trends off, then on again, stored in folder.</summary>
+        void SwitchTrendsOn(string folder)
+        {
+            foreach (bool on in new[] { false, true })
+                Answer(() => Ui.Call(_form, "TrendsToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+                {
+                    Ui.Field<CheckBox>(f, "ckbStore").Checked = on;
+                    Ui.Field<TextBox>(f, "txtStoreFolder").Text = folder;
+                    Click(f, "OK");
+                });
+        }
+
         [Fact]
         public void WritesTrendsWhileConnectedAndTheTrendsTabReadsThem()
         {
             string file = Trends.TrendName(Get<string>("_brkName"));
             Assert.True(Wait(() => File.Exists(file) && new FileInfo(file).Length > 200));
+            SwitchTrendsOn(Path.GetDirectoryName(file));
+            Assert.Equal(new[] { "Readings", "Waveforms", "Trends", "Trip History", "Settings" }, Ui.TabTitles(_form).Take(5));
             Select("tabTrends");
             Trends trends = Get<Trends>("trendsCtrl");
             Menu("getSettingsToolStripMenuItem");
@@ -351,6 +375,21 @@ namespace ELVOVIO.Tests
             Assert.True(records.Length >= 2);
             Assert.Equal(612u, records.Last().Ia);
             Assert.Equal(1200, records.Last().CT);
+            // Into a new folder: the new file is read at once, before its first record.
+            SwitchTrendsOn(Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(file), "new")).FullName);
+            Ui.PumpUntil(() => false, 1);
+            Assert.DoesNotContain("error: ", LogWriter.Instance.GetLog().Substring(_logStart));
+        }
+
+        [Fact]
+        public void AdapterSetupTakesNoOctetOver255()
+        {
+            Answer(() => Ui.Call(_form, "NetworkSetupToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            {
+                Ui.Field<IPBox>(f, "ipBoxIP").Text = "10.0.0.300";
+                Assert.Equal("10.0.0.255", Ui.Field<IPBox>(f, "ipBoxIP").Text);
+                Click(f, "Cancel");
+            });
         }
     }
 
