@@ -105,9 +105,10 @@ namespace ELVOVIO
             _serialPort.StopBits = (StopBits)stops;
             _serialPort.Handshake = Handshake.None;
             // With a threshold of 1, DataReceived is raised as soon as any byte arrives. Each Open
-            // call adds another handler.
+            // call keeps a single handler attached.
             _serialPort.ReceivedBytesThreshold = 1;
             _serialPort.WriteTimeout = 2000;
+            _serialPort.DataReceived -= new SerialDataReceivedEventHandler(DataReceived);
             _serialPort.DataReceived += new SerialDataReceivedEventHandler(DataReceived);
             _serialPort.Open();
         }
