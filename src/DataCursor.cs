@@ -45,7 +45,7 @@ namespace ELVOVIO
 
         private void trackBar_ValueChanged(object sender, EventArgs e)
         {
-            ValueChanged(sender, e);
+            if (ValueChanged != null) ValueChanged(sender, e);
         }
 
         #region wrapper
