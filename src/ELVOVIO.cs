@@ -276,9 +276,9 @@ namespace ELVOVIO
 
     public void SetSystemSettings(MODBUS.DevSettingsRegs1 settings)
     {
-      // The CT rating is the stored register times Multiplier, e.g. 80 x 10 = 800 A. Secondary,
+      // The CT rating is the passed register times Multiplier, e.g. 80 x 10 = 800 A. Secondary,
       // neutral secondary and frequency are fixed values.
-      InSettings.SysSettings.CTRating = (ushort)(DevSettingsRegs1.CTRating * Multiplier);
+      InSettings.SysSettings.CTRating = (ushort)(settings.CTRating * Multiplier);
       InSettings.SysSettings.CTSecondary = 100;
       InSettings.SysSettings.CTNeutralSec = 100;
       InSettings.SysSettings.Frequency = 60;
@@ -788,7 +788,7 @@ namespace ELVOVIO
           // Returns false without changes only when the system settings are equal, the firmware
           // major version is the same, and settings were already available. Any difference
           // re-enables the groups and reports a change.
-          if (!(DispSettings.SysSettings.Equals (tmp) && (FrmRev.Major == formSet.FrmRev.Major) && SettingsAvailable))
+          if (!(DispSettings.SysSettings.Equals (tmp) && (FrmRev?.Major == formSet.FrmRev?.Major) && SettingsAvailable))
           {
             DispSettings.SysSettings = tmp;
             EnableSettingsGrps (true);
