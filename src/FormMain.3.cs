@@ -92,7 +92,7 @@ namespace ELVOVIO
           if (!waveforms || (hist.NumBufs == 0))
           {
             SaveTripHistory(MakeTimeStampedName("TripHistory", ".cff"));
-            Upgrading = true;
+            Upgrading = false;
           }
         }
       }
@@ -109,7 +109,7 @@ namespace ELVOVIO
       if (Upgrading)
       {
         SaveTripHistory(MakeTimeStampedName("TripHistory", ".cff"));
-        Upgrading = true;
+        Upgrading = false;
       }
     }
 
