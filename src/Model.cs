@@ -388,7 +388,7 @@ namespace ELVOVIO
                     break;
             }
             var ftdiPorts = _commIntf.FindFTDIPorts(intf);
-            _connection = ConnectToElvoVio(CommIntf.CONNECTION.USB, dst, ftdiPorts.Select(p => p.Port).ToArray()) ? CommIntf.CONNECTION.USB : CommIntf.CONNECTION.NONE;
+            _connection = ConnectToElvoVio(CommIntf.CONNECTION.USB, dst, ftdiPorts?.Select(p => p.Port).ToArray() ?? new string[0]) ? CommIntf.CONNECTION.USB : CommIntf.CONNECTION.NONE;
             return _connection;
         }
         /// <summary>
