@@ -636,10 +636,9 @@ namespace ELVOVIO
         }
 
         /// <summary>
-        /// Appends each chunk to _completeInputBuffer and takes at most one complete message per
-        /// call. With an 8-byte header and Length 20, 40 buffered bytes give a 28-byte message and
-        /// 12 bytes kept for the next one. A second complete message left in the buffer waits for
-        /// the next chunk. CheckMsgTimeout empties the buffer on any timeout.
+        /// Appends each chunk to _completeInputBuffer and takes every complete message it holds.
+        /// With an 8-byte header and Length 20, 40 buffered bytes give a 28-byte message and
+        /// 12 bytes kept for the next one. CheckMsgTimeout empties the buffer on any timeout.
         /// </summary>
         public override void CompleteMessage(ref byte[] rawMessage)
         {
@@ -656,7 +655,7 @@ namespace ELVOVIO
                     hdr = (MsgHdr)Support.RawDataToObject(ref _completeInputBuffer, typeof(MsgHdr));
                 }
 
-                if (hdr != null && _completeInputBuffer.Length >= Marshal.SizeOf(typeof(MsgHdr)) + hdr.Length)
+                while (hdr != null && _completeInputBuffer.Length >= Marshal.SizeOf(typeof(MsgHdr)) + hdr.Length)
                 {
                     // Logs the whole buffer, including any bytes past this message.
                     LogMessage("Rcvd: ", ref _completeInputBuffer);
@@ -684,6 +683,9 @@ namespace ELVOVIO
                     {
                         ProcessTripUnitMsg(hdr, ref msg);
                     }
+
+                    hdr = _completeInputBuffer.Length >= Marshal.SizeOf(typeof(MsgHdr)) ?
+                        (MsgHdr)Support.RawDataToObject(ref _completeInputBuffer, typeof(MsgHdr)) : null;
                 }
             }
             catch (Exception f)
