@@ -436,9 +436,9 @@ namespace ELVOVIO
                 cb.Items.AddRange(ver >= Settings.REL_4_1_VERSION ? RANGE_CT_POLARITY_4_1 : RANGE_CT_POLARITY_4_0);
                 // A stored type past the end of the current list leaves nothing selected.
                 cb.SelectedIndex = (enabled && type < cb.Items.Count)? type : -1;
-                // When not active, the last entry is forced regardless of type, and the box is
+                // When not active, the "OFF" entry is forced regardless of type, and the box is
                 // locked.
-                if(!active) cb.SelectedIndex = cb.Items.Count - 1;
+                if(!active) cb.SelectedIndex = cb.Items.IndexOf("OFF");
                 cb.Enabled = active; 
             } catch (Exception ex) {
                 InternalError(ex);
