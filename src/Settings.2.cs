@@ -78,21 +78,21 @@ namespace ELVOVIO
             // layout.
             grpNOL.Size = grpNP.Size;
             grpNP.Visible = rev >= REL_4_VERSION;
-            grpNOL.Visible = !grpNP.Visible;
+            grpNOL.Visible = !(rev >= REL_4_VERSION);
             grpNP.Enabled = enable && rev >= REL_4_VERSION;
             grpNOL.Enabled = enable && rev < REL_4_VERSION;
             WinFormsSupport.ShowGroupBox(grpNP, FormMain.UnitType != UNIT_TYPE.ELVOVIO_GF);
-            ShowNeutralSettings();
+            ShowNeutralSettings(rev);
         }
 
-        private void ShowNeutralSettings()
+        private void ShowNeutralSettings(SwVer rev)
         {
             numUpDownNOLdelay.Enabled = numUpDownNOLpickup.Enabled = ckBxNOLThermMem.Enabled = grpNOL.Enabled && ckBxNOLON.Checked;
             SetNumUpDown(numUpDownNOLpickup);
             SetNumUpDown(numUpDownNOLdelay);
             numUpDownNPP.Enabled = grpNP.Enabled && ckBxNPON.Checked;
             SetNumUpDown(numUpDownNPP);
-            if (grpNP.Visible)
+            if (rev >= REL_4_VERSION)
             {
                 ShowNPValues();
             }

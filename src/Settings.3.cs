@@ -342,7 +342,7 @@ namespace ELVOVIO
                     numUpDownNPP.Value = ckBxNPON.Checked ? settings.NeutralProtPercent : numUpDownNPP.Value;
                     _logWriter.log(String.Format("NP: {0}", numUpDownNPP.Value));
                 }
-                ShowNeutralSettings();
+                ShowNeutralSettings(FrmRev);
 
                 if (grpUB.Visible)
                 {

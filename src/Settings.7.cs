@@ -443,7 +443,7 @@ namespace ELVOVIO
 
         private void ckBxNOLON_CheckedChanged(object sender, EventArgs e)
 		{
-            ShowNeutralSettings();
+            ShowNeutralSettings(FrmRev);
 		    // ShowNeutralSettings may disable thermal memory. A disabled box is cleared so it is
 		    // not saved as set.
 		    if (!ckBxNOLThermMem.Enabled)
@@ -454,7 +454,7 @@ namespace ELVOVIO
 
         private void ckBxNPON_CheckedChanged(object sender, EventArgs e)
         {
-            ShowNeutralSettings();
+            ShowNeutralSettings(FrmRev);
             IndicateSettingsChanged(true);
         }
 
