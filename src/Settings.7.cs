@@ -350,7 +350,7 @@ namespace ELVOVIO
 			    cBoxGFdelay.Enabled = cBoxGFType.Enabled && (cBoxGFType.SelectedIndex > -1);
 			    // The previous delay is kept if it is still a valid index, otherwise the first
 			    // item is used. When disabled, the delay is cleared to -1.
-			    cBoxGFdelay.SelectedIndex = (cBoxGFdelay.Enabled) ? (prevIndex < cBoxGFdelay.Items.Count ? prevIndex : 0) : -1;
+			    cBoxGFdelay.SelectedIndex = (cBoxGFdelay.Enabled) ? (prevIndex >= 0 && prevIndex < cBoxGFdelay.Items.Count ? prevIndex : 0) : -1;
 
                 // Disable neutral faults for Source PCT ground fault and QT Pro2 ground fault
                 var bDisableNeutalFaults = ((Ranges.GF_TYPE)cBoxGFType.SelectedIndex == Ranges.GF_TYPE.GF_SOURCE_PCT) ||
