@@ -43,6 +43,7 @@ namespace ELVOVIO
 
         private void SetGrid()
         {
+            this.Height = 0;
             if( _title != null )
             {
                 TextBox tb = new TextBox() { Text = _title, Location = new Point(0, 0), Width = this.Width, Height = ROW_HEIGHT, TextAlign=HorizontalAlignment.Center, BorderStyle=BorderStyle.FixedSingle, ReadOnly=true, BackColor = Color.AliceBlue };
@@ -72,7 +73,8 @@ namespace ELVOVIO
                         }
                         // Each row adds one pixel less than its height, so the borders of
                         // neighbouring rows overlap into a single line.
-                        this.Height += _cells[r][0].Height - 1;
+                        TextGridCell placed = _cells[r].FirstOrDefault(x => x.WidthType != TextGridCell.WIDTH_TYPE.NONE);
+                        this.Height += (placed != null ? placed.Height : ROW_HEIGHT) - 1;
                     }
                 }
                 this.Height += 2;
@@ -83,6 +85,7 @@ namespace ELVOVIO
         {
             for (int r = 0; r < _cells.GetLength(0); r++)
             {
+                if (_cells[r] == null) continue;
                 for (int c = 0; c < _cells[r].Length; c++)
                 {
                     // Only Switchable cells follow the lock. All other cells keep their own Locked
@@ -107,7 +110,7 @@ namespace ELVOVIO
                     // the width of its widest text.
                     for (r = 0; r < _cells.GetLength(0); r++)
                     {
-                        if (_cells[r] != null)
+                        if (_cells[r] != null && c < _cells[r].Length)
                         {
                             size.Width = Math.Max(size.Width, g.MeasureString(_cells[r][c].Text, Font).Width);
                         }
@@ -145,7 +148,7 @@ namespace ELVOVIO
                 string[] fields = parser.ReadFields();
                 // When the input ends early, ReadFields returns null and the remaining rows keep
                 // their current text. Extra fields in a line are ignored.
-                if (fields != null)
+                if (fields != null && grid.Cells[r] != null)
                 {
                     if (fields.Length < grid.Cells[r].Length)
                         throw new Exception(string.Format("Invalid Cells Number \"{0}\"", title));
@@ -164,7 +167,7 @@ namespace ELVOVIO
             TextGridCell[][] cells = grid.Cells;
             for (int r = 0; r < cells.GetLength(0); r++)
             {
-                csv += CreateCSVLine(cells[r]);
+                csv += CreateCSVLine(cells[r] ?? new TextGridCell[0]);
             }
             return csv;
         }
