@@ -344,7 +344,7 @@ namespace ELVOVIO
                 }
                 ShowNeutralSettings(FrmRev);
 
-                if (grpUB.Visible)
+                if (FrmRev >= REL_4_VERSION)
                 {
                     cBoxUBMode.SelectedIndex = (int) settings.UBMode;
                     if (cBoxUBMode.SelectedIndex > 0)
@@ -444,7 +444,7 @@ namespace ELVOVIO
                 ckBxQTCtrlEn.Checked = settings.ModbusQTEnabled == 1;
 
                 grpRevPower.Visible = FrmRev >= REL_4_VERSION;
-                if (grpRevPower.Visible)
+                if (FrmRev >= REL_4_VERSION)
                 {
                     // A disabled group clears the selection, and its pickup and delay are not
                     // loaded.
@@ -469,7 +469,7 @@ namespace ELVOVIO
                 });
                 grpProgRelay.Visible = FrmRev >= REL_3_VERSION;
 
-                if (grpProgRelay.Visible)
+                if (FrmRev >= REL_3_VERSION)
                 {
                     // FindIndex returns -1 for a value not in the table, which hides both the
                     // relay alarm and zone block groups.
@@ -478,7 +478,7 @@ namespace ELVOVIO
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 0;
                     grpZoneBlock1.Visible = cBoxProgRelay.SelectedIndex >= 0 
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 1;
-                    if (grpZoneBlock1.Visible)
+                    if (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 1)
                     {
                         ShowZoneBlock(ALARM.R1, settings.ZoneBlock);
                     }
@@ -489,14 +489,14 @@ namespace ELVOVIO
 
                 // Relay 2 and the close output exist only on ELVOVIO_NW from REL_4_1.
                 grpProgRelay2.Visible = ckBxCloseBkrOutput.Visible = FrmRev >= REL_4_1_VERSION && FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW;
-                if (grpProgRelay2.Visible)
+                if (FrmRev >= REL_4_1_VERSION && FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW)
                 {
                     cBoxProgRelay2.SelectedIndex = Array.FindIndex(Ranges.PROG_RELEY_STATE, p => p.index == settings.ProgRelay2);
                     grpRR2.Visible = cBoxProgRelay2.SelectedIndex >= 0
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 0;
                     grpZoneBlock2.Visible = cBoxProgRelay2.SelectedIndex >= 0
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 1;
-                    if (grpZoneBlock2.Visible)
+                    if (cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 1)
                     {
                         ShowZoneBlock(ALARM.R2, settings.ZoneBlock2);
                     }
