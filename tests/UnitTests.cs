@@ -215,6 +215,15 @@ namespace ELVOVIO.Tests
             lock (_unit) _unit.DevSettings.LTDelay = 50;
             GetSettings();
             Assert.Equal(5.0m, ltDelay.Value);
+
+            // Another tab chosen before the reply comes: the unbalance setting loads all the same.
+            lock (_unit) _unit.DevSettings.UBMode = 1;
+            Answer(() => Get<ToolStripMenuItem>("getSettingsToolStripMenuItem").PerformClick(), false, Press("Yes"));
+            Get<TabControl>("tabControl").SelectedTab = Get<TabPage>("tabReadings");
+            Assert.True(Wait(() => Ui.Field<ComboBox>(settings, "cBoxUBMode").SelectedIndex == 1));
+            lock (_unit) _unit.DevSettings.UBMode = 0;
+            Select("tabSettings");
+            Assert.False(Ui.Field<GroupBox>(settings, "grpNOL").Visible);
         }
 
         [Fact]
