@@ -198,20 +198,18 @@ namespace ELVOVIO
 		private void PopulateCTsecondary()
 		{
 			Ranges.PopulateCTsecondary(this.cBoxCTSecond, this._sysSettings.CTSecondary, this.FrmRev, this._enabled);
-			Label label = this.lblCTSecond;
 			this.cBoxCTSecond.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
 			this.lblampsCTsecond.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
-			label.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
+			this.lblCTSecond.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
 			this._logWriter.log(string.Format("CT Secondary: {0}", this.cBoxCTSecond.SelectedItem));
 		}
 
 		private void PopulateCTneutralSec()
 		{
 			Ranges.PopulateCTneutralSec(this.cBoxCTNeutSec, this._sysSettings.CTNeutralSec, this.FrmRev, this._enabled);
-			Label label = this.lblCTNeutralSec;
 			this.cBoxCTNeutSec.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
 			this.lblampsCTNeutSec.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
-			label.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
+			this.lblCTNeutralSec.Visible = this._unit != MODBUS.UNIT_TYPE.ELVOVIO_NW;
 			this._logWriter.log(string.Format("CT Neutral Secondary: {0}", this.cBoxCTNeutSec.SelectedItem));
 		}
 
@@ -388,34 +386,33 @@ namespace ELVOVIO
 		/// </summary>
 		private void EnableButtonOK()
 		{
-			Button button = this.buttonOK;
 			string text = this.numUpDownCT.Text;
 			string emptyString = "";
 			if ((text != null ? text != emptyString : false))
 			{
-				bool flag = (!this.cBoxCTSecond.Visible ? true : this.cBoxCTSecond.SelectedIndex >= 0);
-				if (flag)
+				bool ctSecondaryChosen = (!this.cBoxCTSecond.Visible ? true : this.cBoxCTSecond.SelectedIndex >= 0);
+				if (ctSecondaryChosen)
 				{
-					bool enabled = (!this.numUpDownCTNeutral.Enabled ? true : this.numUpDownCTNeutral.Text != emptyString);
-					if (enabled)
+					bool ctNeutralFilled = (!this.numUpDownCTNeutral.Enabled ? true : this.numUpDownCTNeutral.Text != emptyString);
+					if (ctNeutralFilled)
 					{
-						bool visible = (!this.cBoxCTNeutSec.Visible ? true : this.cBoxCTNeutSec.SelectedIndex >= 0);
-						if (visible)
+						bool ctNeutralSecChosen = (!this.cBoxCTNeutSec.Visible ? true : this.cBoxCTNeutSec.SelectedIndex >= 0);
+						if (ctNeutralSecChosen)
 						{
-							bool flag1 = (!this.grpContactType.Visible ? true : this.cBoxContactType.SelectedIndex >= 0);
-							if (flag1)
+							bool contactTypeChosen = (!this.grpContactType.Visible ? true : this.cBoxContactType.SelectedIndex >= 0);
+							if (contactTypeChosen)
 							{
-								bool flag2 = (!this.grpFreq.Visible ? true : this.radBtnFreq60.Checked || this.radBtnFreq50.Checked);
-								if (flag2)
+								bool frequencyChosen = (!this.grpFreq.Visible ? true : this.radBtnFreq60.Checked || this.radBtnFreq50.Checked);
+								if (frequencyChosen)
 								{
-									bool flag3 = (!this.grpPowerDir.Visible ? true : this.radBtnPwrNorm.Checked || this.radBtnPwrRev.Checked);
-									if (flag3)
+									bool powerDirChosen = (!this.grpPowerDir.Visible ? true : this.radBtnPwrNorm.Checked || this.radBtnPwrRev.Checked);
+									if (powerDirChosen)
 									{
-										bool visible1 = (!this.grpCTPolarity.Visible ? true : this.cBoxCTPolarity.SelectedIndex >= 0);
-										if (visible1)
+										bool ctPolarityChosen = (!this.grpCTPolarity.Visible ? true : this.cBoxCTPolarity.SelectedIndex >= 0);
+										if (ctPolarityChosen)
 										{
 											// Offline, a firmware version must also be selected.
-											button.Enabled = (!this._connected ? this.cBoxFrmVer.SelectedIndex >= 0 : true);
+											this.buttonOK.Enabled = (!this._connected ? this.cBoxFrmVer.SelectedIndex >= 0 : true);
 											return;
 										}
 									}
@@ -425,7 +422,7 @@ namespace ELVOVIO
 					}
 				}
 			}
-			button.Enabled = false;
+			this.buttonOK.Enabled = false;
 		}
 
 		protected override void Dispose(bool disposing)
