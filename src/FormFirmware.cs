@@ -851,17 +851,17 @@ namespace ELVOVIO
             timer1.Enabled = false;
             if ((bool)e.Result)
             {
-                string connString = UPGRADE_COMPLETE;
+                string completeText = UPGRADE_COMPLETE;
                 // 24 and 22 get their own closing instructions; all others get the general text.
                 if(_connectionPoint == 24)
                 {
-                    connString = UPGRADE_COMPLETE_QT_IM;
+                    completeText = UPGRADE_COMPLETE_QT_IM;
                 }
                 if (_connectionPoint == 22)
                 {
-                    connString = UPGRADE_COMPLETE_QTD2;
+                    completeText = UPGRADE_COMPLETE_QTD2;
                 }
-                ShowText(connString);
+                ShowText(completeText);
 
                 prgBar.Value = prgBar.Maximum;
                 EnableButton(buttonOK, true);

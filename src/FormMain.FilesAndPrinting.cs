@@ -210,12 +210,12 @@ namespace ELVOVIO
         _logWriter.log(string.Format("Save Waveforms To File \"{0}\"", _waveformFile));
         using (FileStream fs = new FileStream(_waveformFile, FileMode.Create))
         {
-          // Counts as tripped only when status bit 0x4 is set and bit 0x8 is clear. SaveLogs and
+          // Counts as VDM powered only when status bit 0x4 is set and bit 0x8 is clear. SaveLogs and
           // the waveform and trends printing repeat this test, so keep them in step.
-          bool tripped = ((_dynamics.StatTU.Status & 4u) != 0) &&
+          bool vdmPowered = ((_dynamics.StatTU.Status & 4u) != 0) &&
             ((_dynamics.StatTU.Status & 8u) == 0);
           bool gfig = (settingsIntf.InSettings.DevSettings.GFType == 2) || (settingsIntf.InSettings.DevSettings.GFQTType == 2);
-          waveformsCtrl.SaveWaveforms(fs, tripped, settingsIntf.InSettings.SysSettings.CTRating,
+          waveformsCtrl.SaveWaveforms(fs, vdmPowered, settingsIntf.InSettings.SysSettings.CTRating,
             settingsIntf.InSettings.SysSettings.Frequency, gfig, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
         }
       }
@@ -497,10 +497,10 @@ namespace ELVOVIO
               {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                  bool tripped = ((_dynamics.StatTU.Status & 4u) != 0) &&
+                  bool vdmPowered = ((_dynamics.StatTU.Status & 4u) != 0) &&
                     ((_dynamics.StatTU.Status & 8u) == 0);
                   bool gfig = (settingsIntf.InSettings.DevSettings.GFType == 2) || (settingsIntf.InSettings.DevSettings.GFQTType == 2);
-                  string csv = waveformsCtrl.SaveWaveforms(ms, tripped, settingsIntf.InSettings.SysSettings.CTRating, settingsIntf.InSettings.SysSettings.Frequency, gfig,
+                  string csv = waveformsCtrl.SaveWaveforms(ms, vdmPowered, settingsIntf.InSettings.SysSettings.CTRating, settingsIntf.InSettings.SysSettings.Frequency, gfig,
                     _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
                   Logs.ArchiveAddString(archive, "Waveforms.cff", csv);
                 }

@@ -107,7 +107,7 @@ namespace ELVOVIO
 
         private void LoadLogoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string comma = string.Empty, imageFilter = string.Empty;
+            string separator = string.Empty, imageFilter = string.Empty;
             foreach (ImageCodecInfo info in ImageCodecInfo.GetImageEncoders())
             {
                 // Drops the first 8 characters of the GDI+ codec name and renames Codec to Files.
@@ -117,12 +117,12 @@ namespace ELVOVIO
                 // Each encoder adds a "Name (patterns)|patterns" pair. The separator stays empty
                 // for the first pair and is "|" after it, for example "BMP Files
                 // (*.BMP;*.DIB)|*.BMP;*.DIB|JPEG Files (...)|...".
-                imageFilter = String.Format("{0}{1}{2} ({3})|{3}", imageFilter, comma, codecName, info.FilenameExtension);
-                comma = "|";
+                imageFilter = String.Format("{0}{1}{2} ({3})|{3}", imageFilter, separator, codecName, info.FilenameExtension);
+                separator = "|";
             }
             // "All Files" is always the last filter entry. The separator is "|" only when at least
             // one encoder was listed.
-            openFileDialog1.Filter = String.Format("{0}{1}{2} ({3})|{3}", imageFilter, comma, "All Files", "*.*");
+            openFileDialog1.Filter = String.Format("{0}{1}{2} ({3})|{3}", imageFilter, separator, "All Files", "*.*");
             openFileDialog1.DefaultExt = ".PNG";
             openFileDialog1.FileName = "";
             if (DialogResult.OK == openFileDialog1.ShowDialog())

@@ -313,10 +313,10 @@ namespace ELVOVIO
         {
             uint mask = GetStatusDisplayMask();
             // The threshold is 3% of CTRating, truncated: CTRating 1600 gives 48.
-            ushort cls = (ushort)(settingsIntf?.InSettings.SysSettings.CTRating * 0.03);
+            ushort currentThreshold = (ushort)(settingsIntf?.InSettings.SysSettings.CTRating * 0.03);
             // A lifted comparison with null is false, so when measures is null (as ProcessAlarms
             // passes) no current exceeds the threshold and the status bits stay as received.
-            if ((measures?.Ia > cls) || (measures?.Ib > cls) || (measures?.Ic > cls) || (measures?.In > cls) || (measures?.Ig > cls))
+            if ((measures?.Ia > currentThreshold) || (measures?.Ib > currentThreshold) || (measures?.Ic > currentThreshold) || (measures?.In > currentThreshold) || (measures?.Ig > currentThreshold))
             {
                 // Bit 0x10000 is added to both Mask and Status only when bit 0x20000000 is set in
                 // the display mask, Status and Mask alike. The display mask holds 0x20000000 only

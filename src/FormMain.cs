@@ -420,7 +420,7 @@ namespace ELVOVIO
                 System.String    server     = "localhost";
                 byte             modbusAddr = 0;
 
-                char[] semiColSep = { ':' };
+                char[] colonSep = { ':' };
 
                 // GetCommandLineArgs puts the executable path at index 0, so five entries means
                 // four arguments from the host: "server:port", Modbus address, unit type and one
@@ -439,16 +439,16 @@ namespace ELVOVIO
                     // When hosted, the form must not stay above the host program's windows.
                     this.TopMost = false;
 
-                    string[] args1 = args[1].Split(semiColSep);
+                    string[] serverPort = args[1].Split(colonSep);
                     // args[1] must split on ':' into exactly two parts. Otherwise type stays NONE,
                     // no presenter is created and the form opens disconnected.
-                    if (args1.Length == 2)  // server:port
+                    if (serverPort.Length == 2)  // server:port
                     {
-                        server = args1[0];
+                        server = serverPort[0];
                         // Bad numbers throw here ("70000" overflows UInt16, "abc" is a format
                         // error), as do too-large values for args[2] and args[3]. The outer catch
                         // only logs them, so the form stays open with no connection.
-                        port = Convert.ToUInt16(args1[1]);
+                        port = Convert.ToUInt16(serverPort[1]);
                         modbusAddr = Convert.ToByte(args[2]);
                         // Any byte converts to the enum without a range check, so an unknown value
                         // passes as the unit type.

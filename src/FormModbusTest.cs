@@ -241,13 +241,13 @@ namespace ELVOVIO
                 ModbusReadRegsReq.Addr = addr;
                 ModbusReadRegsReq.Reg = start;
                 ModbusReadRegsReq.Qty = number;
-                Byte[] buffer1 = Support.StructureToByteArray(ModbusReadRegsReq);
+                Byte[] request = Support.StructureToByteArray(ModbusReadRegsReq);
                 // The CRC covers every byte but its own last two, so the struct is serialized
                 // again to carry it.
-                ModbusReadRegsReq.CRC = Modbus.CRC16_2(buffer1, (UInt16)(buffer1.Length - 2));
-                buffer1 = Support.StructureToByteArray(ModbusReadRegsReq);
+                ModbusReadRegsReq.CRC = Modbus.CRC16_2(request, (UInt16)(request.Length - 2));
+                request = Support.StructureToByteArray(ModbusReadRegsReq);
 
-                _commIntf.WriteBytes(ref buffer1);
+                _commIntf.WriteBytes(ref request);
                 _logWriter.log("Modbus Test Sent: " + ObjectDumper.Write(ModbusReadRegsReq));
                 // Gives the unit 100 ms to answer before the reply is read.
                 Thread.Sleep(100);

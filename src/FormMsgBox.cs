@@ -38,9 +38,9 @@ namespace ELVOVIO
 
             // The text wraps at 400 pixels (scaled), and the buttons sit in one row below it,
             // right-aligned.
-            Size text = TextRenderer.MeasureText(labelText.Text, Font, new Size((int)(400 * FormMain.ZoomFactor), 0), TextFormatFlags.WordBreak);
-            labelText.Size = text;
-            int width = Math.Max(text.Width, 3 * (button1.Width + 12));
+            Size textSize = TextRenderer.MeasureText(labelText.Text, Font, new Size((int)(400 * FormMain.ZoomFactor), 0), TextFormatFlags.WordBreak);
+            labelText.Size = textSize;
+            int width = Math.Max(textSize.Width, 3 * (button1.Width + 12));
             int x = labelText.Left + width;
             int y = labelText.Bottom + 20;
             foreach (Button b in new Button[] { button3, button2, button1 })

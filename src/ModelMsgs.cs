@@ -849,7 +849,7 @@ namespace ELVOVIO
         /// RSP_SETTINGS. An entry whose Response is 0 clears its request on any received type. The
         /// loop iterates over a copy so entries can be removed.
         /// </summary>
-        private void CheckMsgList(MsgHdr chkObj)
+        private void CheckMsgList(MsgHdr rspHdr)
         {
             try
             {
@@ -858,7 +858,7 @@ namespace ELVOVIO
                     MsgHdr msghdr = e.Header;
                     foreach (Tuple<ReqRspMatch, Type> t in MSG_RESP_FUNC)
                     {
-                        if (msghdr?.Type == t.Item1.Request && (chkObj.Type == t.Item1.Response || t.Item1.Response == 0))
+                        if (msghdr?.Type == t.Item1.Request && (rspHdr.Type == t.Item1.Response || t.Item1.Response == 0))
                         {
                             _sentMsgs.Remove(e);
                         }
@@ -1344,10 +1344,10 @@ namespace ELVOVIO
 
         public override void TripCloseBrk(byte cmd)
         {
-            bool stp = true;
+            bool updatesWereOn = true;
             try
             {
-                stp = _presenter.StartUpdates(false, true);
+                updatesWereOn = _presenter.StartUpdates(false, true);
 
                 DateTime now = DateTime.Now;
                 // Waits up to 10 s, polling every 1 ms, for both the send queue and the in-flight
@@ -1390,7 +1390,7 @@ namespace ELVOVIO
                 // SET_STT or CLOSE_BRK does nothing but this.
                 SetPortAsync(true);
                 GetUpdates();
-                _presenter.StartUpdates(stp, false);
+                _presenter.StartUpdates(updatesWereOn, false);
             }
         }
 

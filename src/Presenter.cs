@@ -202,10 +202,10 @@ namespace ELVOVIO
         public void ProcessBleConnect() { _view.BeginInvokeIfRequired((c) => _view.ProcessBleConnect()); }
         public void SetQTD2Trends(QTD2Trends trends) { _view.BeginInvokeIfRequired((c) => _view.SetQTD2Trends(trends)); }
         /// <summary>
-        /// ptr is returned only after the lambda assigns it. This relies on InvokeIfRequired
+        /// recordCount is returned only after the lambda assigns it. This relies on InvokeIfRequired
         /// running the call before returning; if it has not, the caller gets 0.
         /// </summary>
-        public uint ProcessQTD2TRecords(TrendRecord[] records) { uint ptr = 0; _view.InvokeIfRequired((c) => ptr = _view.ProcessQTD2TRecords(records)); return ptr; }
+        public uint ProcessQTD2TRecords(TrendRecord[] records) { uint recordCount = 0; _view.InvokeIfRequired((c) => recordCount = _view.ProcessQTD2TRecords(records)); return recordCount; }
         public void ProcessUnitSettings(UnitSettingsRegs2 settings) { _view.BeginInvokeIfRequired((c) => _view.ProcessUnitSettings(settings)); }
         public void ProcessSysSettings(SysSettingsRegs2 settings) { _view.BeginInvokeIfRequired((c) => _view.ProcessSysSettings(settings)); }
         public void ProcessSysSettingsEx(SysSettingsRegs2Ex settings) { _view.BeginInvokeIfRequired((c) => _view.ProcessSysSettingsEx(settings)); }
