@@ -36,7 +36,7 @@ namespace ELVOVIO
             relAlarms.Alarms |= ((alarms1.Alarms & Support.BIT(1)) != 0 ? (ushort)RelayAlarmsResp.ALR_REL_AC_FAILED : (ushort)0);
             relAlarms.Alarms |= ((alarms1.Alarms & Support.BIT(3)) != 0 ? (ushort)RelayAlarmsResp.ALR_REL_RATE_FAULT : (ushort)0);
             // Either bit 4 or bit 6 raises the same calculation fault.
-            relAlarms.Alarms |= (ushort)((alarms1.Alarms & (Support.BIT(4) | Support.BIT(6))) != 0 ? (ushort)RelayAlarmsResp.ALR_REL_CALC_FAULT : (ushort)0);
+            relAlarms.Alarms |= ((alarms1.Alarms & (Support.BIT(4) | Support.BIT(6))) != 0 ? (ushort)RelayAlarmsResp.ALR_REL_CALC_FAULT : (ushort)0);
 
             return relAlarms;
         }

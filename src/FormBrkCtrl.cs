@@ -144,7 +144,7 @@ namespace ELVOVIO
         {
             if (MessageBox.Show(this, "Trip the breaker?", CommonStrings.APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                SendCommand(COMMAND_TYPE.CMD_TYPE_TRIP_CLOSE_BRK, (byte)MsgCode.SET_STT);
+                SendCommand(COMMAND_TYPE.CMD_TYPE_TRIP_CLOSE_BRK, MsgCode.SET_STT);
             }
         }
 
@@ -152,7 +152,7 @@ namespace ELVOVIO
         {
             if (MessageBox.Show(this, "Close the breaker?", CommonStrings.APP_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                SendCommand(COMMAND_TYPE.CMD_TYPE_TRIP_CLOSE_BRK, (byte)MsgCode.CLOSE_BRK);
+                SendCommand(COMMAND_TYPE.CMD_TYPE_TRIP_CLOSE_BRK, MsgCode.CLOSE_BRK);
             }
         }
 

@@ -120,15 +120,15 @@ namespace ELVOVIO
         // The index is this item's MergeIndex minus the USA item's, so the three items' MergeIndex
         // values must run consecutively in the order of the array in CheckColorsMenuItem; USA
         // gives 0.
-        CheckColorsMenuItem((int)(phaseColorsUSAToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_US, colorName);
+        CheckColorsMenuItem((phaseColorsUSAToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_US, colorName);
       }
       else if (colorName == COLOR_NAME_CA)
       {
-        CheckColorsMenuItem((int)(phaseColorsCanadaToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_CA, colorName);
+        CheckColorsMenuItem((phaseColorsCanadaToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_CA, colorName);
       }
       else if (colorName == COLOR_NAME_EU)
       {
-        CheckColorsMenuItem((int)(phaseColorsEUToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_EU, colorName);
+        CheckColorsMenuItem((phaseColorsEUToolStripMenuItem.MergeIndex - phaseColorsUSAToolStripMenuItem.MergeIndex), DisplayConv.COLORS_EU, colorName);
       }
     }
 

@@ -57,7 +57,7 @@ namespace ELVOVIO
 
         private void FormModbusTest_Load(object sender, EventArgs e)
         {
-            this.Font = new Font(this.Font.FontFamily, (float)(this.Font.Size * FormMain.ZoomFactor));
+            this.Font = new Font(this.Font.FontFamily, this.Font.Size * FormMain.ZoomFactor);
         }
 
         private void FormModbusTest_Shown(object sender, EventArgs e)

@@ -142,7 +142,7 @@ class ListPrinter
                 // In the scaled case the integer multiply runs before the divide. For example, a
                 // 100 px column on a 500 px grid with a 650 px margin width gives 100*650/500 =
                 // 130.
-                Rectangle rct = new Rectangle((int)currentX, (int)y, (header ? (int)(width[j] + 2 * margin) : (int)grid.Columns[j].Width * e.MarginBounds.Width / grid.Width), (int)(height + 2 * margin));
+                Rectangle rct = new Rectangle((int)currentX, (int)y, (header ? (int)(width[j] + 2 * margin) : grid.Columns[j].Width * e.MarginBounds.Width / grid.Width), (int)(height + 2 * margin));
                 // The last column is stretched to the right edge of the scaled margin width, minus
                 // one margin, when the row would fall short.
                 if (j == grid.Columns.Count - 1)

@@ -644,7 +644,7 @@ namespace ELVOVIO
         {
             try
             {
-                int length = (int)_completeInputBuffer.Length;
+                int length = _completeInputBuffer.Length;
                 Array.Resize(ref _completeInputBuffer, length + rawMessage.Length);
                 rawMessage.CopyTo(_completeInputBuffer, length);
 
@@ -1965,7 +1965,7 @@ namespace ELVOVIO
 
                 // At most 8 sets are fetched: NumBufs 12 gives 8, NumBufs 3 gives 3.
                 if (getTrips)
-                    QueueSmpReqs((int)Math.Min(8, hist.NumBufs));
+                    QueueSmpReqs(Math.Min(ProtocolConst.NUM_TRIP_BUFFERS, hist.NumBufs));
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace ELVOVIO
         public const uint BASIC_BAUD_RATE = 19200;      // !! Important for proper timing !!
 
         // Default status mask
-        public const uint DEFAULT_STATUS_MASK = (uint)(STATUS_ALARM_TYPE.STS_CALIBRATED |
+        public const uint DEFAULT_STATUS_MASK = (STATUS_ALARM_TYPE.STS_CALIBRATED |
                                     STATUS_ALARM_TYPE.STS_COMMISSIONED | STATUS_ALARM_TYPE.STS_VDM_ATTACHED |
                                     STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED | STATUS_ALARM_TYPE.STS_ACTUATOR_OPEN |
                                     STATUS_ALARM_TYPE.STS_SLUGGISH_BKR | STATUS_ALARM_TYPE.STS_INTERNAL_ERR |
