@@ -212,8 +212,8 @@ namespace ELVOVIO
         {
           // Counts as VDM powered only when status bit 0x4 is set and bit 0x8 is clear. SaveLogs and
           // the waveform and trends printing repeat this test, so keep them in step.
-          bool vdmPowered = ((_dynamics.StatTU.Status & 4u) != 0) &&
-            ((_dynamics.StatTU.Status & 8u) == 0);
+          bool vdmPowered = ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) &&
+            ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0);
           bool gfig = (settingsIntf.InSettings.DevSettings.GFType == 2) || (settingsIntf.InSettings.DevSettings.GFQTType == 2);
           waveformsCtrl.SaveWaveforms(fs, vdmPowered, settingsIntf.InSettings.SysSettings.CTRating,
             settingsIntf.InSettings.SysSettings.Frequency, gfig, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
@@ -497,8 +497,8 @@ namespace ELVOVIO
               {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                  bool vdmPowered = ((_dynamics.StatTU.Status & 4u) != 0) &&
-                    ((_dynamics.StatTU.Status & 8u) == 0);
+                  bool vdmPowered = ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) &&
+                    ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0);
                   bool gfig = (settingsIntf.InSettings.DevSettings.GFType == 2) || (settingsIntf.InSettings.DevSettings.GFQTType == 2);
                   string csv = waveformsCtrl.SaveWaveforms(ms, vdmPowered, settingsIntf.InSettings.SysSettings.CTRating, settingsIntf.InSettings.SysSettings.Frequency, gfig,
                     _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
@@ -635,8 +635,8 @@ namespace ELVOVIO
       try
       {
         _logWriter.log(string.Format("Print Waveforms Page {0}", _printPage));
-        waveformsCtrl.PrintWaveformsPage(e, _printPage++, (_dynamics.StatTU.Status & 4u) != 0 &&
-          (_dynamics.StatTU.Status & 8u) == 0, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
+        waveformsCtrl.PrintWaveformsPage(e, _printPage++, (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0 &&
+          (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
       }
       catch (Exception ex)
       {
@@ -649,8 +649,8 @@ namespace ELVOVIO
       try
       {
         _logWriter.log(string.Format("Print Trends Page {0}", _printPage));
-        trendsCtrl.PrintTrendsPage(e, _printPage++, (_dynamics.StatTU.Status & 4u) != 0 &&
-          (_dynamics.StatTU.Status & 8u) == 0, _brkName, _serialNumberTU, _serialNumberLD, settingsIntf.FrmRev.ToString(), _frmRevLD);
+        trendsCtrl.PrintTrendsPage(e, _printPage++, (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0 &&
+          (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0, _brkName, _serialNumberTU, _serialNumberLD, settingsIntf.FrmRev.ToString(), _frmRevLD);
       }
       catch (Exception ex)
       {

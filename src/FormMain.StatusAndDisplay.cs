@@ -21,7 +21,7 @@ namespace ELVOVIO
                 bool connected = _presenter?.Connection != CommIntf.CONNECTION.NONE && UnitType != UNIT_TYPE.NOT_DETECTED;
                 // Fully connected also needs status bit 0 set and bit 6 (64) clear. Apply, breaker
                 // control and live views depend on this stricter state.
-                bool full_connected = connected && (_dynamics.StatTU.Status & 1) > 0 && (_dynamics.StatTU.Status & 64) == 0;
+                bool full_connected = connected && (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_CALIBRATED) > 0 && (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_INTERNAL_ERR) == 0;
                 bool modbus_conn = _presenter?.Connection == CommIntf.CONNECTION.NET_MODBUS || _presenter?.Connection == CommIntf.CONNECTION.USB_MODBUS;
                 ShowConnectedDevice(connected);
                 // An empty selection is used when the detected type has no entry in TRIP_UNITS.
@@ -84,8 +84,8 @@ namespace ELVOVIO
                       ((FrmRev >= Settings.REL_4_VERSION) && (_dynamics.StatTU.Status & _dynamics.StatTU.Mask & 0x40000000u) > 0))));
                 if (connected && !DwnldOnly)
                 {
-                    toolStripStatusLabelCommissioned.Text = (_dynamics.StatTU.Status & 2u) != 0 ? "Unit commissioned" : "Unit un-commissioned";
-                    toolStripStatusLabelCommissioned.ForeColor = (_dynamics.StatTU.Status & 2u) != 0 ? Color.Black : Color.Red;
+                    toolStripStatusLabelCommissioned.Text = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_COMMISSIONED) != 0 ? "Unit commissioned" : "Unit un-commissioned";
+                    toolStripStatusLabelCommissioned.ForeColor = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_COMMISSIONED) != 0 ? Color.Black : Color.Red;
                 }
                 else
                 {
@@ -322,8 +322,8 @@ namespace ELVOVIO
                 // the display mask, Status and Mask alike. The display mask holds 0x20000000 only
                 // when BkrPosCntType is nonzero. OR-ing in 0x10000 leaves bit 0x20000000
                 // unchanged, so the Status line below sees the same condition.
-                stat.Mask |= (mask & stat.Status & stat.Mask & 0x20000000u) != 0 ? 0x10000u : 0u;
-                stat.Status |= (mask & stat.Status & stat.Mask & 0x20000000u) != 0 ? 0x10000u : 0u;
+                stat.Mask |= (mask & stat.Status & stat.Mask & STATUS_ALARM_TYPE.STS_BREAKER_OPEN) != 0 ? STATUS_ALARM_TYPE.STS_BKR_POS_ERROR : 0u;
+                stat.Status |= (mask & stat.Status & stat.Mask & STATUS_ALARM_TYPE.STS_BREAKER_OPEN) != 0 ? STATUS_ALARM_TYPE.STS_BKR_POS_ERROR : 0u;
             }
             // The readings view is redrawn only on a status change or a cycle-count change. A
             // count above 65535 never counts as a change by itself.
@@ -332,7 +332,7 @@ namespace ELVOVIO
                 settingsIntf.StatusTU = stat;
                 // XOR isolates a change in bit 4, so voltage groups are toggled only on a
                 // transition, not on every status update.
-                if (((_dynamics.StatTU.Status ^ stat.Status) & 4) != 0) { settingsIntf?.EnableVoltageGrps((stat.Status & 4) != 0, FrmRev); }
+                if (((_dynamics.StatTU.Status ^ stat.Status) & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) { settingsIntf?.EnableVoltageGrps((stat.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0, FrmRev); }
                 readingsIntf?.DisplayStatusTU(stat, mask);
                 // This must be stored after the XOR above, which compares old and new status. It
                 // must also come before ShowConnectionStatus, which reads it.
@@ -371,14 +371,14 @@ namespace ELVOVIO
             {
                 // Value 7 requires status bit 4 set and bit 8 clear; any other combination gives
                 // 4.
-                ushort volt_config = (ushort)(((_dynamics.StatTU.Status & 4) != 0) && ((_dynamics.StatTU.Status & 8) == 0) ? 7 : 4);
+                ushort volt_config = (ushort)(((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) && ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0) ? 7 : 4);
                 DeviceSettings dev_set = InSettings.DevSettings;
                 string comp = dev_set.GFType == 2 || dev_set.GFQTType == 2 ? "Ground Return" : "Neutral";
                 SystemSettings sys_set = InSettings.SysSettings;
                 waveformsCtrl.UnitType = UnitType;
                 // Secondaries are stored in hundredths: CTSecondary 500 is passed as 5.0.
                 waveformsCtrl.InitConvDescriptors(0, sys_set.CTRating, sys_set.CTSecondary / 100.0, sys_set.CTNeutralSec / 100.0, (ushort)(sys_set.Frequency), volt_config, comp, version >= Settings.VERSION_L_L_VOLTAGE);
-                waveformsCtrl.DisplayReadingsWaveforms((ushort)((sys_set.CTRating) / (ulong)10), (_dynamics.StatTU.Status & 4) != 0, (_dynamics.StatTU.Status & 8) == 0);
+                waveformsCtrl.DisplayReadingsWaveforms((ushort)((sys_set.CTRating) / (ulong)10), (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0, (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0);
                 waveformsCtrl.Source = _brkName;
                 waveformsCtrl.WaveformsSource = DATA_SOURCE.DATA_TRIP_UNIT;
                 _waveformFile = string.Empty;
@@ -507,7 +507,7 @@ namespace ELVOVIO
             SystemSettings sys_set = elvovioCtrl.InSettings.SysSettings;
             // Flag 16 is set when status bit 4 is set, and 32 when bit 8 is clear. Both bits set
             // gives 16.
-            TripHist entry = ELVOVIO.FromModbus(hist1, (uint)((((_dynamics.StatTU.Status & 4) != 0) ? 16 : 0) | (((_dynamics.StatTU.Status & 8) == 0) ? 32 : 0)), sys_set.CTRating, sys_set.CTSecondary, sys_set.CTNeutralSec, sys_set.Frequency, elvovioCtrl.Multiplier);
+            TripHist entry = ELVOVIO.FromModbus(hist1, (uint)((((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) ? 16 : 0) | (((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0) ? 32 : 0)), sys_set.CTRating, sys_set.CTSecondary, sys_set.CTNeutralSec, sys_set.Frequency, elvovioCtrl.Multiplier);
             entry.Version = Settings.VERSION_L_L_VOLTAGE;
             elvovioCtrl.TripHist = entry;
         }
@@ -631,8 +631,8 @@ namespace ELVOVIO
         {
             // Example: status bit 4 set, bit 8 clear and GFType 2 give 16 | 32 | 8 = 56. GFType 1
             // sets 4 instead of 8, and any other GFType sets neither.
-            uint flags = (uint)((((_dynamics.StatTU.Status & 4) != 0) ? 16 : 0) |
-                                (((_dynamics.StatTU.Status & 8) == 0) ? 32 : 0));
+            uint flags = (uint)((((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0) ? 16 : 0) |
+                                (((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0) ? 32 : 0));
             flags |= (uint)((settingsCtrl.InSettings.DevSettings.GFType == 2) ? 8 : 0);
             flags |= (uint)((settingsCtrl.InSettings.DevSettings.GFType == 1) ? 4 : 0);
             SystemSettings sys_set = settingsCtrl.InSettings.SysSettings;
