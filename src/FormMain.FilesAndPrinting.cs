@@ -522,7 +522,7 @@ namespace ELVOVIO
             }
             // Environment.GetCommandLineArgs counts the program path, so 5 means four arguments
             // were passed.
-            Logs.SaveLogs(archive, _logWriter.GetLog(), Environment.GetCommandLineArgs().Length == 5);
+            Logs.SaveLogs(archive, _logWriter.GetLog(), Environment.GetCommandLineArgs().Length == S1L_COMMAND_LINE_ARGS);
           }
         }
       }

@@ -221,7 +221,7 @@ namespace ELVOVIO
             {
                 // With exactly five command-line arguments (the program path counts as one), only
                 // folder saving is offered and Desktop is not.
-                if (Environment.GetCommandLineArgs().Length == 5)
+                if (Environment.GetCommandLineArgs().Length == S1L_COMMAND_LINE_ARGS)
                 {
                     string msgText = "Choose drive and folder to save Logs, Settings and Configurations.";
                     if (DialogResult.OK == MessageBox.Show(this, msgText, "InfoPro-AC", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
@@ -658,9 +658,9 @@ namespace ELVOVIO
             if (args.Type == COMMAND_TYPE.CMD_TYPE_SEND_MSG)
             {
                 ElvoVioMsg msg = (ElvoVioMsg)args.Cmd;
-                // Of the sent messages, only header type 38 is acted on here. Other types are
-                // ignored.
-                if (msg.Hdr.Type == 38)
+                // Of the sent messages, only header type CLR_TRIP_HIST is acted on here. Other
+                // types are ignored.
+                if (msg.Hdr.Type == MsgCode.CLR_TRIP_HIST)
                 {
                     _presenter.ClearTripHistory();
                 }
@@ -677,17 +677,17 @@ namespace ELVOVIO
             if (args.Type == COMMAND_TYPE.CMD_TYPE_SEND_MSG)
             {
                 ElvoVioMsg msg = (ElvoVioMsg)args.Cmd;
-                // Types 71, 70 and 137 map to presenter calls, and any other type is dropped
-                // silently.
-                if (msg.Hdr.Type == 71)
+                // Types RESET_ENERGY, CLR_EVENTS and SET_POWER_DEMAND map to presenter calls, and
+                // any other type is dropped silently.
+                if (msg.Hdr.Type == MsgCode.RESET_ENERGY)
                 {
                     _presenter.ClearEnergy();
                 }
-                else if (msg.Hdr.Type == 70)
+                else if (msg.Hdr.Type == MsgCode.CLR_EVENTS)
                 {
                     _presenter.ClearAlarms();
                 }
-                else if (msg.Hdr.Type == 137)
+                else if (msg.Hdr.Type == MsgCode.SET_POWER_DEMAND)
                 {
                     _presenter.ResetPowerDemand();
                 }
@@ -779,15 +779,15 @@ namespace ELVOVIO
             else if (args.Type == COMMAND_TYPE.CMD_TYPE_SEND_MSG)
             {
                 ElvoVioMsg msg = (ElvoVioMsg)args.Cmd;
-                if (msg.Hdr.Type == 71)
+                if (msg.Hdr.Type == MsgCode.RESET_ENERGY)
                 {
                     _presenter.ClearEnergy();
                 }
-                else if (msg.Hdr.Type == 70)
+                else if (msg.Hdr.Type == MsgCode.CLR_EVENTS)
                 {
                     _presenter.ClearAlarms();
                 }
-                else if (msg.Hdr.Type == 38)
+                else if (msg.Hdr.Type == MsgCode.CLR_TRIP_HIST)
                 {
                     _presenter.ClearTripHistory();
                 }

@@ -73,13 +73,13 @@ namespace ELVOVIO
                 toolStripMenuItemSetServiceInfo.Enabled = connected && !DwnldOnly && FrmRev >= Settings.REL_4_VERSION;
                 networkConnectToolStripMenuItem.Enabled = _presenter?.Connection != CommIntf.CONNECTION.NET;
                 // Upgrade is allowed when not connected or when download-only. Otherwise it needs
-                // USB, with point BREAKER_IQ_PID or a point other than 35. Below REL_4_VERSION it
+                // USB, with point BREAKER_IQ_PID or a point other than INTF_QTD_BLE. Below REL_4_VERSION it
                 // then needs OnlyGF == 0; from REL_4_VERSION on, bit 0x40000000 must be set in
                 // both Status and Mask.
                 upgradeFirmwareToolStripMenuItem.Enabled = !(connected) || (DwnldOnly) ||
                     (_presenter.Connection == CommIntf.CONNECTION.USB &&
                     (_presenter.ConnectionPoint == MODBUS.ModbusConst.BREAKER_IQ_PID ||
-                     _presenter.ConnectionPoint != 35 && _presenter.ConnectionPoint != MODBUS.ModbusConst.BREAKER_IQ_PID &&
+                     _presenter.ConnectionPoint != Settings.INTF_QTD_BLE && _presenter.ConnectionPoint != MODBUS.ModbusConst.BREAKER_IQ_PID &&
                      (((FrmRev < Settings.REL_4_VERSION) && settingsCtrl.Pers.OnlyGF == 0) ||
                       ((FrmRev >= Settings.REL_4_VERSION) && (_dynamics.StatTU.Status & _dynamics.StatTU.Mask & 0x40000000u) > 0))));
                 if (connected && !DwnldOnly)
@@ -101,7 +101,7 @@ namespace ELVOVIO
                 triphistIntf?.UpdateStatus(full_connected);
                 // TCC settings count as unavailable when there is no settings view.
                 tccCtrl.SettingsAvailable = settingsIntf?.SettingsAvailable ?? false;
-                toolStripMenuItemBluetooth.Enabled = ConnectionPoint == 35;
+                toolStripMenuItemBluetooth.Enabled = ConnectionPoint == Settings.INTF_QTD_BLE;
             }
             catch (Exception ex)
             {
@@ -120,9 +120,9 @@ namespace ELVOVIO
             }
             else
             {
-                // Points 35 and BREAKER_IQ_PID show black text even without a trip unit; only
+                // Points INTF_QTD_BLE and BREAKER_IQ_PID show black text even without a trip unit; only
                 // other points show red.
-                if (ConnectionPoint == 35)
+                if (ConnectionPoint == Settings.INTF_QTD_BLE)
                 {
                     toolStripStatusLabelConnected.ForeColor = Color.Black;
                     toolStripStatusLabelConnected.Text = "Connected to Wireless USB Dongle";

@@ -511,8 +511,8 @@ namespace ELVOVIO
                 // a presenter, no warning is shown.
                 if (_presenter?.Disconnect() == false)
                 {
-                    // Connection points 35 and 22 are exempt from the baud-rate warning.
-                    if (connPoint != 35 && connPoint != 22)
+                    // Connection points INTF_QTD_BLE and BREAKER_IQ_PID are exempt from the baud-rate warning.
+                    if (connPoint != Settings.INTF_QTD_BLE && connPoint != MODBUS.ModbusConst.BREAKER_IQ_PID)
                     {
                         MessageBox.Show(this, "Trip Unit baud rate has not changed.\r\nReconnect USB cable before starting this application again.",
                             @"InfoPro-AC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
