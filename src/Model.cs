@@ -265,31 +265,31 @@ namespace ELVOVIO
                     // branch every port found is tried.
                     if (ftdiPorts.Select(p => p.Name).ToArray().Contains("AC-PRO-NW"))
                     {
-                        _connectionPoint = 15;
+                        _connectionPoint = DEV_TU_ADR1;
                         _unit = MODBUS.UNIT_TYPE.ELVOVIO_NW;
                         ftdiPorts[0] = Array.Find(ftdiPorts, p => p.Name == "AC-PRO-NW");
                         Array.Resize(ref ftdiPorts, 1);
                     }
                     else if (ftdiPorts.Select(p => p.Name).ToArray().Contains("AC-PRO-II-GF"))
                     {
-                        _connectionPoint = 42;
+                        _connectionPoint = DEV_LD_ADR2;
                         _unit = MODBUS.UNIT_TYPE.ELVOVIO_GF;
                         ftdiPorts[0] = Array.Find(ftdiPorts, p => p.Name == "AC-PRO-II-GF");
                         Array.Resize(ref ftdiPorts, 1);
                     }
                     else if (ftdiPorts.Select(p => p.Name).ToArray().Contains("QT-IM"))
                     {
-                        _connectionPoint = 24;
+                        _connectionPoint = INTF_QT_COMM_PORT;
                         ftdiPorts[0] = Array.Find(ftdiPorts, p => p.Name == "QT-IM");
                         Array.Resize(ref ftdiPorts, 1);
                         _presenter.BreakerName = "QT-IM";
                     }
                     else
                     {
-                        _connectionPoint = 2;
+                        _connectionPoint = DEV_LD_ADR;
                         _unit = MODBUS.UNIT_TYPE.ELVOVIO_II;
                     }
-                    _dwnldOnly = (_connectionPoint == 24);
+                    _dwnldOnly = (_connectionPoint == INTF_QT_COMM_PORT);
                     if (_dwnldOnly) _presenter.DisableTabs();
                     // The destination is the current _unit cast to a byte. The QT-IM branch does
                     // not assign _unit, so it keeps the value from before this call.
@@ -331,13 +331,13 @@ namespace ELVOVIO
                     // _connectionPoint may have been replaced by the Src of the connect ACK, so
                     // these two branches depend on the device's reply and not only on the FTDI
                     // name. Both branches skip StartCommunication.
-                    if (_connectionPoint == 35)
+                    if (_connectionPoint == INTF_QTD_BLE)
                     {
                         _presenter.ReconfigureUnit(_connection);
                         GetDongleVersion();
                         GetBleUnits();
                     }
-                    else if (_connectionPoint == 22)
+                    else if (_connectionPoint == ADR_QTD2_DISPLAY)
                     {
                         _presenter.ReconfigureUnit(_connection);
                         GetQTD2Status();
@@ -369,18 +369,18 @@ namespace ELVOVIO
             string intf = string.Empty;
             switch (dst)
             {
-                case 1:
-                case 2:
+                case DEV_TU_ADR:
+                case DEV_LD_ADR:
                     intf = "AC-PRO-II";
                     break;
-                case 41:
-                case 42:
+                case DEV_TU_ADR2:
+                case DEV_LD_ADR2:
                     intf = "AC-PRO-II-GF";
                     break;
-                case 15:
+                case DEV_TU_ADR1:
                     intf = "AC-PRO-NW";
                     break;
-                case 24:
+                case DEV_QTIM_ADR:
                     intf = "QT-IM";
                     break;
                 default:
@@ -426,7 +426,7 @@ namespace ELVOVIO
                             // This is set before the probe is sent because LogMessage picks the
                             // header type from _connection.
                             _connection = type;
-                            MsgConnect msg = new MsgConnect(new MsgHdr(3, 0, dst, 4));
+                            MsgConnect msg = new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, dst, ADR_PCSW));
                             SendMsg(msg);
                             ElvoVioMsg response = ReadResponse(true);
                             if (response?.GetType() == typeof(MsgACK))
@@ -464,7 +464,7 @@ namespace ELVOVIO
                         // before this one has left the download-only flag set.
                         _connection = type;
                         _dwnldOnly = false;
-                        MsgConnect msg = new MsgConnect(new MsgHdr(3, 0, 1, 4));
+                        MsgConnect msg = new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, 1, ADR_PCSW));
                         SendMsg(msg);
                         connected = true;
                     }

@@ -1548,7 +1548,7 @@ namespace ELVOVIO
                         case MsgCode.NET_MODBUS :
                             QueueUpdateReqs();
                             break;
-                        case 88 :
+                        case MsgCode.SET_BAUD_RATE :
                             SetBaudRate(_baudRate);
                             break;
                         case MsgCode.ESCAPE :
@@ -1609,10 +1609,10 @@ namespace ELVOVIO
                             case MsgCode.SET_USER:
                             case MsgCode.SET_BRK_NAME:
                             // Raw codes listed here get the same settings-write handling.
-                            case 12:
+                            case MsgCode.SET_TIME_DATE:
                             case 46:
                             case 49:
-                            case 88:
+                            case MsgCode.SET_BAUD_RATE:
                             case MsgCode.SET_MODBUS:
                             case MsgCode.NET_MODBUS:
                             case MsgCode.SET_SETTINGS2:

@@ -5,8 +5,8 @@ namespace ELVOVIO
 {
     /// <summary>
     /// Message type codes (MsgHdr.Type). Constant bytes rather than an enum, because the codes are
-    /// compared with header bytes and share switches with literal codes (10-12, 26, 27, 34, 35,
-    /// 46-49, 59, 80-82, 88). Codes that ProtocolMsg already names keep its numbers; the later
+    /// compared with header bytes and share switches with literal codes (10, 11, 26, 27, 34, 35,
+    /// 46-49, 59, 80-82). Codes that ProtocolMsg already names keep its numbers; the later
     /// ones take free values from 116 up. Most requests follow the GET/RSP pattern of the response
     /// code being the request code plus 1.
     /// </summary>
