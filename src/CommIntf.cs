@@ -42,7 +42,7 @@ namespace ELVOVIO
 
         // TCP Api (Remote control of instruments)
         private TcpClient _client = null;
-        private NetworkStream _s = null;
+        private NetworkStream _stream = null;
         private byte[] _inputBuffer;
         private string _server = null;
         private const int TCP_PORT = 0xDF05; // 57349 qtUSB = 0xDF04 ELVOVIO = 0xDF05
@@ -416,7 +416,7 @@ namespace ELVOVIO
         {
             try
             {
-                int count = _s.EndRead(ar);
+                int count = _stream.EndRead(ar);
                 if (ar.IsCompleted && (count > 0))
                 {
                     // A new array for every read: the callback may hand it on to another thread
@@ -426,7 +426,7 @@ namespace ELVOVIO
 
                     _inCallback(ref _msgBuffer);
 
-                    _s.BeginRead(_inputBuffer, 0, _inputBuffer.Length, new AsyncCallback(GetInputData), _inputBuffer);
+                    _stream.BeginRead(_inputBuffer, 0, _inputBuffer.Length, new AsyncCallback(GetInputData), _inputBuffer);
                 }
             }
             catch (Exception)
@@ -438,7 +438,7 @@ namespace ELVOVIO
 
         public void SendData(ref byte[] data)
         {
-            _s.Write(data, 0, data.Length);
+            _stream.Write(data, 0, data.Length);
         }
 
         public bool IntfOpen(string server, int port = TCP_PORT)
@@ -447,9 +447,9 @@ namespace ELVOVIO
             {   // same server, connect with existing port if not currently connected
                 // && binds tighter than ||. This reconnects when the known server's client is
                 // missing or disconnected, or whenever no stream exists.
-                if ((_server != null) && ((_client == null) || (_client.Connected == false)) || (_s == null))
+                if ((_server != null) && ((_client == null) || (_client.Connected == false)) || (_stream == null))
                 {   // connection to server lost
-                    if (_s != null) _s.Close();
+                    if (_stream != null) _stream.Close();
                     if (_client != null) _client.Close();
 
                     _client = new TcpClient(server, port);
@@ -460,7 +460,7 @@ namespace ELVOVIO
             {   // new server - connect to new port
                 if (_server != null)
                 {
-                    if (_s != null) _s.Close();
+                    if (_stream != null) _stream.Close();
                     if (_client != null) _client.Close();
                 }
                 // Set before the connect attempt, so if TcpClient throws, a later call with the
@@ -470,12 +470,12 @@ namespace ELVOVIO
                 ClientStart();
             }
 
-            return (_server != null) && (_client != null) && (_client.Connected == true) && (_s != null);
+            return (_server != null) && (_client != null) && (_client.Connected == true) && (_stream != null);
         }
 
         public void IntfClose()
         {
-            if (_s != null) _s.Close();
+            if (_stream != null) _stream.Close();
             if (_client != null) _client.Close();
         }
 
@@ -488,20 +488,20 @@ namespace ELVOVIO
 
         public bool IsConnected()
         {
-            return ((_server != null) && (_client != null) && (_client.Connected == true) && (_s != null));
+            return ((_server != null) && (_client != null) && (_client.Connected == true) && (_stream != null));
         }
 
         private void ClientStart()
         {
-            _s = _client.GetStream();
-            if (_s.CanRead)
+            _stream = _client.GetStream();
+            if (_stream.CanRead)
             {
                 _inputBuffer = new byte[READ_BUFFER_SIZE];
-                _s.BeginRead(_inputBuffer, 0, _inputBuffer.Length, new AsyncCallback(GetInputData), _inputBuffer);
+                _stream.BeginRead(_inputBuffer, 0, _inputBuffer.Length, new AsyncCallback(GetInputData), _inputBuffer);
             }
             else
             {
-                _s.Close();
+                _stream.Close();
                 _client.Close();
             }
         }

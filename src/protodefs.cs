@@ -262,7 +262,7 @@ namespace ELVOVIO
         /// <summary>
         /// Bits held in the Available slots must still be masked out when the word is decoded.
         /// </summary>
-        public const uint STS_ = 0x00000080;                        // Available
+        public const uint STS_00000080 = 0x00000080;                        // Available
         public const uint STS_FATAL_ERROR = 0x00000100;
         public const uint STS_00000200 = 0x00000200;                // Available
         public const uint STS_CUR_BUT_NO_CT = 0x00000400;
