@@ -475,10 +475,10 @@ namespace ELVOVIO
                     // relay alarm and zone block groups.
                     cBoxProgRelay.SelectedIndex = Array.FindIndex(Ranges.PROG_RELEY_STATE, p => p.index == settings.ProgRelay);
                     grpRR1.Visible = cBoxProgRelay.SelectedIndex >= 0
-                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 0;
+                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.ALARMS_RELEY;
                     grpZoneBlock1.Visible = cBoxProgRelay.SelectedIndex >= 0 
-                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 1;
-                    if (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == 1)
+                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK;
+                    if (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK)
                     {
                         ShowZoneBlock(ALARM.R1, settings.ZoneBlock);
                     }
@@ -493,10 +493,10 @@ namespace ELVOVIO
                 {
                     cBoxProgRelay2.SelectedIndex = Array.FindIndex(Ranges.PROG_RELEY_STATE, p => p.index == settings.ProgRelay2);
                     grpRR2.Visible = cBoxProgRelay2.SelectedIndex >= 0
-                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 0;
+                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.ALARMS_RELEY;
                     grpZoneBlock2.Visible = cBoxProgRelay2.SelectedIndex >= 0
-                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 1;
-                    if (cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == 1)
+                        && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK;
+                    if (cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK)
                     {
                         ShowZoneBlock(ALARM.R2, settings.ZoneBlock2);
                     }

@@ -64,9 +64,9 @@ namespace ELVOVIO
 
         }
         /// <summary>
-        /// Relay group visibility depends on the programmable-relay selection. Item2 == 0 shows the
-        /// alarm-relay group and Item2 == 1 shows the zone-block group. Relay 2 exists only on
-        /// ELVOVIO_NW.
+        /// Relay group visibility depends on the programmable-relay selection. Item2 == ALARMS_RELEY
+        /// shows the alarm-relay group and Item2 == Z_BLOCK shows the zone-block group. Relay 2
+        /// exists only on ELVOVIO_NW.
         /// </summary>
         private void ConfigureRelays()
         {
@@ -76,10 +76,10 @@ namespace ELVOVIO
             int sel2 = Math.Max(cBoxProgRelay2.SelectedIndex, 0);
 
             grpRR1.Visible = R1AlarmVisible(FrmRev);
-            grpZoneBlock1.Visible = Ranges.PROG_RELEY_STATE[sel1].Item2 == 1;
+            grpZoneBlock1.Visible = Ranges.PROG_RELEY_STATE[sel1].Item2 == (int)Ranges.SETTING_STATES.Z_BLOCK;
 
-            grpRR2.Visible = FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW && Ranges.PROG_RELEY_STATE[sel2].Item2 == 0;
-            grpZoneBlock2.Visible = FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW && Ranges.PROG_RELEY_STATE[sel2].Item2 == 1;
+            grpRR2.Visible = FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW && Ranges.PROG_RELEY_STATE[sel2].Item2 == (int)Ranges.SETTING_STATES.ALARMS_RELEY;
+            grpZoneBlock2.Visible = FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW && Ranges.PROG_RELEY_STATE[sel2].Item2 == (int)Ranges.SETTING_STATES.Z_BLOCK;
 
             // A hidden relay group is shown with a 0 mask, so its alarm boxes end up cleared
             // rather than keeping stale checks.
@@ -191,7 +191,7 @@ namespace ELVOVIO
         /// </summary>
         private bool R1AlarmVisible(SwVer rev)
         {
-            return rev < REL_3_VERSION || (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].Item2 == 0);
+            return rev < REL_3_VERSION || (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].Item2 == (int)Ranges.SETTING_STATES.ALARMS_RELEY);
         }
         #endregion
         #region File Loading in and out

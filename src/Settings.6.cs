@@ -284,10 +284,11 @@ namespace ELVOVIO
                     // The second relay column is filled only for ELVOVIO_NW units.
                     bool bRelay2 = FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW;
 
-                    // Relay alarm masks apply only while the programmable relay is in mode 0. In
-                    // any other relay mode every alarm row prints as disabled for that relay.
-                    ushort userAlarms = (settings.ProgRelay == 0) ? settings.RelayAlarms : (ushort)0;
-                    ushort relay2Alarms = (settings.ProgRelay2 == 0) ? settings.RelayAlarms2 : (ushort)0;
+                    // Relay alarm masks apply only while the programmable relay is in mode
+                    // ALARMS_RELEY. In any other relay mode every alarm row prints as disabled for
+                    // that relay.
+                    ushort userAlarms = (settings.ProgRelay == (int)Ranges.SETTING_STATES.ALARMS_RELEY) ? settings.RelayAlarms : (ushort)0;
+                    ushort relay2Alarms = (settings.ProgRelay2 == (int)Ranges.SETTING_STATES.ALARMS_RELEY) ? settings.RelayAlarms2 : (ushort)0;
 
                     Printer.PrintLine(e, printFont, "", leftMargin,
                                                 "Relay 1", colRelay2,
@@ -350,10 +351,10 @@ namespace ELVOVIO
                                             topMargin += lineHeight);
 
                         // zone block operation
-                        bool bZone = settings.ProgRelay == 1;
-                        // Zone block rows appear only for a relay in mode 1. Relay 2 is considered
-                        // only on ELVOVIO_NW.
-                        bool bZone2 = bRelay2 && (settings.ProgRelay2 == 1);
+                        bool bZone = settings.ProgRelay == (int)Ranges.SETTING_STATES.Z_BLOCK;
+                        // Zone block rows appear only for a relay in mode Z_BLOCK. Relay 2 is
+                        // considered only on ELVOVIO_NW.
+                        bool bZone2 = bRelay2 && (settings.ProgRelay2 == (int)Ranges.SETTING_STATES.Z_BLOCK);
                         if (bZone || bZone2)
                         {
                             // ZoneBlock bits are 1 for ST pickup, 2 for instantaneous pickup and 4

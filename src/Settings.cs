@@ -530,16 +530,16 @@ namespace ELVOVIO
       grpProgRelay.Visible = rev >= REL_3_VERSION;
       grpRR1.Visible = R1AlarmVisible(rev);
       // The zone block group appears only when the selected programmable relay state has Item2
-      // equal to 1. The SelectedIndex check keeps an empty selection, which is -1, from indexing
-      // PROG_RELEY_STATE.
+      // equal to Z_BLOCK. The SelectedIndex check keeps an empty selection, which is -1, from
+      // indexing PROG_RELEY_STATE.
       grpZoneBlock1.Visible = grpProgRelay.Visible &&
-        cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].Item2 == 1;
+        cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].Item2 == (int)Ranges.SETTING_STATES.Z_BLOCK;
       grpRelay2.Enabled = enable;
       // This chained assignment shows the second programmable relay group and the close breaker
       // output together, and only for ELVOVIO_NW units.
       grpProgRelay2.Visible = ckBxCloseBkrOutput.Visible = unit == MODBUS.UNIT_TYPE.ELVOVIO_NW;
       grpZoneBlock2.Visible = grpProgRelay2.Visible &&
-        cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].Item2 == 1;
+        cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].Item2 == (int)Ranges.SETTING_STATES.Z_BLOCK;
       EnableNeutralGrps(enable, rev);
       // Voltage groups are enabled only when the settings did not come from the trip unit, when no
       // status is known, or when bit 0x4 of the status is set.
