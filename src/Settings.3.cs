@@ -510,9 +510,10 @@ namespace ELVOVIO
                     _logWriter.log(String.Format("Current Alarm: {0}", numUpDnCurrentAlarm.Value));
                 }
 
-                // For a trip unit the voltage groups follow status bit 0x4, or are enabled while
-                // no status has been read. Settings from other sources always enable them.
-                EnableVoltageGrps(SettingsSource == DATA_SOURCE.DATA_TRIP_UNIT ? (_status == null || ((_status.Status & 4) != 0)) : true, FrmRev);
+                // For a trip unit the voltage groups follow status bit STS_VDM_ATTACHED, or are
+                // enabled while no status has been read. Settings from other sources always enable
+                // them.
+                EnableVoltageGrps(SettingsSource == DATA_SOURCE.DATA_TRIP_UNIT ? (_status == null || ((_status.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0)) : true, FrmRev);
                 // Cleared last, after every control has been loaded.
                 IndicateSettingsChanged(false);
 

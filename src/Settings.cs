@@ -542,9 +542,9 @@ namespace ELVOVIO
         cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].Item2 == (int)Ranges.SETTING_STATES.Z_BLOCK;
       EnableNeutralGrps(enable, rev);
       // Voltage groups are enabled only when the settings did not come from the trip unit, when no
-      // status is known, or when bit 0x4 of the status is set.
+      // status is known, or when the STS_VDM_ATTACHED bit of the status is set.
       EnableVoltageGrps(enable && (SettingsSource != DATA_SOURCE.DATA_TRIP_UNIT ||
-        StatusTU == null || (StatusTU.Status & 4u) != 0), rev);
+        StatusTU == null || (StatusTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0), rev);
       // Per-setting enabling runs last, after the group-level visibility and enabled state have
       // been set.
       EnableSettings(enable, unit, rev);
