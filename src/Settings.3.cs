@@ -161,10 +161,10 @@ namespace ELVOVIO
  
             if (settings.GFType > 0)
             {
-                // Before REL_4_1 the ground-fault alarm choice is bit 0x0080 of RelayAlarms; from
-                // REL_4_1 it is the GFAlarm field. Mode 1 means bit clear or GFAlarm 0, mode 2
-                // means set. GFType 0 always gives mode 0.
-                index = FrmRev < REL_4_1_VERSION ? ((settings.RelayAlarms & 0x0080) == 0 ? 1 : 2) : 
+                // Before REL_4_1 the ground-fault alarm choice is bit ALM_GROUND_FAULT of
+                // RelayAlarms; from REL_4_1 it is the GFAlarm field. Mode 1 means bit clear or
+                // GFAlarm 0, mode 2 means set. GFType 0 always gives mode 0.
+                index = FrmRev < REL_4_1_VERSION ? ((settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_GROUND_FAULT) == 0 ? 1 : 2) : 
                     (settings.GFAlarm == 0 ? 1 : 2);
             }
             else
@@ -367,13 +367,14 @@ namespace ELVOVIO
                 numUpDownOVpickupAlm.Value = numUpDownOVpickupAlm.Maximum;
                 ckBxUVON.Checked = settings.UVTripEnabled == 1;
                 ckBxOVON.Checked = settings.OVTripEnabled == 1;
-                // Before REL_4_1 the UV and OV alarms are bits 0x0004 and 0x0008 of RelayAlarms.
-                // From REL_4_1 a nonzero alarm pickup means the alarm is on.
+                // Before REL_4_1 the UV and OV alarms are bits ALM_UNDER_VOLTAGE and
+                // ALM_OVER_VOLTAGE of RelayAlarms. From REL_4_1 a nonzero alarm pickup means the
+                // alarm is on.
                 ckBxUValm.Checked = FrmRev < REL_4_1_VERSION ? 
-                    (settings.RelayAlarms & 0x0004) != 0 : 
+                    (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_UNDER_VOLTAGE) != 0 : 
                     settings.UVPickupAlarm > 0;
                 ckBxOValm.Checked = FrmRev < REL_4_1_VERSION ? 
-                    (settings.RelayAlarms & 0x0008) != 0 : 
+                    (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_OVER_VOLTAGE) != 0 : 
                     settings.OVPickupAlarm > 0;
                 
                 // Before REL_2 there are no separate alarm pickup and delay, so an alarm without
@@ -417,9 +418,9 @@ namespace ELVOVIO
 
                 }
                 SetNumUpDown(numUpDownPhaseLossDelay);
-                // Before REL_4_1 the phase loss alarm is bit 0x0100 of RelayAlarms; from REL_4_1
-                // it is PLAlarmEnabled.
-                ckBxPhaseLossAlm.Checked = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & 0x0100) != 0 : settings.PLAlarmEnabled != 0;
+                // Before REL_4_1 the phase loss alarm is bit ALM_PHASE_LOSS_REV of RelayAlarms;
+                // from REL_4_1 it is PLAlarmEnabled.
+                ckBxPhaseLossAlm.Checked = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_PHASE_LOSS_REV) != 0 : settings.PLAlarmEnabled != 0;
                 // The negative sequence pickup is shared by the trip and the alarm, so it stays
                 // active while either is checked.
                 numUpDownNSOV.Enabled = ckBxPhaseLossTrip.Checked || ckBxPhaseLossAlm.Checked;

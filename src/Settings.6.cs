@@ -210,9 +210,10 @@ namespace ELVOVIO
                     Printer.PrintLine(e, printFont, "UnderVoltage Trip Function:", leftMargin, EnDis(settings.UVTripEnabled != 0), valueCol, topMargin += lineHeight);
                     Printer.PrintLine(e, printFont, "UnderVoltage Pickup:", leftMargin, enable ? settings.UVPickup.ToString() + " V" : "", valueCol, topMargin += lineHeight);
                     Printer.PrintLine(e, printFont, "UnderVoltage Delay:", leftMargin, enable ? settings.UVDelay.ToString() + " Sec" : "", valueCol, topMargin += lineHeight);
-                    // Before 4.1 the undervoltage alarm flag is bit 0x4 of RelayAlarms. From 4.1
-                    // on, any alarm pickup above zero means the alarm is enabled.
-                    enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & 4) != 0 : settings.UVPickupAlarm > 0;
+                    // Before 4.1 the undervoltage alarm flag is bit ALM_UNDER_VOLTAGE of
+                    // RelayAlarms. From 4.1 on, any alarm pickup above zero means the alarm is
+                    // enabled.
+                    enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_UNDER_VOLTAGE) != 0 : settings.UVPickupAlarm > 0;
                     Printer.PrintLine(e, printFont, "UnderVoltage Alarm Function:", leftMargin, EnDis(enable), valueCol, topMargin += lineHeight);
                     if (FrmRev >= REL_2_VERSION)
                     {
@@ -224,9 +225,9 @@ namespace ELVOVIO
                     Printer.PrintLine(e, printFont, "OverVoltage Trip Function:", leftMargin, EnDis(settings.OVTripEnabled != 0), valueCol, topMargin += lineHeight);
                     Printer.PrintLine(e, printFont, "OverVoltage Pickup:", leftMargin, enable ? settings.OVPickup.ToString() + " V" : "", valueCol, topMargin += lineHeight);
                     Printer.PrintLine(e, printFont, "OverVoltage Delay:", leftMargin, enable ? settings.OVDelay.ToString() + " Sec" : "", valueCol, topMargin += lineHeight);
-                    // Before 4.1 the overvoltage alarm flag is bit 0x8 of RelayAlarms. From 4.1
-                    // on, a nonzero alarm pickup means enabled.
-                    enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & 8) != 0 : settings.OVPickupAlarm > 0;
+                    // Before 4.1 the overvoltage alarm flag is bit ALM_OVER_VOLTAGE of
+                    // RelayAlarms. From 4.1 on, a nonzero alarm pickup means enabled.
+                    enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_OVER_VOLTAGE) != 0 : settings.OVPickupAlarm > 0;
                     Printer.PrintLine(e, printFont, "OverVoltage Alarm Function:", leftMargin, EnDis(enable), valueCol, topMargin += lineHeight);
                     if (FrmRev >= REL_2_VERSION)
                     {
@@ -241,9 +242,9 @@ namespace ELVOVIO
                         Printer.PrintLine(e, printFont, "Phase Loss / Rev Trip Function:", leftMargin, EnDis(enable), valueCol, topMargin += lineHeight);
                         Printer.PrintLine(e, printFont, "Phase Loss / Rev Delay:", leftMargin, enable ? settings.PLDelay.ToString() + " Sec" : "", valueCol, topMargin += lineHeight);
 
-                        // Before 4.1 the phase loss alarm flag is bit 0x100 of RelayAlarms. From
-                        // 4.1 on it has its own field.
-                        enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & 0x100) != 0 : settings.PLAlarmEnabled != 0;
+                        // Before 4.1 the phase loss alarm flag is bit ALM_PHASE_LOSS_REV of
+                        // RelayAlarms. From 4.1 on it has its own field.
+                        enable = FrmRev < REL_4_1_VERSION ? (settings.RelayAlarms & ALARM_RELAY_TYPE.ALM_PHASE_LOSS_REV) != 0 : settings.PLAlarmEnabled != 0;
                         Printer.PrintLine(e, printFont, "Phase Loss / Rev Alarm Function:", leftMargin, EnDis(enable), valueCol, topMargin += lineHeight);
 
                         // Negative sequence pickup and rotation are shared by the trip and the
