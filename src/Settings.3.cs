@@ -28,9 +28,9 @@ namespace ELVOVIO
             // GFType is one-based so that 0 can mean no type. Display subtracts 1, so a stored 0
             // becomes SelectedIndex -1.
             settings.GFType = Convert.ToByte(cBoxGFType.Enabled && cBoxGFType.SelectedIndex >= 0 ? cBoxGFType.SelectedIndex + 1 : 0);
-            // GFAlarm is 1 only for mode index 2, the inverse of GetGFModeIndex. Mode 1 stores 0
-            // here and is the only mode that enables the slope box.
-            settings.GFAlarm = Convert.ToByte(cBoxGFMode.Enabled && cBoxGFMode.SelectedIndex == 2 ? 1 : 0);
+            // GFAlarm is 1 only for GF_MODE_ALARM, the inverse of GetGFModeIndex. GF_MODE_TRIP
+            // stores 0 here and is the only mode that enables the slope box.
+            settings.GFAlarm = Convert.ToByte(cBoxGFMode.Enabled && cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_ALARM ? 1 : 0);
             settings.GFPickup = Convert.ToUInt32(numUpDownGFpickup.Enabled ? numUpDownGFpickup.Value : 0);
             settings.GFDelay = Convert.ToUInt16(Convert.ToDecimal(cBoxGFdelay.SelectedIndex >= 0 ? cBoxGFdelay.SelectedItem : cBoxGFdelay.Items[0]) * 100);
             settings.GFI2T = Convert.ToByte(cBoxGFSlope.Enabled && cBoxGFSlope.SelectedIndex >= 0 ? cBoxGFSlope.SelectedIndex : 0);
@@ -177,7 +177,7 @@ namespace ELVOVIO
 
         private void ShowGFSlope(int index)
         {
-            cBoxGFSlope.Enabled = cBoxGFMode.Enabled && cBoxGFMode.SelectedIndex == 1;
+            cBoxGFSlope.Enabled = cBoxGFMode.Enabled && cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_TRIP;
             // A slope index outside the list falls back to 0. When disabled the selection is
             // cleared with -1.
             cBoxGFSlope.SelectedIndex = cBoxGFSlope.Enabled ? (index < cBoxGFSlope.Items.Count ? index : 0) : -1;

@@ -50,8 +50,8 @@ namespace ELVOVIO
         /// </summary>
         private void ShowZoneBlock(ALARM r, byte block)
         {
-            // GF zone blocking is offered only when GF mode index 1 is selected.
-            bool[] en = { ckBxSTON.Checked, ckBxInstON.Checked, cBoxGFMode.SelectedIndex == 1 };
+            // GF zone blocking is offered only when GF_MODE_TRIP is selected.
+            bool[] en = { ckBxSTON.Checked, ckBxInstON.Checked, cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_TRIP };
             byte[] values = { 0x1, 0x2, 0x4 };
             var ckBxs = new[] { new[] { ckBxZoneBlockST, ckBxZoneBlockInst, ckBxZoneBlockGF }, new[] { ckBxZoneBlockST2, ckBxZoneBlockInst2, ckBxZoneBlockGF2 } };
             // A box is checked only if it is enabled and its bit is set. Disabling a function
@@ -149,8 +149,8 @@ namespace ELVOVIO
             new AlarmDescriptor(ckBxUnderVoltage1, ckBxUnderVoltage2, ckBxUnderVoltage, ALARM_RELAY_TYPE.ALM_UNDER_VOLTAGE, (FrmRev < REL_4_1_VERSION ? (dev.RelayAlarms & ALARM_RELAY_TYPE.ALM_UNDER_VOLTAGE) != 0 : dev.UVPickupAlarm > 0), false, "ARUnderVoltage", "ARUnderVoltage2", "Under Voltage"),
             new AlarmDescriptor(ckBxOverVoltage1, ckBxOverVoltage2, ckBxOverVoltage, ALARM_RELAY_TYPE.ALM_OVER_VOLTAGE, (FrmRev < REL_4_1_VERSION ? (dev.RelayAlarms & ALARM_RELAY_TYPE.ALM_OVER_VOLTAGE) != 0 : dev.OVPickupAlarm > 0), false, "AROverVoltage", "AROverVoltage2", "Over Voltage"),
             new AlarmDescriptor(ckBxPhaseLoss1, ckBxPhaseLoss2, ckBxPhaseLoss, FrmRev >= REL_2_VERSION ? ALARM_RELAY_TYPE.ALM_PHASE_LOSS_REV : (ushort)0, (FrmRev < REL_4_1_VERSION ? (dev.RelayAlarms & ALARM_RELAY_TYPE.ALM_PHASE_LOSS_REV) != 0 : dev.PLAlarmEnabled != 0), false, "ARPhaseLoss", "ARPhaseLoss2", "Phase Loss / Rev"),
-            new AlarmDescriptor(ckBxPhaseUnbalance1, ckBxPhaseUnbalance2, ckBxPhaseUnbalance, FrmRev >= REL_4_VERSION ? (ushort)0x0800 : (ushort)0, dev.UBMode == 1, false, "ARPhaseUnbalance", "ARPhaseUnbalance2", "Phase Unbalance"),
-            new AlarmDescriptor(ckBxReversePower1, ckBxReversePower2, ckBxReversePower, FrmRev >= REL_4_VERSION ? (ushort)0x8000 : (ushort)0, dev.RPMode == 1, false, "ARReversePower", "ARReversePower2", "Reverse Power"),
+            new AlarmDescriptor(ckBxPhaseUnbalance1, ckBxPhaseUnbalance2, ckBxPhaseUnbalance, FrmRev >= REL_4_VERSION ? (ushort)0x0800 : (ushort)0, dev.UBMode == (int)Ranges.UNBALANCE_TYPE.UB_MODE_ALARM, false, "ARPhaseUnbalance", "ARPhaseUnbalance2", "Phase Unbalance"),
+            new AlarmDescriptor(ckBxReversePower1, ckBxReversePower2, ckBxReversePower, FrmRev >= REL_4_VERSION ? (ushort)0x8000 : (ushort)0, dev.RPMode == (int)Ranges.REVERSEPOWER_TYPE.RP_MODE_ALARM, false, "ARReversePower", "ARReversePower2", "Reverse Power"),
             new AlarmDescriptor(ckBxServiceReminder1, ckBxServiceReminder2, ckBxServiceReminder, FrmRev >= REL_4_VERSION ? (ushort)0x1000 : (ushort)0, SrvInfo.ServiceDate.Year != 0, false, "ARServiceReminder", "ARServiceReminder2", "Service Reminder"),
             new AlarmDescriptor(ckBxCurrentAlarm1, ckBxCurrentAlarm2, ckBxCurrentAlarm, FrmRev >= REL_4_1_VERSION ? (ushort)0x0400 : (ushort)0, (dev.CurrentAlarm != 0), true, "ARCurrentAlarm", "ARCurrentAlarm2", "Current Alarm"),
             new AlarmDescriptor(ckBxReversedCT1, ckBxReversedCT2, ckBxReversedCT, FrmRev >= REL_4_VERSION ? (ushort)0x0200 : (ushort)0, FrmRev >= REL_4_1_VERSION ? ( sys.CTAutoPolarity <= 1 ) : (dev.RelayAlarms & 0x0200) != 0, FrmRev < REL_4_1_VERSION,  "ARReversedCT", "ARReversedCT2", "Reversed CT"),

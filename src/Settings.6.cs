@@ -718,13 +718,13 @@ namespace ELVOVIO
 
             ckBxUnderVoltage1.Enabled = ckBxUnderVoltage2.Enabled = ckBxUnderVoltage.Checked = ckBxUnderVoltage.Checked && (FrmRev >= REL_4_1_VERSION);
             ckBxOverVoltage1.Enabled = ckBxOverVoltage2.Enabled = ckBxOverVoltage.Checked = ckBxOverVoltage.Checked && (FrmRev >= REL_4_1_VERSION);
-            // GF relay operation follows GF mode index 2, while unbalance and reverse power follow
-            // mode index 1.
-            ckBxGF.Checked = cBoxGFMode.SelectedIndex == 2;
+            // GF relay operation follows GF_MODE_ALARM, while unbalance and reverse power follow
+            // UB_MODE_ALARM and RP_MODE_ALARM.
+            ckBxGF.Checked = cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_ALARM;
             ckBxGF1.Enabled = ckBxGF2.Enabled = ckBxGF.Checked = ckBxGF.Checked && (FrmRev >= REL_4_1_VERSION);
-            ckBxPhaseUnbalance.Checked = cBoxUBMode.SelectedIndex == 1;
+            ckBxPhaseUnbalance.Checked = cBoxUBMode.SelectedIndex == (int)Ranges.UNBALANCE_TYPE.UB_MODE_ALARM;
             ckBxPhaseUnbalance1.Enabled = ckBxPhaseUnbalance2.Enabled = ckBxPhaseUnbalance.Checked = ckBxPhaseUnbalance.Checked && (FrmRev >= REL_4_1_VERSION);
-            ckBxReversePower.Checked = cBoxRPMode.SelectedIndex == 1;
+            ckBxReversePower.Checked = cBoxRPMode.SelectedIndex == (int)Ranges.REVERSEPOWER_TYPE.RP_MODE_ALARM;
             ckBxReversePower1.Enabled = ckBxReversePower2.Enabled = ckBxReversePower.Checked = ckBxReversePower.Checked && (FrmRev >= REL_4_1_VERSION);
         }
         #endregion
