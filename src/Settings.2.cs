@@ -394,20 +394,20 @@ namespace ELVOVIO
             // Later firmware does not call SetPersonality here.
             if (FrmRev < REL_4_VERSION)
             {
-                Personality config4 = new Personality();
+                Personality personality = new Personality();
                 ushort per = unit2.Personality;
-                config4.LTOFFEnabled = (byte)((per & 1) > 0 ? 1 : 0);
-                config4.LTpickup120 = (byte)((per & 2) > 0 ? 1 : 0);
-                config4.LTdelay50 = (byte)((per & 4) > 0 ? 1 : 0);
-                config4.InstOverride = (byte)((per & 8) > 0 ? 1 : 0);
-                config4.InstClose = (byte)((per & 0x10) > 0 ? 1 : 0);
-                config4.InstBlock = (byte)((per & 0x4000) > 0 ? 1 : 0);
-                config4.ZoneSelect = (byte)((per & 0x8000) > 0 ? 1 : 0);
-                config4.OnlyGF = (byte)((per & 0x20) > 0 ? 1 : 0);
-                config4.BackfedVDM = (byte)((per & 0x80) > 0 ? 1 : 0);
-                config4.EEpotFeedback = (byte)((per & 0x100) > 0 ? 1 : 0);
-                config4.Board533 = 0;
-                SetPersonality(config4);
+                personality.LTOFFEnabled = (byte)((per & 1) > 0 ? 1 : 0);
+                personality.LTpickup120 = (byte)((per & 2) > 0 ? 1 : 0);
+                personality.LTdelay50 = (byte)((per & 4) > 0 ? 1 : 0);
+                personality.InstOverride = (byte)((per & 8) > 0 ? 1 : 0);
+                personality.InstClose = (byte)((per & 0x10) > 0 ? 1 : 0);
+                personality.InstBlock = (byte)((per & 0x4000) > 0 ? 1 : 0);
+                personality.ZoneSelect = (byte)((per & 0x8000) > 0 ? 1 : 0);
+                personality.OnlyGF = (byte)((per & 0x20) > 0 ? 1 : 0);
+                personality.BackfedVDM = (byte)((per & 0x80) > 0 ? 1 : 0);
+                personality.EEpotFeedback = (byte)((per & 0x100) > 0 ? 1 : 0);
+                personality.Board533 = 0;
+                SetPersonality(personality);
             }
         }
         

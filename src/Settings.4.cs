@@ -31,16 +31,16 @@ namespace ELVOVIO
             // With a neutral secondary below 50, the neutral LT pickup is never less than 50% of
             // the CT rating. Example: NPP 100, LT pickup 300, CTRating 800 give max(300, 400) =
             // 400.
-            decimal temp = DispSettings.SysSettings.CTNeutralSec >= 50 ? numUpDownNPP.Value * numUpDownLTpickup.Value / 100 : Math.Max(numUpDownNPP.Value * numUpDownLTpickup.Value / 100, 50 * DispSettings.SysSettings.CTRating / 100);
+            decimal neutralPickup = DispSettings.SysSettings.CTNeutralSec >= 50 ? numUpDownNPP.Value * numUpDownLTpickup.Value / 100 : Math.Max(numUpDownNPP.Value * numUpDownLTpickup.Value / 100, 50 * DispSettings.SysSettings.CTRating / 100);
             // Above a 225 CT rating the LT value rounds to steps of 5, otherwise to 0.5. The box
             // stays empty unless both source controls are enabled.
-            txtNPLT.Text = numUpDownNPP.Enabled && numUpDownLTpickup.Enabled ? Ranges.RoundToStep(temp, DispSettings.SysSettings.CTRating > 225 ? 5 : .5m).ToString() : "";
+            txtNPLT.Text = numUpDownNPP.Enabled && numUpDownLTpickup.Enabled ? Ranges.RoundToStep(neutralPickup, DispSettings.SysSettings.CTRating > 225 ? 5 : .5m).ToString() : "";
             // Neutral ST and Inst pickups are capped at 12 times the CT rating, e.g. 9600 for an
             // 800 rating, and round to 100 above 225 or to 10 otherwise.
-            temp = Math.Min(numUpDownNPP.Value * numUpDownSTpickup.Value / 100, 12 * DispSettings.SysSettings.CTRating);
-            txtNPST.Text = numUpDownNPP.Enabled && numUpDownSTpickup.Enabled ? Ranges.RoundToStep(temp, DispSettings.SysSettings.CTRating > 225 ? 100 : 10).ToString() : "";
-            temp = Math.Min(numUpDownNPP.Value * numUpDownInstPickup.Value / 100, 12 * DispSettings.SysSettings.CTRating);
-            txtNPInst.Text = numUpDownNPP.Enabled && numUpDownInstPickup.Enabled ? Ranges.RoundToStep(temp, DispSettings.SysSettings.CTRating > 225 ? 100 : 10).ToString() : "";
+            neutralPickup = Math.Min(numUpDownNPP.Value * numUpDownSTpickup.Value / 100, 12 * DispSettings.SysSettings.CTRating);
+            txtNPST.Text = numUpDownNPP.Enabled && numUpDownSTpickup.Enabled ? Ranges.RoundToStep(neutralPickup, DispSettings.SysSettings.CTRating > 225 ? 100 : 10).ToString() : "";
+            neutralPickup = Math.Min(numUpDownNPP.Value * numUpDownInstPickup.Value / 100, 12 * DispSettings.SysSettings.CTRating);
+            txtNPInst.Text = numUpDownNPP.Enabled && numUpDownInstPickup.Enabled ? Ranges.RoundToStep(neutralPickup, DispSettings.SysSettings.CTRating > 225 ? 100 : 10).ToString() : "";
         }
         #endregion
         #region Protective Relays & Alarms
@@ -51,14 +51,14 @@ namespace ELVOVIO
         private void ShowZoneBlock(ALARM r, byte block)
         {
             // GF zone blocking is offered only when GF_MODE_TRIP is selected.
-            bool[] en = { ckBxSTON.Checked, ckBxInstON.Checked, cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_TRIP };
+            bool[] enabled = { ckBxSTON.Checked, ckBxInstON.Checked, cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_TRIP };
             byte[] values = { 0x1, 0x2, 0x4 };
             var ckBxs = new[] { new[] { ckBxZoneBlockST, ckBxZoneBlockInst, ckBxZoneBlockGF }, new[] { ckBxZoneBlockST2, ckBxZoneBlockInst2, ckBxZoneBlockGF2 } };
             // A box is checked only if it is enabled and its bit is set. Disabling a function
             // therefore also clears its zone-block box.
             for (int i = 0; i < ckBxs[(int)r].Length; i++)
             {
-                (ckBxs[(int)r][i].Enabled) = en[i];
+                (ckBxs[(int)r][i].Enabled) = enabled[i];
                 (ckBxs[(int)r][i].Checked) = (ckBxs[(int)r][i].Enabled) && (block & values[i]) != 0;
             }
 
@@ -119,15 +119,15 @@ namespace ELVOVIO
         /// </summary>
         private ushort GetRelay(ALARM r)
         {
-            ushort re = 0;
+            ushort mask = 0;
             foreach (var d in GetAlarmDescriptors(DispSettings))
             {
                 var ckbx = new[] { d.CkBx1, d.CkBx2, d.CkBx };
                 // A descriptor whose RelayBit is 0 adds nothing, so alarms unavailable on this
                 // firmware or unit type never reach the mask.
-                re |= (ushort)(ckbx[(int)r].Checked ? d.RelayBit : 0);
+                mask |= (ushort)(ckbx[(int)r].Checked ? d.RelayBit : 0);
             }
-            return re;
+            return mask;
         }
         /// <summary>
         /// The descriptors are rebuilt on every call from the given settings, FrmRev and unit type.

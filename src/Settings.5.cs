@@ -29,7 +29,7 @@ namespace ELVOVIO
         }
         public static void SaveDevSettings(XDocument doc, DeviceSettings settings, SwVer rev)
         {
-            bool IsP5 = (FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW);
+            bool isNW = (FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW);
             doc.Root.Element("Settings").Add
             (
                 new XElement("LTEnabled", settings.LTEnabled),
@@ -87,12 +87,12 @@ namespace ELVOVIO
                 rev >= REL_4_VERSION ? new XElement("UBMode", settings.UBMode) : null,
                 rev >= REL_4_VERSION ? new XElement("UBPickup", settings.UBPickup) : null,
                 rev >= REL_4_VERSION ? new XElement("UBDelay", settings.UBDelay) : null,
-                IsP5 ? new XElement("CTOpenAlarmEnabled", settings.OpenCircuitCT) : null,
-                IsP5 ? new XElement("ShuntCloseEnabled", settings.ShuntCloseEnabled) : null,
-                IsP5 ? new XElement("ProgRelay2", settings.ProgRelay2) : null,
-                IsP5 ? new XElement("ZoneBlockST2", (((settings.ZoneBlock2 & (1 << 0)) != 0) ? 0x01 : 0x00)) : null,
-                IsP5 ? new XElement("ZoneBlockInst2", (((settings.ZoneBlock2 & (1 << 1)) != 0) ? 0x01 : 0x00)) : null,
-                IsP5 ? new XElement("ZoneBlockGF2", (((settings.ZoneBlock2 & (1 << 2)) != 0) ? 0x01 : 0x00)) : null
+                isNW ? new XElement("CTOpenAlarmEnabled", settings.OpenCircuitCT) : null,
+                isNW ? new XElement("ShuntCloseEnabled", settings.ShuntCloseEnabled) : null,
+                isNW ? new XElement("ProgRelay2", settings.ProgRelay2) : null,
+                isNW ? new XElement("ZoneBlockST2", (((settings.ZoneBlock2 & (1 << 0)) != 0) ? 0x01 : 0x00)) : null,
+                isNW ? new XElement("ZoneBlockInst2", (((settings.ZoneBlock2 & (1 << 1)) != 0) ? 0x01 : 0x00)) : null,
+                isNW ? new XElement("ZoneBlockGF2", (((settings.ZoneBlock2 & (1 << 2)) != 0) ? 0x01 : 0x00)) : null
 
             );
         }
