@@ -278,9 +278,9 @@ namespace ELVOVIO
                     leftMargin += sizeTab.Width; // indent
 
 
-                    float colRelay2 = leftMargin + sizeTab.Width * 3;
-                    float col3 = colRelay2 + sizeTab.Width * 1.5f;
-                    float ALMcol = col3 + sizeTab.Width * 1.5f;
+                    float colRelay1 = leftMargin + sizeTab.Width * 3;
+                    float colRelay2 = colRelay1 + sizeTab.Width * 1.5f;
+                    float colAlarm = colRelay2 + sizeTab.Width * 1.5f;
 
                     // The second relay column is filled only for ELVOVIO_NW units.
                     bool bRelay2 = FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW;
@@ -288,13 +288,13 @@ namespace ELVOVIO
                     // Relay alarm masks apply only while the programmable relay is in mode
                     // ALARMS_RELEY. In any other relay mode every alarm row prints as disabled for
                     // that relay.
-                    ushort userAlarms = (settings.ProgRelay == (int)Ranges.SETTING_STATES.ALARMS_RELEY) ? settings.RelayAlarms : (ushort)0;
+                    ushort relay1Alarms = (settings.ProgRelay == (int)Ranges.SETTING_STATES.ALARMS_RELEY) ? settings.RelayAlarms : (ushort)0;
                     ushort relay2Alarms = (settings.ProgRelay2 == (int)Ranges.SETTING_STATES.ALARMS_RELEY) ? settings.RelayAlarms2 : (ushort)0;
 
                     Printer.PrintLine(e, printFont, "", leftMargin,
-                                                "Relay 1", colRelay2,
-                                                bRelay2 ? "Relay 2" : "", col3,
-                                                "Alarm", ALMcol,
+                                                "Relay 1", colRelay1,
+                                                bRelay2 ? "Relay 2" : "", colRelay2,
+                                                "Alarm", colAlarm,
                                                 topMargin += lineHeight);
 
                     UserSettings set = new UserSettings();
@@ -315,10 +315,10 @@ namespace ELVOVIO
                             {
                                 Printer.PrintLine(e, printFont,
                                 descriptor.Print + ":",
-                                leftMargin, EnDis(userAlarms, (uint)descriptor.RelayBit),
-                                colRelay2, bRelay2 ? EnDis(relay2Alarms, (uint)descriptor.RelayBit) : "",
-                                col3, valSys,
-                                ALMcol,
+                                leftMargin, EnDis(relay1Alarms, (uint)descriptor.RelayBit),
+                                colRelay1, bRelay2 ? EnDis(relay2Alarms, (uint)descriptor.RelayBit) : "",
+                                colRelay2, valSys,
+                                colAlarm,
                                 topMargin += lineHeight);
                             }
                             else
@@ -330,10 +330,10 @@ namespace ELVOVIO
 
                                 Printer.PrintLine(e, printFont,
                                     descriptor.Print + ":",
-                                    leftMargin, ((userAlarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false),
-                                    colRelay2, bRelay2 ? (((relay2Alarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false)) : "",
-                                    col3, (descriptor.SystemAlarm) ? valCurrentAlarm : EnDis(false),
-                                    ALMcol,
+                                    leftMargin, ((relay1Alarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false),
+                                    colRelay1, bRelay2 ? (((relay2Alarms & descriptor.RelayBit) != 0) ? valCurrentAlarm : EnDis(false)) : "",
+                                    colRelay2, (descriptor.SystemAlarm) ? valCurrentAlarm : EnDis(false),
+                                    colAlarm,
                                     topMargin += lineHeight);
                             }
 
@@ -346,9 +346,9 @@ namespace ELVOVIO
                         topMargin += lineHeight;
                         // The label is printed one tab left of the alarm rows.
                         Printer.PrintLine(e, printFont, "Prog Relay Contact Operation:", leftMargin - sizeTab.Width, Array.Find(Ranges.PROG_RELEY_STATE, p => p.Item2 == settings.ProgRelay).Item1,
-                                            colRelay2, bRelay2 ? Array.Find(Ranges.PROG_RELEY_STATE, p => p.Item2 == settings.ProgRelay2).Item1 : "",
-                                            col3, "",
-                                            ALMcol,
+                                            colRelay1, bRelay2 ? Array.Find(Ranges.PROG_RELEY_STATE, p => p.Item2 == settings.ProgRelay2).Item1 : "",
+                                            colRelay2, "",
+                                            colAlarm,
                                             topMargin += lineHeight);
 
                         // zone block operation
@@ -361,19 +361,19 @@ namespace ELVOVIO
                             // ZoneBlock bits are 1 for ST pickup, 2 for instantaneous pickup and 4
                             // for GF pickup.
                             Printer.PrintLine(e, printFont, "ST Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 1u) : "",
-                                            colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 1u) : "",
-                                            col3, "",
-                                            ALMcol,
+                                            colRelay1, bZone2 ? EnDis(settings.ZoneBlock2, 1u) : "",
+                                            colRelay2, "",
+                                            colAlarm,
                                             topMargin += lineHeight);
                             Printer.PrintLine(e, printFont, "Inst Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 2u) : "",
-                                            colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 2u) : "",
-                                            col3, "",
-                                            ALMcol,
+                                            colRelay1, bZone2 ? EnDis(settings.ZoneBlock2, 2u) : "",
+                                            colRelay2, "",
+                                            colAlarm,
                                             topMargin += lineHeight);
                             Printer.PrintLine(e, printFont, "GF Pickup:", leftMargin, bZone ? EnDis(settings.ZoneBlock, 4u) : "",
-                                            colRelay2, bZone2 ? EnDis(settings.ZoneBlock2, 4u) : "",
-                                            col3, "",
-                                            ALMcol,
+                                            colRelay1, bZone2 ? EnDis(settings.ZoneBlock2, 4u) : "",
+                                            colRelay2, "",
+                                            colAlarm,
                                             topMargin += lineHeight);
                         }
                     }
