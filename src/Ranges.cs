@@ -95,20 +95,20 @@ namespace ELVOVIO
 
             // With fw3 the minimum is 15 % of lt in whole amps. Otherwise it is rounded up to the
             // step. Example: lt 800 with step 100 gives 120 with fw3, or 200 without.
-            return (fw3)? Math.Floor(0.15m * (decimal)lt)
+            return (fw3)? Math.Floor(0.15m * lt)
                         : Math.Ceiling(0.15m * lt / step) * step;
         }
 
         private static decimal GetSTInstMax(ushort ct, decimal lt, bool lt120, bool fw3) {
             decimal step = GetSTInstStep(ct);
             // NW allows 10× lt and other units allow 12× lt.
-            decimal max = (FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW)? 10m * (decimal)lt: 12m * (decimal)lt;
+            decimal max = (FormMain.UnitType == UNIT_TYPE.ELVOVIO_NW)? 10m * lt: 12m * lt;
 
             // Setting NPT to 120 does not change the Inst breaker max value below this:
             if (lt120) {
                 // With lt120 the maximum is also held to 12× the smaller of ct and lt. Example: ct
                 // 800 with lt 960 is capped at 9600 instead of 11520.
-                max = Math.Min(max, 12 * (decimal)Math.Min(ct, lt));
+                max = Math.Min(max, 12 * Math.Min(ct, lt));
             }
             // Without fw3 the maximum is rounded up to the step, so it can exceed 12× lt by less
             // than one step.

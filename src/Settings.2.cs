@@ -67,8 +67,8 @@ namespace ELVOVIO
             if (rev < FULL_MODBUS_SUPPORT)
             {
                 // Older firmware caps the baud index at 1 and keeps the reply delay at least 2.
-                ModbusConfig.RS485BaudRate = (byte)Math.Min(ModbusConfig.RS485BaudRate, (byte)1);
-                ModbusConfig.ReplyDelay = (byte)Math.Max(ModbusConfig.ReplyDelay, (byte)2);
+                ModbusConfig.RS485BaudRate = Math.Min(ModbusConfig.RS485BaudRate, (byte)1);
+                ModbusConfig.ReplyDelay = Math.Max(ModbusConfig.ReplyDelay, (byte)2);
             }
         }
 

@@ -281,7 +281,7 @@ namespace ELVOVIO
 
                 if (cBoxGFMode.SelectedIndex > 0)
                 {
-                    numUpDownGFpickup.Value = (UInt32)(numUpDownGFpickup.Enabled ? settings.GFPickup : 0);
+                    numUpDownGFpickup.Value = numUpDownGFpickup.Enabled ? settings.GFPickup : 0;
                     _logWriter.log(String.Format("GF Pickup: {0}", numUpDownGFpickup.Value));
                     cBoxGFdelay.SelectedIndex = cBoxGFdelay.Enabled ? cBoxGFdelay.FindStringExact((Convert.ToDecimal(settings.GFDelay) / 100).ToString("F2")) : -1;
                     _logWriter.log(String.Format("GF Delay: {0}", cBoxGFdelay.SelectedItem));
@@ -298,7 +298,7 @@ namespace ELVOVIO
 
                 if (cBoxQTGFType.SelectedIndex > 0)
                 {
-                    numUpDownQTGFpickup.Value = (UInt32)(numUpDownQTGFpickup.Enabled ? settings.GFQTPickup : 0);
+                    numUpDownQTGFpickup.Value = numUpDownQTGFpickup.Enabled ? settings.GFQTPickup : 0;
                     _logWriter.log(String.Format("QT GF Pickup: {0}", numUpDownQTGFpickup.Value));
                 }
 
@@ -309,7 +309,7 @@ namespace ELVOVIO
                 }
                 else if (ckBxInstON.Checked)
                 {
-                    SetNumUpDown(numUpDownInstPickup, (UInt32)(ckBxInstON.Checked ? settings.InstantPickup : 0));
+                    SetNumUpDown(numUpDownInstPickup, ckBxInstON.Checked ? settings.InstantPickup : 0);
                     _logWriter.log(String.Format("Inst Pickup: {0}", numUpDownInstPickup.Value));
                 }
 
@@ -449,7 +449,7 @@ namespace ELVOVIO
                 {
                     // A disabled group clears the selection, and its pickup and delay are not
                     // loaded.
-                    cBoxRPMode.SelectedIndex = grpRevPower.Enabled ? (int) settings.RPMode : (int) -1;
+                    cBoxRPMode.SelectedIndex = grpRevPower.Enabled ? (int) settings.RPMode : -1;
                     if (cBoxRPMode.SelectedIndex > 0)
                     {
                         numUpDnRPpickup.Value = (decimal)settings.RPPickup;

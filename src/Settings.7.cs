@@ -326,7 +326,7 @@ namespace ELVOVIO
                 }
 
                 // Save last mode selected
-                cBoxGFMode.Tag = (object)cBoxGFMode.SelectedIndex;
+                cBoxGFMode.Tag = cBoxGFMode.SelectedIndex;
 			}
 			catch(Exception x)
 			{
