@@ -530,13 +530,13 @@ namespace ELVOVIO
         ///     by a factor of one, two, four or eight
         /// </summary>
         /// <param name="samples"></param>
-        /// <param name="set"></param>
+        /// <param name="firstChannel"></param>
         /// <param name="ct"></param>
         /// <param name="a"></param>
         /// <returns></returns>
-        private static int AdjustScaling(short[][] samples, int set, double ct, double a)
+        private static int AdjustScaling(short[][] samples, int firstChannel, double ct, double a)
         {
-            double max = a * GetAbsMax(samples, set, 3);
+            double max = a * GetAbsMax(samples, firstChannel, 3);
             int factor = 1;
             if (max > 2 * ct && max <= 4 * ct)
             {
@@ -558,10 +558,10 @@ namespace ELVOVIO
         /// </summary>
         /// <param name="samples">curve's samples</param>
         /// <returns>greatest absolute sample</returns>
-        private static ushort GetAbsMax(short[][] samples, int set, int num)
+        private static ushort GetAbsMax(short[][] samples, int firstChannel, int num)
         {
             ushort max = 0;
-            for (int i = set; i < set + num; i++)
+            for (int i = firstChannel; i < firstChannel + num; i++)
             {
                 // The cast to int before Math.Abs lets -32768 become 32768, which still fits in a
                 // ushort. Max needs a non-empty array, and ArrangeSamples always supplies 315
@@ -734,11 +734,9 @@ namespace ELVOVIO
 
         public void ConvertToLineToLine()
         {
-            // Walks the five groups of the present set; the loop variable indexes groups, not
-            // sets.
-            for (int set = 0; set < _samples.GetLength(1); set++)
+            for (int group = 0; group < _samples.GetLength(1); group++)
             {
-                _samples[PRESENT_SET, set] = ConvertToLineToLine(_samples[PRESENT_SET, set]);
+                _samples[PRESENT_SET, group] = ConvertToLineToLine(_samples[PRESENT_SET, group]);
             }
         }
 
@@ -870,13 +868,13 @@ namespace ELVOVIO
             // Splitting on '-' as well as ',' and ' ' isolates the "LDv" and "TUv" tokens that
             // SaveWaveforms joins with hyphens. A revision that itself contains a hyphen keeps
             // only its first part.
-            string[] get = line?.Split(',', ' ', '-');
-            for (int i = 0; i < get?.Length; i++)
+            string[] tokens = line?.Split(',', ' ', '-');
+            for (int i = 0; i < tokens?.Length; i++)
             {
-                if (get[i].StartsWith("LDv"))
-                    revLD = get[i].Substring("LDv".Length);
-                if (get[i].StartsWith("TUv"))
-                    revTU = get[i].Substring("TUv".Length);
+                if (tokens[i].StartsWith("LDv"))
+                    revLD = tokens[i].Substring("LDv".Length);
+                if (tokens[i].StartsWith("TUv"))
+                    revTU = tokens[i].Substring("TUv".Length);
             }
 
             while (!(line == location) && !stream.EndOfStream)
@@ -1049,21 +1047,21 @@ namespace ELVOVIO
 
                 // Sample i goes to group i / 63, slot i % 63. For example, i = 130 goes to group
                 // 2, slot 4.
-                int m = Convert.ToUInt16(i / 63);
-                int indx = Convert.ToUInt16(i % 63);
-                int idx = 2;
+                int groupIndex = Convert.ToUInt16(i / 63);
+                int slot = Convert.ToUInt16(i % 63);
+                int field = 2;
                 // Fields 0 and 1 are the index and an empty column, so values start at field 2. A
                 // 4-channel line holds only Ia, Ib, Ic and In.
                 if (chanNum == 7)
                 {
-                    samples[set, m].Va[indx] = Convert.ToInt16(items[idx++]);
-                    samples[set, m].Vb[indx] = Convert.ToInt16(items[idx++]);
-                    samples[set, m].Vc[indx] = Convert.ToInt16(items[idx++]);
+                    samples[set, groupIndex].Va[slot] = Convert.ToInt16(items[field++]);
+                    samples[set, groupIndex].Vb[slot] = Convert.ToInt16(items[field++]);
+                    samples[set, groupIndex].Vc[slot] = Convert.ToInt16(items[field++]);
                 }
-                samples[set, m].Ia[indx] = Convert.ToInt16(items[idx++]);
-                samples[set, m].Ib[indx] = Convert.ToInt16(items[idx++]);
-                samples[set, m].Ic[indx] = Convert.ToInt16(items[idx++]);
-                samples[set, m].In[indx] = Convert.ToInt16(items[idx++]);
+                samples[set, groupIndex].Ia[slot] = Convert.ToInt16(items[field++]);
+                samples[set, groupIndex].Ib[slot] = Convert.ToInt16(items[field++]);
+                samples[set, groupIndex].Ic[slot] = Convert.ToInt16(items[field++]);
+                samples[set, groupIndex].In[slot] = Convert.ToInt16(items[field++]);
             }
 
             // First-sample and trigger times go to groups 0 and 1, which DrawWaveforms uses for
@@ -1247,13 +1245,13 @@ namespace ELVOVIO
 
                 // Array positions 0..7 match the channel offsets, so the same index serves names
                 // and values.
-                uint[] array = { Phase_L_L?_waveform_rms.Vab:_waveform_rms.Va, Phase_L_L ? _waveform_rms.Vbc : _waveform_rms.Vb, Phase_L_L ? _waveform_rms.Vca : _waveform_rms.Vc, _waveform_rms.Ia, _waveform_rms.Ib, _waveform_rms.Ic, _waveform_rms.In, _waveform_rms.Ig };
+                uint[] rmsValues = { Phase_L_L?_waveform_rms.Vab:_waveform_rms.Va, Phase_L_L ? _waveform_rms.Vbc : _waveform_rms.Vb, Phase_L_L ? _waveform_rms.Vca : _waveform_rms.Vc, _waveform_rms.Ia, _waveform_rms.Ib, _waveform_rms.Ic, _waveform_rms.In, _waveform_rms.Ig };
                 for (int i = vdm ? 0 : 3; i < 7; i++)
                 {
                     // For ground return, Ig is written under channel 7's name in the slot the
                     // reader treats as channel 6.
                     if (i == 6 & gf) i++;
-                    line = string.Format("{0}={1}", _convDesc[0].Channels[i].Name, array[i]);
+                    line = string.Format("{0}={1}", _convDesc[0].Channels[i].Name, rmsValues[i]);
 
                     file.WriteLine(line);
                 }
@@ -1275,7 +1273,7 @@ namespace ELVOVIO
 
         public void PrintWaveformsPage(PrintPageEventArgs e, ushort page, bool volts, string brkName, string snTU, string snLD, string revTU, string revLD)
         {
-            Font BoldFont = new Font("Arial", 8, FontStyle.Regular);
+            Font font = new Font("Arial", 8, FontStyle.Regular);
             Pen penLine = new Pen(Color.Black, 1);
             SolidBrush sb = new SolidBrush(Color.Black);
 
@@ -1286,7 +1284,7 @@ namespace ELVOVIO
 
             float LeftMargin = e.MarginBounds.X;
             float TopMargin = e.MarginBounds.Y;
-            float line = BoldFont.GetHeight(g) * 1.25f;
+            float line = font.GetHeight(g) * 1.25f;
 
             const int jump = 40;
             Printer.PrintLogo(e, "Waveforms Report", ref LeftMargin, ref TopMargin);
@@ -1295,15 +1293,15 @@ namespace ELVOVIO
             // Live captures use the caller's details, while file captures use the values read by
             // ParseExtras.
             text = String.Format("Breaker Name: {0}", WaveformsSource != DATA_SOURCE.DATA_FILE ? brkName : _brkName);
-            g.DrawString(text, BoldFont, Brushes.Black, LeftMargin, TopMargin);
+            g.DrawString(text, font, Brushes.Black, LeftMargin, TopMargin);
 
             DateTime time = TimeDate.ToDateTime(_samples[PRESENT_SET, 0].Time);
 
             text = String.Format("Waveforms captured on: {0}", time.ToString("MMM dd, yyyy"));
-            SizeF mesure = g.MeasureString(text, BoldFont);
+            SizeF mesure = g.MeasureString(text, font);
             // With half = 1 the date ends at the right margin, and with half = 2 it is centred.
             int half = (string)Properties.Settings.Default["LogoFile"] == "" ? 1 : 2; //if no logo use whole width, otherwise half
-            g.DrawString(text, BoldFont, Brushes.Black, e.MarginBounds.X + e.MarginBounds.Width / half - mesure.Width / half, TopMargin);
+            g.DrawString(text, font, Brushes.Black, e.MarginBounds.X + e.MarginBounds.Width / half - mesure.Width / half, TopMargin);
             // The user's logo, kept in the folder Load Logo copies it into, is scaled to fit the line
             // right of the centred date and set against the right margin; disposing frees the file.
             if (half == 2)
@@ -1318,15 +1316,15 @@ namespace ELVOVIO
             text = WaveformsSource != DATA_SOURCE.DATA_FILE ?
                     String.Format(SM, snTU, snLD, revTU, revLD) :
                     String.Format(SM, _serialNumberTU, _serialNumberLD, _frmRevTU, _frmRevLD);
-            g.DrawString(text, BoldFont, Brushes.Black, LeftMargin, TopMargin += line);
+            g.DrawString(text, font, Brushes.Black, LeftMargin, TopMargin += line);
             
             TopMargin += line * 2;
             
             // The widest expected label reserves the text column; the graph starts after it.
             string appendix = "Phase A-B:  20000A";
-            mesure = g.MeasureString(appendix, BoldFont);
+            mesure = g.MeasureString(appendix, font);
             appendix = "Phase A-B:";
-            SizeF len = g.MeasureString(appendix, BoldFont);
+            SizeF len = g.MeasureString(appendix, font);
             
             int width = (e.MarginBounds.Width);
             // The remaining area, less one line for the footer, is split into three equal bands.
@@ -1341,13 +1339,13 @@ namespace ELVOVIO
             rctGraph.Offset(1, 1);
             
             g.DrawRectangle(penLine, rctItem);
-            g.DrawString(grpWaveVoltages.Text, BoldFont, Brushes.Black, rctItem.X + 10, rctItem.Y); 
+            g.DrawString(grpWaveVoltages.Text, font, Brushes.Black, rctItem.X + 10, rctItem.Y); 
             g.DrawRectangle(penLine, rctGraph);
             
             // Rows sit at 1/3, 1/2 and 2/3 of the band height less 40 px.
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveVa.ForeColor, lblWaveVa.Text, rctItem.X +10, lblDWaveVa.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 3);
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveVb.ForeColor, lblWaveVb.Text, rctItem.X +10, lblDWaveVb.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 2);
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveVc.ForeColor, lblWaveVc.Text, rctItem.X +10, lblDWaveVc.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)*2 / 3);
+            Printer.PrintColorLine(e, font, sb, lblWaveVa.ForeColor, lblWaveVa.Text, rctItem.X +10, lblDWaveVa.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 3);
+            Printer.PrintColorLine(e, font, sb, lblWaveVb.ForeColor, lblWaveVb.Text, rctItem.X +10, lblDWaveVb.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 2);
+            Printer.PrintColorLine(e, font, sb, lblWaveVc.ForeColor, lblWaveVc.Text, rctItem.X +10, lblDWaveVc.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)*2 / 3);
             
             if (volts)
             {
@@ -1359,22 +1357,22 @@ namespace ELVOVIO
             rctItem.Y += height;
             rctGraph.Y += height;
             g.DrawRectangle(penLine, rctItem);
-            g.DrawString(grpWavePhaseCurrents.Text, BoldFont, Brushes.Black, rctItem.X + 10, rctItem.Y); 
+            g.DrawString(grpWavePhaseCurrents.Text, font, Brushes.Black, rctItem.X + 10, rctItem.Y); 
             g.DrawRectangle(penLine, rctGraph);
 
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveIa.ForeColor, lblWaveIa.Text, rctItem.X +10, lblDWaveIa.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 3);
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveIb.ForeColor, lblWaveIb.Text, rctItem.X +10, lblDWaveIb.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 2);
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveIc.ForeColor, lblWaveIc.Text, rctItem.X +10, lblDWaveIc.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)*2 / 3);
+            Printer.PrintColorLine(e, font, sb, lblWaveIa.ForeColor, lblWaveIa.Text, rctItem.X +10, lblDWaveIa.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 3);
+            Printer.PrintColorLine(e, font, sb, lblWaveIb.ForeColor, lblWaveIb.Text, rctItem.X +10, lblDWaveIb.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump) / 2);
+            Printer.PrintColorLine(e, font, sb, lblWaveIc.ForeColor, lblWaveIc.Text, rctItem.X +10, lblDWaveIc.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)*2 / 3);
 
             DrawWaveforms(_samples, _convDesc, PRESENT_SET, OFFSET_CURRENTS, NUMBER_CURRENTS, rctGraph, e.Graphics, chkBxAutoI.Checked);
             
             rctItem.Y += height;
             rctGraph.Y += height;
             g.DrawRectangle(penLine, rctItem);
-            g.DrawString(grpWaveNeutralCurrent.Text, BoldFont, Brushes.Black, rctItem.X + 10, rctItem.Y); 
+            g.DrawString(grpWaveNeutralCurrent.Text, font, Brushes.Black, rctItem.X + 10, rctItem.Y); 
             g.DrawRectangle(penLine, rctGraph);
             
-            Printer.PrintColorLine(e, BoldFont, sb, lblWaveIn.ForeColor, "", rctItem.X +10, lblDWaveIn.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)/2);
+            Printer.PrintColorLine(e, font, sb, lblWaveIn.ForeColor, "", rctItem.X +10, lblDWaveIn.Text, rctItem.X + 10 + len.Width , rctItem.Y + (rctItem.Height - jump)/2);
             
             if (_convDesc[PRESENT_SET].Current == "Neutral")
                 DrawWaveforms(_samples, _convDesc, PRESENT_SET, OFFSET_NEUTRAL, NUMBER_NEUTRALS, rctGraph, e.Graphics, chkBxAutoN.Checked);
@@ -1382,8 +1380,8 @@ namespace ELVOVIO
                 DrawWaveforms(_samples, _convDesc, PRESENT_SET, OFFSET_GROUND, NUMBER_GROUNDS, rctGraph, e.Graphics, chkBxAutoN.Checked);
             
 
-            Printer.PrintFooter(e, BoldFont, page, 1);
-            BoldFont.Dispose();
+            Printer.PrintFooter(e, font, page, 1);
+            font.Dispose();
             penLine.Dispose();
             sb.Dispose();
         }
