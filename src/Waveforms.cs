@@ -270,7 +270,7 @@ namespace ELVOVIO
             grpWaveVoltages.Enabled = _convDesc[0].NumChan == 7;
             grpWaveNeutralCurrent.Text = _convDesc[0].Current + " Current";
             // Colours 6 and 7 follow the neutral and ground channel offsets.
-            lblWaveIn.ForeColor = lblDWaveIn.ForeColor = _convDesc[0].Current == "Neutral" ? DisplayConv.COLORS[6] : DisplayConv.COLORS[7];
+            lblWaveIn.ForeColor = lblDWaveIn.ForeColor = _convDesc[0].Current == "Neutral" ? DisplayConv.COLORS[OFFSET_NEUTRAL] : DisplayConv.COLORS[OFFSET_GROUND];
 
             DisplayCursor();
         }
@@ -342,7 +342,7 @@ namespace ELVOVIO
                         ac[i] /= scale != 0 ? scale : 1;
                     }
 
-                    if (multiple && idx == 3 && !autoscale)
+                    if (multiple && idx == OFFSET_CURRENTS && !autoscale)
                     {
                         // Phase currents from a multi-descriptor capture without autoscale are
                         // widened in steps of 1, 2, 4 or 8, so large fault currents still fit.
@@ -536,7 +536,7 @@ namespace ELVOVIO
         /// <returns></returns>
         private static int AdjustScaling(short[][] samples, int firstChannel, double ct, double a)
         {
-            double max = a * GetAbsMax(samples, firstChannel, 3);
+            double max = a * GetAbsMax(samples, firstChannel, NUMBER_CURRENTS);
             int factor = 1;
             if (max > 2 * ct && max <= 4 * ct)
             {
@@ -1082,12 +1082,12 @@ namespace ELVOVIO
             file.WriteLine(line);
 
             int cnt = 1;
-            for (int i = vdm ? 0 : 3; i < 7; i++)//starts at 0 for voltages, otherwise starts at 3
+            for (int i = vdm ? OFFSET_VOLTAGES : OFFSET_CURRENTS; i < 7; i++)//starts at 0 for voltages, otherwise starts at 3
             {
                 // For a ground-return capture, channel 6 is skipped and channel 7 is written in
                 // its place. The loop then ends, so the file always holds 4 or 7 channel lines,
                 // which is what the reader accepts.
-                if (i == 6 && conv.Current == "Ground Return")
+                if (i == OFFSET_NEUTRAL && conv.Current == "Ground Return")
                     i++;
 
                 line = String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},,{3},{4},{5},{6},{7},{8},{9},{10},{11}", (cnt++), conv.Channels[i].Name, conv.Channels[i].Phase, conv.Channels[i].Units,
@@ -1246,11 +1246,11 @@ namespace ELVOVIO
                 // Array positions 0..7 match the channel offsets, so the same index serves names
                 // and values.
                 uint[] rmsValues = { Phase_L_L?_waveform_rms.Vab:_waveform_rms.Va, Phase_L_L ? _waveform_rms.Vbc : _waveform_rms.Vb, Phase_L_L ? _waveform_rms.Vca : _waveform_rms.Vc, _waveform_rms.Ia, _waveform_rms.Ib, _waveform_rms.Ic, _waveform_rms.In, _waveform_rms.Ig };
-                for (int i = vdm ? 0 : 3; i < 7; i++)
+                for (int i = vdm ? OFFSET_VOLTAGES : OFFSET_CURRENTS; i < 7; i++)
                 {
                     // For ground return, Ig is written under channel 7's name in the slot the
                     // reader treats as channel 6.
-                    if (i == 6 & gf) i++;
+                    if (i == OFFSET_NEUTRAL & gf) i++;
                     line = string.Format("{0}={1}", _convDesc[0].Channels[i].Name, rmsValues[i]);
 
                     file.WriteLine(line);
