@@ -158,8 +158,6 @@ namespace ELVOVIO
         /// </summary>
         public static void SetSampleGroup(SampleGroup[,] groups, int set, int cycle, int type, TimeDate time, short[] samples)
         {
-            SampleGroup newGroup = new SampleGroup(time);
-
             short[][] sampleData =
                 {groups[set, cycle].Va,
                  groups[set, cycle].Vb,
@@ -446,12 +444,11 @@ namespace ELVOVIO
                     pen.Color = System.Drawing.Color.Black;
                     pen.Width = 1;
 
-                    int timing = i;
                     if (i != 0)
                     {
                         // Ticks are 63 samples apart, one cycle each, and division 0 is the axis
                         // itself.
-                        gr.DrawLine(pen, left + timing * interval * 63, rct.Y + size.Height - LOWER_MARGIN, left + timing * interval * 63, rct.Y + size.Height - LOWER_MARGIN + 4);
+                        gr.DrawLine(pen, left + i * interval * 63, rct.Y + size.Height - LOWER_MARGIN, left + i * interval * 63, rct.Y + size.Height - LOWER_MARGIN + 4);
                     }
 
                     // A single descriptor labels division 0 with the capture start time. With
@@ -469,27 +466,27 @@ namespace ELVOVIO
                         TimeDate time = samples[set, i].Time;
                         string text = time.Hour.ToString() + ":" + time.Minute.ToString("D2") + ":" + time.Second.ToString("D2");
                         SizeF mesure = gr.MeasureString(text, newfont);
-                        gr.DrawString(text, newfont, textBrush, left + timing * interval * 63 - mesure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
-                        gr.DrawLine(pen, left + timing * interval * 63, rct.Y, left + timing * interval * 63, rct.Y + size.Height - LOWER_MARGIN);
+                        gr.DrawString(text, newfont, textBrush, left + i * interval * 63 - mesure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
+                        gr.DrawLine(pen, left + i * interval * 63, rct.Y, left + i * interval * 63, rct.Y + size.Height - LOWER_MARGIN);
                     }
 
                     if (!multiple && i != 0)
                     {
                         // One division is 1000 / freq ms. For example, at 60 Hz division 2 reads
                         // +33.33ms.
-                        double value = 1000 / (double)freq * timing;
+                        double value = 1000 / (double)freq * i;
                         string text = (value > 0 ? "+" : "") + value.ToString("F2");
                         SizeF measure = gr.MeasureString(text, newfont);
-                        gr.DrawString(text + "ms", newfont, textBrush, left + timing * interval * 63 - measure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
+                        gr.DrawString(text + "ms", newfont, textBrush, left + i * interval * 63 - measure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
                     }
                     else if (multiple && i != 1)
                     {
                         // Times are relative to the trigger at division 1, so at 60 Hz division 0
                         // reads -16.67ms.
-                        double value = (1000 / (double)freq * timing) - 1000 / (double)freq * 1;
+                        double value = (1000 / (double)freq * i) - 1000 / (double)freq * 1;
                         string text = (value > 0 ? "+" : "") + value.ToString("F2");
                         SizeF measure = gr.MeasureString(text, newfont);
-                        gr.DrawString(text + "ms", newfont, textBrush, left + timing * interval * 63 - measure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
+                        gr.DrawString(text + "ms", newfont, textBrush, left + i * interval * 63 - measure.Width / 2, rct.Y + size.Height - LOWER_MARGIN + 6);
                     }
                 }
 
