@@ -863,15 +863,15 @@ namespace ELVOVIO
                 // A time gridline falls every Item2 / (10 × _zoom) columns. Since ZOOMS keeps
                 // Item2 = 900 × Item1, that is every 90 columns at every zoom, with a longer dated
                 // tick every 360. Only columns whose last slot holds a record get a line.
-                long minutesperdivX = _period * _zoom;
+                long secondsPerColumn = _period * _zoom;
                 brush.Color = line.Color = Color.Black;
                 line.DashStyle = DashStyle.Dash;
                 for (int i = 0; i < rc.Width; i++)
                 {
                     long p = pos + i * _zoom;
-                    if (_records[p + _zoom - 1] != null && i * minutesperdivX % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10) == 0)
+                    if (_records[p + _zoom - 1] != null && i * secondsPerColumn % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10) == 0)
                     {
-                        bool longline = i * minutesperdivX % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10 * 4) == 0;
+                        bool longline = i * secondsPerColumn % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10 * 4) == 0;
                         gr.DrawLine(line, rc.X + i, rc.Y, rc.X + i, rc.Y + rc.Height + (longline ? SCALE_Y : 0));
                         if (longline)
                         {
@@ -1288,7 +1288,7 @@ namespace ELVOVIO
         #region Print
         /// <summary>
         /// Prints one page in three bands: voltages (only when volts is set), currents, then the
-        /// neutral value with power (only when the power group is enabled). leftMargin holds the
+        /// neutral value with power (only when the power group is enabled). top holds the
         /// running vertical position, and PrintHeader moves it down.
         /// </summary>
         public void PrintTrendsPage(PrintPageEventArgs e, ushort page, bool volts, string brkName, string snTU, string snLD, string revTU, string revLD)
@@ -1297,12 +1297,12 @@ namespace ELVOVIO
             Pen line = new Pen(Color.Black, 1f);
             SolidBrush brush = new SolidBrush(Color.Black);
             Graphics gr = e.Graphics;
-            float topMargin = e.MarginBounds.X;
-            float leftMargin = e.MarginBounds.Y;
+            float left = e.MarginBounds.X;
+            float top = e.MarginBounds.Y;
             float lineHeight = font.GetHeight(gr) * 1.25f;
-            int width = 40;
+            int labelOffset = 40;
 
-            Printer.PrintHeader(e, font, "Trends Report", "", brkName, snTU, snLD, revTU, revLD, ref topMargin, ref leftMargin); leftMargin = leftMargin + lineHeight * 2; // Blank line after header
+            Printer.PrintHeader(e, font, "Trends Report", "", brkName, snTU, snLD, revTU, revLD, ref left, ref top); top = top + lineHeight * 2; // Blank line after header
 
             // Measured to reserve room for the widest label and value to the left of each plot.
             string templ = "Phase A-B:  20000A";
@@ -1310,31 +1310,31 @@ namespace ELVOVIO
             templ = "Phase A-B:";
             SizeF templsize = gr.MeasureString(templ, font);
             const int div = 3;
-            int width1 = e.MarginBounds.Width;
-            int height1 = (int)((e.MarginBounds.Height - (leftMargin - e.MarginBounds.Y) - lineHeight) / div);
-            var trend = new Rectangle(e.MarginBounds.X, (int)leftMargin, width1, height1 - 4);
+            int bandWidth = e.MarginBounds.Width;
+            int bandHeight = (int)((e.MarginBounds.Height - (top - e.MarginBounds.Y) - lineHeight) / div);
+            var trend = new Rectangle(e.MarginBounds.X, (int)top, bandWidth, bandHeight - 4);
             var area = trend; area.X += (int)sizel.Width; area.Width -= (int)(sizel.Width + 2); area.Height -= 2; area.Offset(1, 1);
 
             gr.DrawRectangle(line, trend);
             gr.DrawString(grpWaveVoltages.Text, font, Brushes.Black, trend.X + 10, trend.Y);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveVa.ForeColor, lblWaveVa.Text, trend.X + 10, lblDWaveVa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / div);
-            Printer.PrintColorLine(e, font, brush, lblWaveVb.ForeColor, lblWaveVb.Text, trend.X + 10, lblDWaveVb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
-            Printer.PrintColorLine(e, font, brush, lblWaveVc.ForeColor, lblWaveVc.Text, trend.X + 10, lblDWaveVc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) * 2 / div);
+            Printer.PrintColorLine(e, font, brush, lblWaveVa.ForeColor, lblWaveVa.Text, trend.X + 10, lblDWaveVa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / div);
+            Printer.PrintColorLine(e, font, brush, lblWaveVb.ForeColor, lblWaveVb.Text, trend.X + 10, lblDWaveVb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveVc.ForeColor, lblWaveVc.Text, trend.X + 10, lblDWaveVc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) * 2 / div);
             if (volts) DrawTrends(OFFSET_VOLTAGES, NUMBER_VOLTAGES, area, e.Graphics);
-            trend.Y += height1; area.Y += height1;
+            trend.Y += bandHeight; area.Y += bandHeight;
 
             gr.DrawRectangle(line, trend);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveIa.ForeColor, lblWaveIa.Text, trend.X + 10, lblDWaveIa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 3);
-            Printer.PrintColorLine(e, font, brush, lblWaveIb.ForeColor, lblWaveIb.Text, trend.X + 10, lblDWaveIb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
-            Printer.PrintColorLine(e, font, brush, lblWaveIc.ForeColor, lblWaveIc.Text, trend.X + 10, lblDWaveIc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) * 2 / 3);
+            Printer.PrintColorLine(e, font, brush, lblWaveIa.ForeColor, lblWaveIa.Text, trend.X + 10, lblDWaveIa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 3);
+            Printer.PrintColorLine(e, font, brush, lblWaveIb.ForeColor, lblWaveIb.Text, trend.X + 10, lblDWaveIb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveIc.ForeColor, lblWaveIc.Text, trend.X + 10, lblDWaveIc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) * 2 / 3);
             DrawTrends(OFFSET_CURRENTS, NUMBER_CURRENTS + NUMBER_NEUTRALS, area, e.Graphics);
-            trend.Y += height1; area.Y += height1;
+            trend.Y += bandHeight; area.Y += bandHeight;
 
             gr.DrawRectangle(line, trend);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveIn.ForeColor, "", trend.X + 10, lblDWaveIn.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveIn.ForeColor, "", trend.X + 10, lblDWaveIn.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
             if (grpWavePower.Enabled)
                 DrawTrends(OFFSET_POWERS, NUMBER_POWERS, area, e.Graphics);
 
