@@ -1109,7 +1109,7 @@ namespace ELVOVIO
             ConfigureEvents();
             scrlBarScroll.Value = scrlBarScroll.Maximum - (scrlBarScroll.LargeChange - 1);
             dataCursor.Value = dataCursor.Maximum;
-            (grpWavePower.Enabled, grpWaveVoltages.Enabled) = (_records[_rightPosition] == null || (_records[_rightPosition].Status & 0x00000004) != 0, _records[_rightPosition] == null || (_records[_rightPosition].Status & 0x00000004) != 0);
+            (grpWavePower.Enabled, grpWaveVoltages.Enabled) = (_records[_rightPosition] == null || (_records[_rightPosition].Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0, _records[_rightPosition] == null || (_records[_rightPosition].Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
             // L-L or L-N is chosen only while neither is selected. L-L is chosen when at least two
             // line-line voltages are non-zero, and it is disabled when all three are zero.
             if (grpWaveVoltages.Enabled && !radBtnLN.Checked && !radBtnLL.Checked)
