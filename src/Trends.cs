@@ -1185,9 +1185,9 @@ namespace ELVOVIO
             TrendRecord rec = _records[prev];
             while (prev >= 0 && rec == null)
                 rec = _records[prev--];
-            uint alarms = (uint)(rec != null ? rec.RelAlarms : 0);
-            uint statuss = (uint)(rec != null ? rec.Status : 0);
-            uint mask = (uint)(rec != null ? rec.StatusMask : 0);
+            uint alarms = rec != null ? rec.RelAlarms : 0;
+            uint statuss = rec != null ? rec.Status : 0;
+            uint mask = rec != null ? rec.StatusMask : 0;
             for (int i = 0; i < _width; i++)
             {
                 var p = pos + i * _zoom;
@@ -1198,8 +1198,8 @@ namespace ELVOVIO
                         {
                             events.Add(i);
                             alarms = _records[p + j].RelAlarms;
-                            statuss = (uint)(_records[p + j].Status);
-                            mask = (uint)(_records[p + j].StatusMask);
+                            statuss = _records[p + j].Status;
+                            mask = _records[p + j].StatusMask;
                         }
                     }
             }
@@ -1245,8 +1245,8 @@ namespace ELVOVIO
                                 text += StatusAlarm.Alarms[j] + "\r\n";
                     }
                     prevalarms = _records[p + i].RelAlarms;
-                    prevstatuss = (uint)_records[p + i].Status;
-                    prevmask = (uint)_records[p + i].StatusMask;
+                    prevstatuss = _records[p + i].Status;
+                    prevmask = _records[p + i].StatusMask;
                     var date = _records[p + i].Time.SecToDateTime();
                     time = date.ToString("MMM dd, yyyy H:mm:ss") + "\r\n";
                 }
