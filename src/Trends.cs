@@ -667,8 +667,7 @@ namespace ELVOVIO
                             for (long i = 0; i < _records.Length; i++)
                                 if (_records[i] != null && (i == 0 || _records[i] != _records[i - 1]))
                                 {
-                                    byte[] raw1 = Support.StructureToByteArray(_records[i]);
-                                    bw.Write(raw1);
+                                    bw.Write(Support.StructureToByteArray(_records[i]));
                                 }
                         }
                     }
@@ -934,8 +933,7 @@ namespace ELVOVIO
             }
             catch (Exception ex)
             {
-                string txt = "Trends draw error: " + ex.Message + Logs.GetCallStack(ex);
-                _logWriter.log(txt);
+                _logWriter.log("Trends draw error: " + ex.Message + Logs.GetCallStack(ex));
             }
         }
         /// <summary>
@@ -1118,9 +1116,8 @@ namespace ELVOVIO
                 v[0] = (_records[_rightPosition]?.Vab ?? 0) > 0;
                 v[1] = (_records[_rightPosition]?.Vbc ?? 0) > 0;
                 v[2] = (_records[_rightPosition]?.Vca ?? 0) > 0;
-                bool[] vs = v;
-                radBtnLL.Checked = (vs.Count(l => l) >= 2);
-                radBtnLL.Enabled = (vs.Count(l => l) > 0);
+                radBtnLL.Checked = (v.Count(l => l) >= 2);
+                radBtnLL.Enabled = (v.Count(l => l) > 0);
             }
         }
         /// <summary>
@@ -1168,8 +1165,7 @@ namespace ELVOVIO
             }
             catch (Exception ex)
             {
-                string txt = "Display events error: " + ex.Message + Logs.GetCallStack(ex);
-                _logWriter.log(txt);
+                _logWriter.log("Display events error: " + ex.Message + Logs.GetCallStack(ex));
             }
         }
         /// <summary>
