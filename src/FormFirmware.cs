@@ -84,7 +84,7 @@ namespace ELVOVIO
                 "the 'RS485' LED is blinking.\r\n"),
             new Tuple<byte, string>(35,
                 "Upgrading the Wireless USB Dongle firmware...\r\n"),
-            new Tuple<byte, string>(22,
+            new Tuple<byte, string>(MODBUS.ModbusConst.BREAKER_IQ_PID,
                 "Upgrading the BREAKER-IQ firmware...\r\n"),
             new Tuple<byte, string>(36,
                 "Upgrading the Wireless Module firmware...\r\n"),
@@ -194,8 +194,8 @@ namespace ELVOVIO
         {
             string text = "";
 
-            // Connection points 24, 35 and 22 get their own warning; every other value gets the
-            // general one.
+            // Connection points 24, 35 and BREAKER_IQ_PID get their own warning; every other value
+            // gets the general one.
             switch (_connectionPoint)
             {
                 case 24:
@@ -204,7 +204,7 @@ namespace ELVOVIO
                 case 35:
                     text = INITIAL_TEXT_USB_BT_DONGLE;
                     break;
-                case 22:
+                case MODBUS.ModbusConst.BREAKER_IQ_PID:
                     text = INITIAL_TEXT_QTD2;
                     break;
                 default:
@@ -375,8 +375,8 @@ namespace ELVOVIO
                                     _tuFirmware.Length != fwImageLength)
                                     throw new Exception("Invalid AC-PRO-II-GF Firmware File");
                                 break;
-                            // Trip unit image first, then the wireless image; 22 uses the same
-                            // order.
+                            // Trip unit image first, then the wireless image; BREAKER_IQ_PID uses
+                            // the same order.
                             case 15:
                                 fwImageLength = reader.ReadUInt32();
                                 _tuFirmware = reader.ReadBytes((int)fwImageLength);
@@ -395,7 +395,7 @@ namespace ELVOVIO
                                     _bleFirmware.Length != fwImageLength)
                                     throw new Exception("Invalid Wireless USB Dongle Firmware File");
                                 break;
-                            case 22:
+                            case MODBUS.ModbusConst.BREAKER_IQ_PID:
                                 fwImageLength = reader.ReadUInt32();
                                 _tuFirmware = reader.ReadBytes((int)fwImageLength);
                                 fwBTImageLength = reader.ReadUInt32();
@@ -453,7 +453,7 @@ namespace ELVOVIO
                     case 15:
                         destArr = new byte[] { _connectionPoint, 19 };
                         break;
-                    case 22:
+                    case MODBUS.ModbusConst.BREAKER_IQ_PID:
                         destArr = new byte[] { _connectionPoint, 36 };
                         break;
                     default:
@@ -625,10 +625,10 @@ namespace ELVOVIO
                     EnableButton(buttonCancel, false);
                     EnableButton(buttonOK, false);
 
-                    // 35 and 22 skip the settings and trip-history save, so _ready stays set and
-                    // the worker starts at once.
+                    // 35 and BREAKER_IQ_PID skip the settings and trip-history save, so _ready
+                    // stays set and the worker starts at once.
                     if (_connectionPoint != 35
-                        && _connectionPoint != 22)
+                        && _connectionPoint != MODBUS.ModbusConst.BREAKER_IQ_PID)
                     {
                         // This will be signaled when we receive the MSG_ACK from the save settings thread
                         _ready.Reset();
@@ -734,7 +734,7 @@ namespace ELVOVIO
                     case 35:
                         bytes = _bleFirmware;
                         break;
-                    case 22:
+                    case MODBUS.ModbusConst.BREAKER_IQ_PID:
                         bytes = _tuFirmware;
                         break;
                     case 36:
@@ -793,15 +793,15 @@ namespace ELVOVIO
             try
             {
                 ShowText("Restarting...");
-                // Only an ACK counts as success; the wait below is 30 s for 22 and 2 s for every
-                // other device.
+                // Only an ACK counts as success; the wait below is 30 s for BREAKER_IQ_PID and 2 s
+                // for every other device.
                 SendMsg(new ElvoVioMsg(82, 0, dst, 4)); //Device, Application Firmware End
                 if (GetResponseType() == typeof(MsgACK))
                 {
                     //this delay allows thread executing in target device to copy the application firmware. A more accurate measure would be to
                     //poll the copy firmware thread but this method allows this procedure to be backward compatible with older devices that
                     //do not support the copy firmware thread.
-                    Thread.Sleep(((dst == 22) ? 30 : 2) * 1000);
+                    Thread.Sleep(((dst == MODBUS.ModbusConst.BREAKER_IQ_PID) ? 30 : 2) * 1000);
                     status = true;
                 }
             }
@@ -852,12 +852,13 @@ namespace ELVOVIO
             if ((bool)e.Result)
             {
                 string completeText = UPGRADE_COMPLETE;
-                // 24 and 22 get their own closing instructions; all others get the general text.
+                // 24 and BREAKER_IQ_PID get their own closing instructions; all others get the
+                // general text.
                 if(_connectionPoint == 24)
                 {
                     completeText = UPGRADE_COMPLETE_QT_IM;
                 }
-                if (_connectionPoint == 22)
+                if (_connectionPoint == MODBUS.ModbusConst.BREAKER_IQ_PID)
                 {
                     completeText = UPGRADE_COMPLETE_QTD2;
                 }
