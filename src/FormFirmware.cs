@@ -464,10 +464,10 @@ namespace ELVOVIO
                 // Both ends start at 19200; the local port switches only after the unit
                 // acknowledges the new rate, otherwise the two sides would run at different rates.
                 SetPortAsync(false);
-                SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, 4), 19200));
+                SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI), ProtocolConst.BASIC_BAUD_RATE));
                 if (GetResponseType() == typeof(MsgACK))
                 {
-                    SetBaudRate(19200);
+                    SetBaudRate(ProtocolConst.BASIC_BAUD_RATE);
                 }
                 // Runs in reverse, so the second device is erased before the connection point.
                 for (var i = destArr.Length - 1; i >= 0; i--)
@@ -524,20 +524,20 @@ namespace ELVOVIO
                     {
                         ClearApplication(dest);
                     }
-                    SendMsg(new ElvoVioMsg(4, 0, dest, 4));  //Device, Application Firmware Start
+                    SendMsg(new ElvoVioMsg(4, 0, dest, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Firmware Start
                     GetResponse();
                     // Per device, the highest offered rate above 19200 is used, again switching
                     // locally only after an ACK. An empty rate list makes Max throw, ending the
                     // whole download through the outer catch.
-                    SendMsg(new ElvoVioMsg(86, 0, _connectionPoint, 4));  //Interface Port, request baud rates
+                    SendMsg(new ElvoVioMsg(MsgCode.REQ_BAUD_RATES, 0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI));  //Interface Port, request baud rates
                     msg = GetResponse();
                     if (msg?.GetType() == typeof(MsgRspBaudRates))
                     {
                         var rates = (MsgRspBaudRates)msg;
                         var maxRate = rates.BaudRates.Max(rate => rate);
-                        if (maxRate > 19200)
+                        if (maxRate > ProtocolConst.BASIC_BAUD_RATE)
                         {
-                            SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, 4), maxRate));
+                            SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI), maxRate));
                             if (GetResponseType() == typeof(MsgACK))
                             {
                                 SetBaudRate(maxRate);
@@ -564,7 +564,7 @@ namespace ELVOVIO
                             localDst = 42;
                         if (dest == 19)
                             localDst = 15;
-                        SendMsg(new MsgSetBaudRate(new MsgHdr(0, localDst, 4), 19200));
+                        SendMsg(new MsgSetBaudRate(new MsgHdr(0, localDst, ProtocolConst.ADDR_LOCAL_GUI), ProtocolConst.BASIC_BAUD_RATE));
                         if (GetResponseType() != typeof(MsgACK))
                         {
                             status = false;
@@ -574,7 +574,7 @@ namespace ELVOVIO
                     if (dest != 24)
                     {
                         // The local port returns to 19200 after every device except 24.
-                        SetBaudRate(19200);
+                        SetBaudRate(ProtocolConst.BASIC_BAUD_RATE);
                     }
                 }
             }
@@ -592,12 +592,12 @@ namespace ELVOVIO
         /// </summary>
         private ElvoVioMsg ClearApplication(byte dst)
         {
-            SendMsg(new ElvoVioMsg(59, 0, dst, 4));  //Device, Application Transfer
+            SendMsg(new ElvoVioMsg(59, 0, dst, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Transfer
             var msg = GetResponse(true);
             if (msg?.GetType() == typeof(MsgACK))
             {
                 Thread.Sleep(10);
-                SendMsg(new ElvoVioMsg(80, 0, dst, 4));  //Device, Application Copy Firmware
+                SendMsg(new ElvoVioMsg(80, 0, dst, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Copy Firmware
                 Thread.Sleep(10000);
                 msg = GetResponse();
             }
@@ -748,7 +748,7 @@ namespace ELVOVIO
                 {
                     var app = new byte[tranBytes];
                     Array.Copy(bytes, unsentBytes, app, 0, tranBytes);
-                    var msg = new MsgPrgAppProg(new MsgHdr(81, 0, dst, 4),
+                    var msg = new MsgPrgAppProg(new MsgHdr(81, 0, dst, ProtocolConst.ADDR_LOCAL_GUI),
                         tranBlocks++, app);
                     // Rebases the header length from a 512-byte payload to the real block size;
                     // e.g. a 96-byte block lowers it by 416.
@@ -795,7 +795,7 @@ namespace ELVOVIO
                 ShowText("Restarting...");
                 // Only an ACK counts as success; the wait below is 30 s for BREAKER_IQ_PID and 2 s
                 // for every other device.
-                SendMsg(new ElvoVioMsg(82, 0, dst, 4)); //Device, Application Firmware End
+                SendMsg(new ElvoVioMsg(82, 0, dst, ProtocolConst.ADDR_LOCAL_GUI)); //Device, Application Firmware End
                 if (GetResponseType() == typeof(MsgACK))
                 {
                     //this delay allows thread executing in target device to copy the application firmware. A more accurate measure would be to
