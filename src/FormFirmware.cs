@@ -697,7 +697,7 @@ namespace ELVOVIO
             try
             {
                 int unsentBytes = 0;
-                ushort tranBytes = 512;
+                ushort tranBytes = ProtocolConst.FW_BLOCK_SIZE;
                 byte[] bytes = null;  //image to be downloaded
 
                 switch (dst)
@@ -710,23 +710,23 @@ namespace ELVOVIO
                         bytes = _ldFirmware;
                         // 480-byte blocks are used when 512 would leave a final block under 32
                         // bytes: 1040 bytes go as 480+480+80 instead of 512+512+16.
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 1:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 42:
                         bytes = _ldFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 41:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 15:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 19:
                         bytes = _bleFirmware;
@@ -752,7 +752,7 @@ namespace ELVOVIO
                         tranBlocks++, app);
                     // Rebases the header length from a 512-byte payload to the real block size;
                     // e.g. a 96-byte block lowers it by 416.
-                    msg.Hdr.Length -= 512;
+                    msg.Hdr.Length -= ProtocolConst.FW_BLOCK_SIZE;
                     msg.Hdr.Length += tranBytes;
                     SendMsg(msg);
                     if(GetResponseType() != typeof(MsgACK))
