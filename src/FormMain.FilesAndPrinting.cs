@@ -663,16 +663,15 @@ namespace ELVOVIO
       try
       {
         _logWriter.log(string.Format("Print Trip History Page {0}", _printPage));
-        // Off the trip history tab, printing goes through triphistIntf; on it, through the tab
-        // control's ITrips interface.
+        // Off the trip history tab, printing goes through triphistIntf; on it, through the tab's
+        // TripHistory control.
         if (tabControl.SelectedTab != tabTripHistory)
         {
           triphistIntf.PrintTripHistoryPage(e, _printPage++, _tripHistFile, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
         }
         else
         {
-          ITrips helper = tripHistoryCtrl;
-          helper.PrintTripHistoryPage(e, _printPage++, _tripHistFile, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
+          tripHistoryCtrl.PrintTripHistoryPage(e, _printPage++, _tripHistFile, _brkName, _serialNumberTU, _serialNumberLD, FrmRev?.ToString(), _frmRevLD);
         }
       }
       catch (Exception ex)
