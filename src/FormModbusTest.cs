@@ -176,8 +176,7 @@ namespace ELVOVIO
 
                             // Get scale factor
                             scalefactor = (Modbus.BSWAP16(MsgSysSettings.SysSettings.Scaling) & 0x0002) != 0 ? 10 : (Modbus.BSWAP16(MsgSysSettings.SysSettings.Scaling) & 0x0004) != 0 ? 0.1m : 1;
-                            String ctrating = ((UInt32)((decimal)Modbus.BSWAP16(MsgSysSettings.SysSettings.CTRating) * scalefactor)).ToString();
-                            txtBoxCTModbus.Text = ctrating;
+                            txtBoxCTModbus.Text = ((UInt32)((decimal)Modbus.BSWAP16(MsgSysSettings.SysSettings.CTRating) * scalefactor)).ToString();
 
                             break;       // Modbus data found
                         }
