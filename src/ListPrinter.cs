@@ -123,8 +123,8 @@ class ListPrinter
                 // Header text may wrap onto the doubled header row, so half its width is enough.
                 // The next step keeps the first word from being split.
                 width[i] = (int)Math.Ceiling(Math.Max(maxWidth, headerWidth / 2) + 2 * margin);
-                var temp = grid.Columns[i].HeaderText.Split(' ');
-                width[i] = Math.Max((int)Math.Ceiling(e.Graphics.MeasureString(temp[0], font).Width), width[i]);
+                var headerWords = grid.Columns[i].HeaderText.Split(' ');
+                width[i] = Math.Max((int)Math.Ceiling(e.Graphics.MeasureString(headerWords[0], font).Width), width[i]);
             }
             else
             {
