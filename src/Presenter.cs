@@ -219,7 +219,7 @@ namespace ELVOVIO
         /// As with ProcessQTD2TRecords, the result depends on InvokeIfRequired having run the
         /// lambda before returning; if it has not, null comes back.
         /// </summary>
-        public TripData ConvertTripData(int t, TripDataRegs2 td) { TripData tmp = null; _view.InvokeIfRequired((c) => tmp = _view.ConvertTripData(t, td)); return tmp; }
+        public TripData ConvertTripData(int t, TripDataRegs2 td) { TripData tripData = null; _view.InvokeIfRequired((c) => tripData = _view.ConvertTripData(t, td)); return tripData; }
         public void ProcessSampleGrp(SampleGrpRegs2 data, TimeDate time, int set, int cycle, int type) { _view.BeginInvokeIfRequired((c) => _view.ProcessSampleGrp(data, time, set, cycle, type)); }
         /// <summary>
         /// The parameter type is qualified to pick the MODBUS register layout; ProcessUnitSettings
