@@ -426,8 +426,7 @@ namespace ELVOVIO
                             // This is set before the probe is sent because LogMessage picks the
                             // header type from _connection.
                             _connection = type;
-                            MsgConnect msg = new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, dst, ADR_PCSW));
-                            SendMsg(msg);
+                            SendMsg(new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, dst, ADR_PCSW)));
                             ElvoVioMsg response = ReadResponse(true);
                             if (response?.GetType() == typeof(MsgACK))
                             {
@@ -464,8 +463,7 @@ namespace ELVOVIO
                         // before this one has left the download-only flag set.
                         _connection = type;
                         _dwnldOnly = false;
-                        MsgConnect msg = new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, 1, ADR_PCSW));
-                        SendMsg(msg);
+                        SendMsg(new MsgConnect(new MsgHdr(MsgCode.CONNECT, 0, 1, ADR_PCSW)));
                         connected = true;
                     }
                     else
