@@ -2006,8 +2006,8 @@ namespace ELVOVIO
         {
             try
             {
-                StatusTU msg = new StatusTU { Status = rsp.StatTU.Status };
-                ProcessStatus(msg);
+                StatusTU status = new StatusTU { Status = rsp.StatTU.Status };
+                ProcessStatus(status);
             }
             catch (Exception e)
             {
@@ -2019,9 +2019,9 @@ namespace ELVOVIO
         {
             try
             {
-                StatusTU msg = new StatusTU();
-                Support.CopyObjects(rsp.StatTU, msg);
-                ProcessStatus(msg);
+                StatusTU status = new StatusTU();
+                Support.CopyObjects(rsp.StatTU, status);
+                ProcessStatus(status);
             }
             catch (Exception e)
             {
