@@ -1135,8 +1135,7 @@ namespace ELVOVIO
         {
             try
             {
-                MsgACK msg = new MsgACK(new MsgHdr(0, dst, Settings.DEV_PCSW), seq);
-                SendMsg(msg);
+                SendMsg(new MsgACK(new MsgHdr(0, dst, Settings.DEV_PCSW), seq));
             }
             catch (Exception e)
             {
@@ -1148,8 +1147,7 @@ namespace ELVOVIO
         {
             try
             {
-                MsgNAK msg = new MsgNAK(new MsgHdr(0, dst, Settings.DEV_PCSW), seq, code);
-                SendMsg(msg);
+                SendMsg(new MsgNAK(new MsgHdr(0, dst, Settings.DEV_PCSW), seq, code));
             }
             catch (Exception e)
             {
@@ -1975,26 +1973,22 @@ namespace ELVOVIO
 
         private void ProcessTripHistory1(MsgRspTripHist1 rsp)
         {
-            TripHist hist = TripHistory.FromMsg(rsp);
-            ProcessTripHistory(hist);
+            ProcessTripHistory(TripHistory.FromMsg(rsp));
         }
 
         private void ProcessTripHistory2(MsgRspTripHist2 rsp)
         {
-            TripHist hist = TripHistory.FromMsg(rsp);
-            ProcessTripHistory(hist);
+            ProcessTripHistory(TripHistory.FromMsg(rsp));
         }
 
         private void ProcessTripHistory3(MsgRspTripHist3 rsp)
         {
-            TripHist hist = TripHistory.FromMsg(rsp);
-            ProcessTripHistory(hist);
+            ProcessTripHistory(TripHistory.FromMsg(rsp));
         }
 
         private void ProcessTripHistory4(MsgRspTripHist4 rsp)
         {
-            TripHist hist = TripHistory.FromMsg(rsp);
-            ProcessTripHistory(hist);
+            ProcessTripHistory(TripHistory.FromMsg(rsp));
         }
 
         private void ProcessStatus(StatusTU stat)
