@@ -84,7 +84,7 @@ namespace ELVOVIO
                 "the 'RS485' LED is blinking.\r\n"),
             new Tuple<byte, string>(35,
                 "Upgrading the Wireless USB Dongle firmware...\r\n"),
-            new Tuple<byte, string>(22,
+            new Tuple<byte, string>(MODBUS.ModbusConst.BREAKER_IQ_PID,
                 "Upgrading the BREAKER-IQ firmware...\r\n"),
             new Tuple<byte, string>(36,
                 "Upgrading the Wireless Module firmware...\r\n"),
@@ -194,8 +194,8 @@ namespace ELVOVIO
         {
             string text = "";
 
-            // Connection points 24, 35 and 22 get their own warning; every other value gets the
-            // general one.
+            // Connection points 24, 35 and BREAKER_IQ_PID get their own warning; every other value
+            // gets the general one.
             switch (_connectionPoint)
             {
                 case 24:
@@ -204,7 +204,7 @@ namespace ELVOVIO
                 case 35:
                     text = INITIAL_TEXT_USB_BT_DONGLE;
                     break;
-                case 22:
+                case MODBUS.ModbusConst.BREAKER_IQ_PID:
                     text = INITIAL_TEXT_QTD2;
                     break;
                 default:
@@ -375,8 +375,8 @@ namespace ELVOVIO
                                     _tuFirmware.Length != fwImageLength)
                                     throw new Exception("Invalid AC-PRO-II-GF Firmware File");
                                 break;
-                            // Trip unit image first, then the wireless image; 22 uses the same
-                            // order.
+                            // Trip unit image first, then the wireless image; BREAKER_IQ_PID uses
+                            // the same order.
                             case 15:
                                 fwImageLength = reader.ReadUInt32();
                                 _tuFirmware = reader.ReadBytes((int)fwImageLength);
@@ -395,7 +395,7 @@ namespace ELVOVIO
                                     _bleFirmware.Length != fwImageLength)
                                     throw new Exception("Invalid Wireless USB Dongle Firmware File");
                                 break;
-                            case 22:
+                            case MODBUS.ModbusConst.BREAKER_IQ_PID:
                                 fwImageLength = reader.ReadUInt32();
                                 _tuFirmware = reader.ReadBytes((int)fwImageLength);
                                 fwBTImageLength = reader.ReadUInt32();
@@ -453,7 +453,7 @@ namespace ELVOVIO
                     case 15:
                         destArr = new byte[] { _connectionPoint, 19 };
                         break;
-                    case 22:
+                    case MODBUS.ModbusConst.BREAKER_IQ_PID:
                         destArr = new byte[] { _connectionPoint, 36 };
                         break;
                     default:
@@ -464,10 +464,10 @@ namespace ELVOVIO
                 // Both ends start at 19200; the local port switches only after the unit
                 // acknowledges the new rate, otherwise the two sides would run at different rates.
                 SetPortAsync(false);
-                SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, 4), 19200));
+                SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI), ProtocolConst.BASIC_BAUD_RATE));
                 if (GetResponseType() == typeof(MsgACK))
                 {
-                    SetBaudRate(19200);
+                    SetBaudRate(ProtocolConst.BASIC_BAUD_RATE);
                 }
                 // Runs in reverse, so the second device is erased before the connection point.
                 for (var i = destArr.Length - 1; i >= 0; i--)
@@ -524,20 +524,20 @@ namespace ELVOVIO
                     {
                         ClearApplication(dest);
                     }
-                    SendMsg(new ElvoVioMsg(4, 0, dest, 4));  //Device, Application Firmware Start
+                    SendMsg(new ElvoVioMsg(4, 0, dest, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Firmware Start
                     GetResponse();
                     // Per device, the highest offered rate above 19200 is used, again switching
                     // locally only after an ACK. An empty rate list makes Max throw, ending the
                     // whole download through the outer catch.
-                    SendMsg(new ElvoVioMsg(86, 0, _connectionPoint, 4));  //Interface Port, request baud rates
+                    SendMsg(new ElvoVioMsg(MsgCode.REQ_BAUD_RATES, 0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI));  //Interface Port, request baud rates
                     msg = GetResponse();
                     if (msg?.GetType() == typeof(MsgRspBaudRates))
                     {
                         var rates = (MsgRspBaudRates)msg;
                         var maxRate = rates.BaudRates.Max(rate => rate);
-                        if (maxRate > 19200)
+                        if (maxRate > ProtocolConst.BASIC_BAUD_RATE)
                         {
-                            SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, 4), maxRate));
+                            SendMsg(new MsgSetBaudRate(new MsgHdr(0, _connectionPoint, ProtocolConst.ADDR_LOCAL_GUI), maxRate));
                             if (GetResponseType() == typeof(MsgACK))
                             {
                                 SetBaudRate(maxRate);
@@ -564,7 +564,7 @@ namespace ELVOVIO
                             localDst = 42;
                         if (dest == 19)
                             localDst = 15;
-                        SendMsg(new MsgSetBaudRate(new MsgHdr(0, localDst, 4), 19200));
+                        SendMsg(new MsgSetBaudRate(new MsgHdr(0, localDst, ProtocolConst.ADDR_LOCAL_GUI), ProtocolConst.BASIC_BAUD_RATE));
                         if (GetResponseType() != typeof(MsgACK))
                         {
                             status = false;
@@ -574,7 +574,7 @@ namespace ELVOVIO
                     if (dest != 24)
                     {
                         // The local port returns to 19200 after every device except 24.
-                        SetBaudRate(19200);
+                        SetBaudRate(ProtocolConst.BASIC_BAUD_RATE);
                     }
                 }
             }
@@ -592,12 +592,12 @@ namespace ELVOVIO
         /// </summary>
         private ElvoVioMsg ClearApplication(byte dst)
         {
-            SendMsg(new ElvoVioMsg(59, 0, dst, 4));  //Device, Application Transfer
+            SendMsg(new ElvoVioMsg(59, 0, dst, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Transfer
             var msg = GetResponse(true);
             if (msg?.GetType() == typeof(MsgACK))
             {
                 Thread.Sleep(10);
-                SendMsg(new ElvoVioMsg(80, 0, dst, 4));  //Device, Application Copy Firmware
+                SendMsg(new ElvoVioMsg(80, 0, dst, ProtocolConst.ADDR_LOCAL_GUI));  //Device, Application Copy Firmware
                 Thread.Sleep(10000);
                 msg = GetResponse();
             }
@@ -625,10 +625,10 @@ namespace ELVOVIO
                     EnableButton(buttonCancel, false);
                     EnableButton(buttonOK, false);
 
-                    // 35 and 22 skip the settings and trip-history save, so _ready stays set and
-                    // the worker starts at once.
+                    // 35 and BREAKER_IQ_PID skip the settings and trip-history save, so _ready
+                    // stays set and the worker starts at once.
                     if (_connectionPoint != 35
-                        && _connectionPoint != 22)
+                        && _connectionPoint != MODBUS.ModbusConst.BREAKER_IQ_PID)
                     {
                         // This will be signaled when we receive the MSG_ACK from the save settings thread
                         _ready.Reset();
@@ -697,7 +697,7 @@ namespace ELVOVIO
             try
             {
                 int unsentBytes = 0;
-                ushort tranBytes = 512;
+                ushort tranBytes = ProtocolConst.FW_BLOCK_SIZE;
                 byte[] bytes = null;  //image to be downloaded
 
                 switch (dst)
@@ -710,23 +710,23 @@ namespace ELVOVIO
                         bytes = _ldFirmware;
                         // 480-byte blocks are used when 512 would leave a final block under 32
                         // bytes: 1040 bytes go as 480+480+80 instead of 512+512+16.
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 1:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 42:
                         bytes = _ldFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 41:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 15:
                         bytes = _tuFirmware;
-                        tranBytes = (ushort)(bytes.Length % 512 >= 32 ? 512 : 480);
+                        tranBytes = (ushort)(bytes.Length % ProtocolConst.FW_BLOCK_SIZE >= 32 ? ProtocolConst.FW_BLOCK_SIZE : 480);
                         break;
                     case 19:
                         bytes = _bleFirmware;
@@ -734,7 +734,7 @@ namespace ELVOVIO
                     case 35:
                         bytes = _bleFirmware;
                         break;
-                    case 22:
+                    case MODBUS.ModbusConst.BREAKER_IQ_PID:
                         bytes = _tuFirmware;
                         break;
                     case 36:
@@ -748,11 +748,11 @@ namespace ELVOVIO
                 {
                     var app = new byte[tranBytes];
                     Array.Copy(bytes, unsentBytes, app, 0, tranBytes);
-                    var msg = new MsgPrgAppProg(new MsgHdr(81, 0, dst, 4),
+                    var msg = new MsgPrgAppProg(new MsgHdr(81, 0, dst, ProtocolConst.ADDR_LOCAL_GUI),
                         tranBlocks++, app);
                     // Rebases the header length from a 512-byte payload to the real block size;
                     // e.g. a 96-byte block lowers it by 416.
-                    msg.Hdr.Length -= 512;
+                    msg.Hdr.Length -= ProtocolConst.FW_BLOCK_SIZE;
                     msg.Hdr.Length += tranBytes;
                     SendMsg(msg);
                     if(GetResponseType() != typeof(MsgACK))
@@ -793,15 +793,15 @@ namespace ELVOVIO
             try
             {
                 ShowText("Restarting...");
-                // Only an ACK counts as success; the wait below is 30 s for 22 and 2 s for every
-                // other device.
-                SendMsg(new ElvoVioMsg(82, 0, dst, 4)); //Device, Application Firmware End
+                // Only an ACK counts as success; the wait below is 30 s for BREAKER_IQ_PID and 2 s
+                // for every other device.
+                SendMsg(new ElvoVioMsg(82, 0, dst, ProtocolConst.ADDR_LOCAL_GUI)); //Device, Application Firmware End
                 if (GetResponseType() == typeof(MsgACK))
                 {
                     //this delay allows thread executing in target device to copy the application firmware. A more accurate measure would be to
                     //poll the copy firmware thread but this method allows this procedure to be backward compatible with older devices that
                     //do not support the copy firmware thread.
-                    Thread.Sleep(((dst == 22) ? 30 : 2) * 1000);
+                    Thread.Sleep(((dst == MODBUS.ModbusConst.BREAKER_IQ_PID) ? 30 : 2) * 1000);
                     status = true;
                 }
             }
@@ -852,12 +852,13 @@ namespace ELVOVIO
             if ((bool)e.Result)
             {
                 string completeText = UPGRADE_COMPLETE;
-                // 24 and 22 get their own closing instructions; all others get the general text.
+                // 24 and BREAKER_IQ_PID get their own closing instructions; all others get the
+                // general text.
                 if(_connectionPoint == 24)
                 {
                     completeText = UPGRADE_COMPLETE_QT_IM;
                 }
-                if (_connectionPoint == 22)
+                if (_connectionPoint == MODBUS.ModbusConst.BREAKER_IQ_PID)
                 {
                     completeText = UPGRADE_COMPLETE_QTD2;
                 }

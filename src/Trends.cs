@@ -667,8 +667,7 @@ namespace ELVOVIO
                             for (long i = 0; i < _records.Length; i++)
                                 if (_records[i] != null && (i == 0 || _records[i] != _records[i - 1]))
                                 {
-                                    byte[] raw1 = Support.StructureToByteArray(_records[i]);
-                                    bw.Write(raw1);
+                                    bw.Write(Support.StructureToByteArray(_records[i]));
                                 }
                         }
                     }
@@ -863,15 +862,15 @@ namespace ELVOVIO
                 // A time gridline falls every Item2 / (10 × _zoom) columns. Since ZOOMS keeps
                 // Item2 = 900 × Item1, that is every 90 columns at every zoom, with a longer dated
                 // tick every 360. Only columns whose last slot holds a record get a line.
-                long minutesperdivX = _period * _zoom;
+                long secondsPerColumn = _period * _zoom;
                 brush.Color = line.Color = Color.Black;
                 line.DashStyle = DashStyle.Dash;
                 for (int i = 0; i < rc.Width; i++)
                 {
                     long p = pos + i * _zoom;
-                    if (_records[p + _zoom - 1] != null && i * minutesperdivX % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10) == 0)
+                    if (_records[p + _zoom - 1] != null && i * secondsPerColumn % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10) == 0)
                     {
-                        bool longline = i * minutesperdivX % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10 * 4) == 0;
+                        bool longline = i * secondsPerColumn % (ZOOMS[(trckBarZoom.Maximum - trckBarZoom.Value)].Item2 * _period / 10 * 4) == 0;
                         gr.DrawLine(line, rc.X + i, rc.Y, rc.X + i, rc.Y + rc.Height + (longline ? SCALE_Y : 0));
                         if (longline)
                         {
@@ -934,8 +933,7 @@ namespace ELVOVIO
             }
             catch (Exception ex)
             {
-                string txt = "Trends draw error: " + ex.Message + Logs.GetCallStack(ex);
-                _logWriter.log(txt);
+                _logWriter.log("Trends draw error: " + ex.Message + Logs.GetCallStack(ex));
             }
         }
         /// <summary>
@@ -1109,7 +1107,7 @@ namespace ELVOVIO
             ConfigureEvents();
             scrlBarScroll.Value = scrlBarScroll.Maximum - (scrlBarScroll.LargeChange - 1);
             dataCursor.Value = dataCursor.Maximum;
-            (grpWavePower.Enabled, grpWaveVoltages.Enabled) = (_records[_rightPosition] == null || (_records[_rightPosition].Status & 0x00000004) != 0, _records[_rightPosition] == null || (_records[_rightPosition].Status & 0x00000004) != 0);
+            (grpWavePower.Enabled, grpWaveVoltages.Enabled) = (_records[_rightPosition] == null || (_records[_rightPosition].Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0, _records[_rightPosition] == null || (_records[_rightPosition].Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
             // L-L or L-N is chosen only while neither is selected. L-L is chosen when at least two
             // line-line voltages are non-zero, and it is disabled when all three are zero.
             if (grpWaveVoltages.Enabled && !radBtnLN.Checked && !radBtnLL.Checked)
@@ -1118,9 +1116,8 @@ namespace ELVOVIO
                 v[0] = (_records[_rightPosition]?.Vab ?? 0) > 0;
                 v[1] = (_records[_rightPosition]?.Vbc ?? 0) > 0;
                 v[2] = (_records[_rightPosition]?.Vca ?? 0) > 0;
-                bool[] vs = v;
-                radBtnLL.Checked = (vs.Count(l => l) >= 2);
-                radBtnLL.Enabled = (vs.Count(l => l) > 0);
+                radBtnLL.Checked = (v.Count(l => l) >= 2);
+                radBtnLL.Enabled = (v.Count(l => l) > 0);
             }
         }
         /// <summary>
@@ -1168,8 +1165,7 @@ namespace ELVOVIO
             }
             catch (Exception ex)
             {
-                string txt = "Display events error: " + ex.Message + Logs.GetCallStack(ex);
-                _logWriter.log(txt);
+                _logWriter.log("Display events error: " + ex.Message + Logs.GetCallStack(ex));
             }
         }
         /// <summary>
@@ -1185,9 +1181,9 @@ namespace ELVOVIO
             TrendRecord rec = _records[prev];
             while (prev >= 0 && rec == null)
                 rec = _records[prev--];
-            uint alarms = (uint)(rec != null ? rec.RelAlarms : 0);
-            uint statuss = (uint)(rec != null ? rec.Status : 0);
-            uint mask = (uint)(rec != null ? rec.StatusMask : 0);
+            uint alarms = rec != null ? rec.RelAlarms : 0;
+            uint statuss = rec != null ? rec.Status : 0;
+            uint mask = rec != null ? rec.StatusMask : 0;
             for (int i = 0; i < _width; i++)
             {
                 var p = pos + i * _zoom;
@@ -1198,8 +1194,8 @@ namespace ELVOVIO
                         {
                             events.Add(i);
                             alarms = _records[p + j].RelAlarms;
-                            statuss = (uint)(_records[p + j].Status);
-                            mask = (uint)(_records[p + j].StatusMask);
+                            statuss = _records[p + j].Status;
+                            mask = _records[p + j].StatusMask;
                         }
                     }
             }
@@ -1245,8 +1241,8 @@ namespace ELVOVIO
                                 text += StatusAlarm.Alarms[j] + "\r\n";
                     }
                     prevalarms = _records[p + i].RelAlarms;
-                    prevstatuss = (uint)_records[p + i].Status;
-                    prevmask = (uint)_records[p + i].StatusMask;
+                    prevstatuss = _records[p + i].Status;
+                    prevmask = _records[p + i].StatusMask;
                     var date = _records[p + i].Time.SecToDateTime();
                     time = date.ToString("MMM dd, yyyy H:mm:ss") + "\r\n";
                 }
@@ -1288,7 +1284,7 @@ namespace ELVOVIO
         #region Print
         /// <summary>
         /// Prints one page in three bands: voltages (only when volts is set), currents, then the
-        /// neutral value with power (only when the power group is enabled). leftMargin holds the
+        /// neutral value with power (only when the power group is enabled). top holds the
         /// running vertical position, and PrintHeader moves it down.
         /// </summary>
         public void PrintTrendsPage(PrintPageEventArgs e, ushort page, bool volts, string brkName, string snTU, string snLD, string revTU, string revLD)
@@ -1297,12 +1293,12 @@ namespace ELVOVIO
             Pen line = new Pen(Color.Black, 1f);
             SolidBrush brush = new SolidBrush(Color.Black);
             Graphics gr = e.Graphics;
-            float topMargin = e.MarginBounds.X;
-            float leftMargin = e.MarginBounds.Y;
+            float left = e.MarginBounds.X;
+            float top = e.MarginBounds.Y;
             float lineHeight = font.GetHeight(gr) * 1.25f;
-            int width = 40;
+            int labelOffset = 40;
 
-            Printer.PrintHeader(e, font, "Trends Report", "", brkName, snTU, snLD, revTU, revLD, ref topMargin, ref leftMargin); leftMargin = leftMargin + lineHeight * 2; // Blank line after header
+            Printer.PrintHeader(e, font, "Trends Report", "", brkName, snTU, snLD, revTU, revLD, ref left, ref top); top = top + lineHeight * 2; // Blank line after header
 
             // Measured to reserve room for the widest label and value to the left of each plot.
             string templ = "Phase A-B:  20000A";
@@ -1310,31 +1306,31 @@ namespace ELVOVIO
             templ = "Phase A-B:";
             SizeF templsize = gr.MeasureString(templ, font);
             const int div = 3;
-            int width1 = e.MarginBounds.Width;
-            int height1 = (int)((e.MarginBounds.Height - (leftMargin - e.MarginBounds.Y) - lineHeight) / div);
-            var trend = new Rectangle(e.MarginBounds.X, (int)leftMargin, width1, height1 - 4);
+            int bandWidth = e.MarginBounds.Width;
+            int bandHeight = (int)((e.MarginBounds.Height - (top - e.MarginBounds.Y) - lineHeight) / div);
+            var trend = new Rectangle(e.MarginBounds.X, (int)top, bandWidth, bandHeight - 4);
             var area = trend; area.X += (int)sizel.Width; area.Width -= (int)(sizel.Width + 2); area.Height -= 2; area.Offset(1, 1);
 
             gr.DrawRectangle(line, trend);
             gr.DrawString(grpWaveVoltages.Text, font, Brushes.Black, trend.X + 10, trend.Y);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveVa.ForeColor, lblWaveVa.Text, trend.X + 10, lblDWaveVa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / div);
-            Printer.PrintColorLine(e, font, brush, lblWaveVb.ForeColor, lblWaveVb.Text, trend.X + 10, lblDWaveVb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
-            Printer.PrintColorLine(e, font, brush, lblWaveVc.ForeColor, lblWaveVc.Text, trend.X + 10, lblDWaveVc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) * 2 / div);
+            Printer.PrintColorLine(e, font, brush, lblWaveVa.ForeColor, lblWaveVa.Text, trend.X + 10, lblDWaveVa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / div);
+            Printer.PrintColorLine(e, font, brush, lblWaveVb.ForeColor, lblWaveVb.Text, trend.X + 10, lblDWaveVb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveVc.ForeColor, lblWaveVc.Text, trend.X + 10, lblDWaveVc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) * 2 / div);
             if (volts) DrawTrends(OFFSET_VOLTAGES, NUMBER_VOLTAGES, area, e.Graphics);
-            trend.Y += height1; area.Y += height1;
+            trend.Y += bandHeight; area.Y += bandHeight;
 
             gr.DrawRectangle(line, trend);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveIa.ForeColor, lblWaveIa.Text, trend.X + 10, lblDWaveIa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 3);
-            Printer.PrintColorLine(e, font, brush, lblWaveIb.ForeColor, lblWaveIb.Text, trend.X + 10, lblDWaveIb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
-            Printer.PrintColorLine(e, font, brush, lblWaveIc.ForeColor, lblWaveIc.Text, trend.X + 10, lblDWaveIc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) * 2 / 3);
+            Printer.PrintColorLine(e, font, brush, lblWaveIa.ForeColor, lblWaveIa.Text, trend.X + 10, lblDWaveIa.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 3);
+            Printer.PrintColorLine(e, font, brush, lblWaveIb.ForeColor, lblWaveIb.Text, trend.X + 10, lblDWaveIb.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveIc.ForeColor, lblWaveIc.Text, trend.X + 10, lblDWaveIc.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) * 2 / 3);
             DrawTrends(OFFSET_CURRENTS, NUMBER_CURRENTS + NUMBER_NEUTRALS, area, e.Graphics);
-            trend.Y += height1; area.Y += height1;
+            trend.Y += bandHeight; area.Y += bandHeight;
 
             gr.DrawRectangle(line, trend);
             gr.DrawRectangle(line, area);
-            Printer.PrintColorLine(e, font, brush, lblWaveIn.ForeColor, "", trend.X + 10, lblDWaveIn.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - width) / 2);
+            Printer.PrintColorLine(e, font, brush, lblWaveIn.ForeColor, "", trend.X + 10, lblDWaveIn.Text, trend.X + 10 + templsize.Width, trend.Y + (trend.Height - labelOffset) / 2);
             if (grpWavePower.Enabled)
                 DrawTrends(OFFSET_POWERS, NUMBER_POWERS, area, e.Graphics);
 
