@@ -234,43 +234,43 @@ namespace ELVOVIO
 
     public DeviceSettings ConvertSettings(MODBUS.DevSettingsRegs1 dev1, MODBUS.DevSettingsRegs1Ex2 dev1ex2, MODBUS.DevSettingsRegs1Ex3 dev1ex3)
     {
-      DeviceSettings tmp = new DeviceSettings ();
+      DeviceSettings settings = new DeviceSettings ();
       // A zero pickup register means the function is off. The same rule is used for ST, GF,
       // Instantaneous, UB and QT GF below.
-      tmp.LTEnabled = (byte)(dev1.LTPickup != 0 ? 1 : 0);
+      settings.LTEnabled = (byte)(dev1.LTPickup != 0 ? 1 : 0);
       // LT pickup is held in tenths of an amp (CollectSettings multiplies by 10, DisplaySettings
       // divides by 10). Example: register 80 with multiplier 10 gives 8000, which is shown as
       // 800.0 A.
-      tmp.LTPickup = (uint)(dev1.LTPickup * Multiplier * 10);
+      settings.LTPickup = (uint)(dev1.LTPickup * Multiplier * 10);
       // Delay is in tenths of a second. Example: register 6 gives 30, which is shown as 3.0 s.
-      tmp.LTDelay = (ushort)(dev1.LTDelay * 10 / 2);
-      tmp.STEnabled = (byte)(dev1.STPickup != 0 ? 1 : 0);
+      settings.LTDelay = (ushort)(dev1.LTDelay * 10 / 2);
+      settings.STEnabled = (byte)(dev1.STPickup != 0 ? 1 : 0);
       // The cast truncates. With multiplier 0.1, register 5 gives 0.5 and is stored as 0.
-      tmp.STPickup = (uint)(dev1.STPickup * Multiplier);
+      settings.STPickup = (uint)(dev1.STPickup * Multiplier);
       // Only the low three bits index the table, so any register value maps to one of eight
       // entries, and indices 6 and 7 give 1. Entries are in hundredths of a second, matching the
       // combo's "F2" text.
-      tmp.STDelay = (new ushort[] { 7, 10, 15, 20, 30, 40, 1, 1 })[(dev1.STDelay & 0x7)];
-      tmp.STI2T = (byte)dev1.STI2T;
-      tmp.GFType = (byte)(dev1.GFPickup != 0 ? 1 : 0);
-      tmp.GFPickup = (uint)(dev1.GFPickup * Multiplier);
+      settings.STDelay = (new ushort[] { 7, 10, 15, 20, 30, 40, 1, 1 })[(dev1.STDelay & 0x7)];
+      settings.STI2T = (byte)dev1.STI2T;
+      settings.GFType = (byte)(dev1.GFPickup != 0 ? 1 : 0);
+      settings.GFPickup = (uint)(dev1.GFPickup * Multiplier);
       // Low three bits index the GF table, and indices 5 to 7 give 1. Entries are in hundredths of
       // a second.
-      tmp.GFDelay = (new ushort[] { 10, 20, 30, 40, 50, 1, 1, 1 })[(dev1.GFDelay & 0x7)];
-      tmp.GFI2T = (byte)dev1.GFI2T;
-      tmp.InstantEnabled = (byte)(dev1.InstantPickup != 0 ? 1 : 0);
-      tmp.InstantPickup = (uint)(dev1.InstantPickup * Multiplier);
-      tmp.NOLEnabled = (byte)(dev1.UBPickup != 0 ? 1 : 0);
+      settings.GFDelay = (new ushort[] { 10, 20, 30, 40, 50, 1, 1, 1 })[(dev1.GFDelay & 0x7)];
+      settings.GFI2T = (byte)dev1.GFI2T;
+      settings.InstantEnabled = (byte)(dev1.InstantPickup != 0 ? 1 : 0);
+      settings.InstantPickup = (uint)(dev1.InstantPickup * Multiplier);
+      settings.NOLEnabled = (byte)(dev1.UBPickup != 0 ? 1 : 0);
       // UB pickup and delay get no range multiplier. Both are stored in tenths, e.g. register 20
       // gives 200, shown as 20.0 % or 20.0 s.
-      tmp.NOLPickup = (uint)(dev1.UBPickup * 10);
-      tmp.NOLDelay = (ushort)(dev1.UBDelay * 10);
-      tmp.GFQTType = (byte)(dev1ex2.GFQTPickup != 0 ? 1 : 0);
-      tmp.GFQTPickup = (uint)(dev1ex2.GFQTPickup *Multiplier);
-      tmp.QTInstPickup = (uint)(dev1ex2.QTInstPickup * Multiplier);
-      tmp.LTThermMem = (byte)dev1ex3.ThermMem;
+      settings.NOLPickup = (uint)(dev1.UBPickup * 10);
+      settings.NOLDelay = (ushort)(dev1.UBDelay * 10);
+      settings.GFQTType = (byte)(dev1ex2.GFQTPickup != 0 ? 1 : 0);
+      settings.GFQTPickup = (uint)(dev1ex2.GFQTPickup *Multiplier);
+      settings.QTInstPickup = (uint)(dev1ex2.QTInstPickup * Multiplier);
+      settings.LTThermMem = (byte)dev1ex3.ThermMem;
       
-      return tmp;
+      return settings;
     }
 
 
@@ -300,73 +300,73 @@ namespace ELVOVIO
 
     public DeviceSettings CollectSettings()
     {
-      DeviceSettings tmp = new DeviceSettings();
-      tmp.LTEnabled = Convert.ToByte(ckBxLTON.Checked ? 1 : 0);
+      DeviceSettings settings = new DeviceSettings();
+      settings.LTEnabled = Convert.ToByte(ckBxLTON.Checked ? 1 : 0);
       // A disabled pickup is saved as 0, which ConvertSettings and DisplaySettings treat as
       // "function off". Delays are saved whether or not their function is on.
-      tmp.LTPickup = Convert.ToUInt32(numUpDownLTpickup.Enabled ? numUpDownLTpickup.Value * 10 : 0);
-      tmp.LTDelay = Convert.ToUInt16(numUpDownLTdelay.Value * 10);
-      tmp.LTThermMem = Convert.ToByte(ckBxLTThermMem.Checked ? 1 : 0);
-      tmp.STEnabled = Convert.ToByte(ckBxSTON.Checked ? 1 : 0);
-      tmp.STPickup = Convert.ToUInt32(numUpDownSTpickup.Enabled ? numUpDownSTpickup.Value : 0);
+      settings.LTPickup = Convert.ToUInt32(numUpDownLTpickup.Enabled ? numUpDownLTpickup.Value * 10 : 0);
+      settings.LTDelay = Convert.ToUInt16(numUpDownLTdelay.Value * 10);
+      settings.LTThermMem = Convert.ToByte(ckBxLTThermMem.Checked ? 1 : 0);
+      settings.STEnabled = Convert.ToByte(ckBxSTON.Checked ? 1 : 0);
+      settings.STPickup = Convert.ToUInt32(numUpDownSTpickup.Enabled ? numUpDownSTpickup.Value : 0);
       // With no selection, the first item is used. So the combo must have at least one item, or
       // Items[0] throws. "0.30" becomes 30, in hundredths of a second.
-      tmp.STDelay = Convert.ToUInt16(Convert.ToDecimal(cBoxSTdelay.SelectedIndex < 0 ? cBoxSTdelay.Items[0] : cBoxSTdelay.SelectedItem) * 100);
-      tmp.STI2T = Convert.ToByte(ckBxSTI2T.Checked ? 1 : 0);
-      tmp.GFType = Convert.ToByte(ckBxGFON.Checked ? 1 : 0);
-      tmp.GFPickup = Convert.ToUInt32(numUpDownGFpickup.Enabled ? numUpDownGFpickup.Value : 0);
-      tmp.GFDelay = Convert.ToUInt16(Convert.ToDecimal(cBoxGFdelay.SelectedIndex < 0 ? cBoxGFdelay.Items[0] : cBoxGFdelay.SelectedItem) * 100);
-      tmp.GFI2T = Convert.ToByte(ckBxGFI2T.Checked ? 1 : 0);
-      tmp.GFQTType = Convert.ToByte(ckBxGFQTON.Checked ? 1 : 0);
-      tmp.GFQTPickup = Convert.ToUInt32(numUpDownQTGFpickup.Enabled ? numUpDownQTGFpickup.Value : 0);
-      tmp.InstantEnabled = Convert.ToByte(ckBxInstON.Checked ? 1 : 0);
-      tmp.InstantPickup = Convert.ToUInt32(numUpDownInstPickup.Enabled ? numUpDownInstPickup.Value : 0);
-      tmp.QTInstPickup = Convert.ToUInt32(numUpDownQTInst.Enabled ? numUpDownQTInst.Value : 0);
-      tmp.NOLEnabled = Convert.ToByte(ckBxUBON.Checked ? 1 : 0);
-      tmp.NOLPickup = Convert.ToUInt32(numUpDownUBpickup.Enabled ? numUpDownUBpickup.Value * 10 : 0);
-      tmp.NOLDelay = Convert.ToUInt16(numUpDownUBdelay.Value * 10);
+      settings.STDelay = Convert.ToUInt16(Convert.ToDecimal(cBoxSTdelay.SelectedIndex < 0 ? cBoxSTdelay.Items[0] : cBoxSTdelay.SelectedItem) * 100);
+      settings.STI2T = Convert.ToByte(ckBxSTI2T.Checked ? 1 : 0);
+      settings.GFType = Convert.ToByte(ckBxGFON.Checked ? 1 : 0);
+      settings.GFPickup = Convert.ToUInt32(numUpDownGFpickup.Enabled ? numUpDownGFpickup.Value : 0);
+      settings.GFDelay = Convert.ToUInt16(Convert.ToDecimal(cBoxGFdelay.SelectedIndex < 0 ? cBoxGFdelay.Items[0] : cBoxGFdelay.SelectedItem) * 100);
+      settings.GFI2T = Convert.ToByte(ckBxGFI2T.Checked ? 1 : 0);
+      settings.GFQTType = Convert.ToByte(ckBxGFQTON.Checked ? 1 : 0);
+      settings.GFQTPickup = Convert.ToUInt32(numUpDownQTGFpickup.Enabled ? numUpDownQTGFpickup.Value : 0);
+      settings.InstantEnabled = Convert.ToByte(ckBxInstON.Checked ? 1 : 0);
+      settings.InstantPickup = Convert.ToUInt32(numUpDownInstPickup.Enabled ? numUpDownInstPickup.Value : 0);
+      settings.QTInstPickup = Convert.ToUInt32(numUpDownQTInst.Enabled ? numUpDownQTInst.Value : 0);
+      settings.NOLEnabled = Convert.ToByte(ckBxUBON.Checked ? 1 : 0);
+      settings.NOLPickup = Convert.ToUInt32(numUpDownUBpickup.Enabled ? numUpDownUBpickup.Value * 10 : 0);
+      settings.NOLDelay = Convert.ToUInt16(numUpDownUBdelay.Value * 10);
 
-      return tmp;
+      return settings;
     }
 
     public static Measurements ConvertMeasurements(MODBUS.ReadingsRegs1 readings1)
     {
-      Measurements tmp = new Measurements ();
+      Measurements measures = new Measurements ();
       // The reading scale comes from the alarm word. Bit 0x200 gives x10, bit 0x800 gives x0.1,
       // neither gives x1. If both are set, 0x200 wins. Currents and powers below are scaled by it,
       // but voltages are not.
       decimal multiplier = (readings1.Alarms.Alarms & 0x200) != 0 ? 10 : ((readings1.Alarms.Alarms & 0x800) != 0 ? 0.1M : 1);
-      tmp.Version = Settings.VERSION_L_L_VOLTAGE;
-      tmp.Vab = readings1.Vab;
-      tmp.Vbc = readings1.Vbc;
-      tmp.Vca = readings1.Vca;
+      measures.Version = Settings.VERSION_L_L_VOLTAGE;
+      measures.Vab = readings1.Vab;
+      measures.Vbc = readings1.Vbc;
+      measures.Vca = readings1.Vca;
 
-      tmp.Ia = (uint)(readings1.Ia* multiplier);
-      tmp.Ib = (uint)(readings1.Ib * multiplier);
-      tmp.Ic = (uint)(readings1.Ic * multiplier);
-      tmp.Ig = (uint)(readings1.Ig * multiplier);
+      measures.Ia = (uint)(readings1.Ia* multiplier);
+      measures.Ib = (uint)(readings1.Ib * multiplier);
+      measures.Ic = (uint)(readings1.Ic * multiplier);
+      measures.Ig = (uint)(readings1.Ig * multiplier);
 
       // Each phase's sign comes from its own Flags bit (0x100 A, 0x200 B, 0x400 C), applied before
       // scaling. KW is the sum of the already scaled phases.
-      tmp.KWa = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWa, (ushort)(readings1.Flags & 0x100)) * multiplier);
-      tmp.KWb = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWb, (ushort)(readings1.Flags & 0x200)) * multiplier);
-      tmp.KWc = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWc, (ushort)(readings1.Flags & 0x400)) * multiplier);
-      tmp.KW = tmp.KWa + tmp.KWb + tmp.KWc;
+      measures.KWa = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWa, (ushort)(readings1.Flags & 0x100)) * multiplier);
+      measures.KWb = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWb, (ushort)(readings1.Flags & 0x200)) * multiplier);
+      measures.KWc = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWc, (ushort)(readings1.Flags & 0x400)) * multiplier);
+      measures.KW = measures.KWa + measures.KWb + measures.KWc;
 
-      tmp.KVAa = (int)(readings1.KVAa * multiplier);
-      tmp.KVAb = (int)(readings1.KVAb * multiplier);
-      tmp.KVAc = (int)(readings1.KVAc * multiplier);
-      tmp.KVA = tmp.KVAa + tmp.KVAb + tmp.KVAc;
+      measures.KVAa = (int)(readings1.KVAa * multiplier);
+      measures.KVAb = (int)(readings1.KVAb * multiplier);
+      measures.KVAc = (int)(readings1.KVAc * multiplier);
+      measures.KVA = measures.KVAa + measures.KVAb + measures.KVAc;
 
       // Energy is three 16-bit words joined high to low, then divided by 10 with integer
       // truncation. Example: KWHr3=0, KWHr2=1, KWHr1=0 gives 65536, then 6553 after the division.
-      tmp.WHr = (long)(((ulong)readings1.KWHr3 << 32) + ((ulong)readings1.KWHr2 << 16) + readings1.KWHr1) / 10;
+      measures.WHr = (long)(((ulong)readings1.KWHr3 << 32) + ((ulong)readings1.KWHr2 << 16) + readings1.KWHr1) / 10;
       // Flags bit 11 set makes the result positive, clear makes it negative, and both scale by
       // 1000. From the example above: 6553 becomes 6,553,000, and DisplayReadings divides by 1000
       // again to show 6553.
-      tmp.WHr = tmp.WHr * ((readings1.Flags & Support.BIT (11)) != 0 ? 1000 : -1000);
+      measures.WHr = measures.WHr * ((readings1.Flags & Support.BIT (11)) != 0 ? 1000 : -1000);
 
-      return tmp;
+      return measures;
     }
 
     public void DisplayReadings(Measurements measures, uint displayLimit)
@@ -784,13 +784,13 @@ namespace ELVOVIO
       {
         if (formSet.ShowDialog () == DialogResult.OK)
         {
-          SystemSettings tmp = formSet.GetSysSettings ();
+          SystemSettings newSettings = formSet.GetSysSettings ();
           // Returns false without changes only when the system settings are equal, the firmware
           // major version is the same, and settings were already available. Any difference
           // re-enables the groups and reports a change.
-          if (!(DispSettings.SysSettings.Equals (tmp) && (FrmRev?.Major == formSet.FrmRev?.Major) && SettingsAvailable))
+          if (!(DispSettings.SysSettings.Equals (newSettings) && (FrmRev?.Major == formSet.FrmRev?.Major) && SettingsAvailable))
           {
-            DispSettings.SysSettings = tmp;
+            DispSettings.SysSettings = newSettings;
             EnableSettingsGrps (true);
 
             // While connected, the unit's own revision is kept. While disconnected, the revision
