@@ -348,9 +348,9 @@ namespace ELVOVIO
 
       // Each phase's sign comes from its own Flags bit (0x100 A, 0x200 B, 0x400 C), applied before
       // scaling. KW is the sum of the already scaled phases.
-      measures.KWa = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWa, (ushort)(readings1.Flags & 0x100)) * multiplier);
-      measures.KWb = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWb, (ushort)(readings1.Flags & 0x200)) * multiplier);
-      measures.KWc = (int)(MODBUS.Modbus.GetSignedNumber ((ushort)readings1.KWc, (ushort)(readings1.Flags & 0x400)) * multiplier);
+      measures.KWa = (int)(MODBUS.Modbus.GetSignedNumber (readings1.KWa, (ushort)(readings1.Flags & 0x100)) * multiplier);
+      measures.KWb = (int)(MODBUS.Modbus.GetSignedNumber (readings1.KWb, (ushort)(readings1.Flags & 0x200)) * multiplier);
+      measures.KWc = (int)(MODBUS.Modbus.GetSignedNumber (readings1.KWc, (ushort)(readings1.Flags & 0x400)) * multiplier);
       measures.KW = measures.KWa + measures.KWb + measures.KWc;
 
       measures.KVAa = (int)(readings1.KVAa * multiplier);

@@ -418,9 +418,9 @@ namespace ELVOVIO
 			m.Ig = (uint)(readings2.Ig * multiplier);
 			m.Freq = readings2.Frequency;
 			// Flag bits 0x100, 0x200 and 0x400 carry the sign for phases A, B and C.
-			m.KWa = (int)(Modbus.GetSignedNumber((ushort)readings2.KWa, (ushort)(readings2.KWFlags & 0x100)) * multiplier);
-			m.KWb = (int)(Modbus.GetSignedNumber((ushort)readings2.KWb, (ushort)(readings2.KWFlags & 0x200)) * multiplier);
-			m.KWc = (int)(Modbus.GetSignedNumber((ushort)readings2.KWc, (ushort)(readings2.KWFlags & 0x400)) * multiplier);
+			m.KWa = (int)(Modbus.GetSignedNumber(readings2.KWa, (ushort)(readings2.KWFlags & 0x100)) * multiplier);
+			m.KWb = (int)(Modbus.GetSignedNumber(readings2.KWb, (ushort)(readings2.KWFlags & 0x200)) * multiplier);
+			m.KWc = (int)(Modbus.GetSignedNumber(readings2.KWc, (ushort)(readings2.KWFlags & 0x400)) * multiplier);
 			m.KW = m.KWa + m.KWb + m.KWc;
 			m.KVAa = readings2.KVAa;
 			m.KVAb = readings2.KVAb;
