@@ -463,14 +463,14 @@ namespace ELVOVIO
         // changed, and the AND with the new status keeps only those now set. Example: old 0x00 and
         // new 0x10 give 0x10, so the box shows. Old 0x10 and new 0x10 give 0, so it does not show
         // again. Old 0x10 and new 0x00 also give 0, so clearing is silent.
-        if (((_dynamics.StatTU.Status ^ stat.Status) & (stat.Status & 0x10)) != 0)
+        if (((_dynamics.StatTU.Status ^ stat.Status) & (stat.Status & STATUS_ALARM_TYPE.STS_ACTUATOR_OPEN)) != 0)
         {
           MessageBox.Show (this, "NO PROTECTION\r\nActuator Open Circuit\r\nRepair Immediately", "InfoPro-AC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         // Same rising-edge test for bit 0x40: one warning each time the bit becomes set, none
         // while it stays set or when it clears.
-        if (((_dynamics.StatTU.Status ^ stat.Status) & (stat.Status & 0x40)) != 0)
+        if (((_dynamics.StatTU.Status ^ stat.Status) & (stat.Status & STATUS_ALARM_TYPE.STS_INTERNAL_ERR)) != 0)
         {
           MessageBox.Show(this, "NO PROTECTION\r\nInternal Error\r\nRemove From Service.\r\nPlease contact\r\nUtility Relay Company", "InfoPro-AC", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
@@ -933,7 +933,7 @@ namespace ELVOVIO
           _logWriter.log ($"UB Delay: {numUpDownUBdelay.Value}");
         }
 
-        EnableVoltageGrps (((SettingsSource != DATA_SOURCE.DATA_TRIP_UNIT) || ((_status.Status & 0x4) != 0)));
+        EnableVoltageGrps (((SettingsSource != DATA_SOURCE.DATA_TRIP_UNIT) || ((_status.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0)));
 
         // Must stay after every control update above. It clears the "changed" indication that the
         // change handlers raised during loading.
