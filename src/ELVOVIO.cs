@@ -602,7 +602,7 @@ namespace ELVOVIO
         uint totalTrips = 0;
 
         TRIP_TYPE tripType = (TRIP_TYPE)tripHist.TripBuf[tripIndex].TripType;
-        string tripDesc = string.Empty;
+        string tripName = string.Empty;
         foreach (TripDescriptor tripDsc in GetTripDescriptors(tripHist))
         {
           totalTrips += tripDsc.Counter;
@@ -610,7 +610,7 @@ namespace ELVOVIO
           // If several descriptors share the type, the last match gives the name.
           if (tripDsc.TripType == tripType)
           {
-            tripDesc = tripDsc.Name;
+            tripName = tripDsc.Name;
           }
         }
 
@@ -629,7 +629,7 @@ namespace ELVOVIO
           uint tripStatus = tripHist.TripBuf[tripIndex].TripStatus;
           ushort ctRating = tripHist.TripBuf[tripIndex].CTRating;
 
-          lblDTripType.Text = tripDesc;
+          lblDTripType.Text = tripName;
           lblDPhaseA.Text = TripHistory.GetPhaseCurrentText (tripStatus, TripHistory.PHASE.A, tripHist.TripBuf[tripIndex].Ia, ctRating, MODBUS.UNIT_TYPE.ELVOVIO, false);
           lblDPhaseB.Text = TripHistory.GetPhaseCurrentText (tripStatus, TripHistory.PHASE.B, tripHist.TripBuf[tripIndex].Ib, ctRating, MODBUS.UNIT_TYPE.ELVOVIO, false);
           lblDPhaseC.Text = TripHistory.GetPhaseCurrentText (tripStatus, TripHistory.PHASE.C, tripHist.TripBuf[tripIndex].Ic, ctRating, MODBUS.UNIT_TYPE.ELVOVIO, false);
@@ -1391,19 +1391,19 @@ namespace ELVOVIO
         _logWriter.log ($"Print Trip Event {tripIndex}");
 
         TRIP_TYPE tripType = (TRIP_TYPE)tripHist.TripBuf[tripIndex].TripType;
-        string tripDesc = "";
+        string tripName = "";
         foreach (TripDescriptor tripDsc in GetTripDescriptors(tripHist))
         {
           if (tripDsc.TripType == tripType)
           {
-            tripDesc = tripDsc.Name;
+            tripName = tripDsc.Name;
           }
         }
 
         int j = 0, i = 0;
         // j walks the rows collected by PrintTripHistoryGrid in order. i stays 0, so every value
         // goes into column 1, the "Last Trip" column.
-        list[rows[j++] + 1, i + 1] = tripDesc;
+        list[rows[j++] + 1, i + 1] = tripName;
         ushort ctRating = tripHist.TripBuf[tripIndex].CTRating;
         list[rows[j++] + 1, i + 1] = TripHistory.GetPhaseCurrentText (tripHist.TripBuf[tripIndex].TripStatus, TripHistory.PHASE.A, tripHist.TripBuf[tripIndex].Ia, ctRating, MODBUS.UNIT_TYPE.ELVOVIO, false);
         list[rows[j++] + 1, i + 1] = TripHistory.GetPhaseCurrentText (tripHist.TripBuf[tripIndex].TripStatus, TripHistory.PHASE.B, tripHist.TripBuf[tripIndex].Ib, ctRating, MODBUS.UNIT_TYPE.ELVOVIO, false);
