@@ -1357,8 +1357,7 @@ namespace ELVOVIO
         }
 
         TripHist tripHist = _tripHistory;
-        int tripsNum = tripHist.NumBufs;
-        if (tripsNum > 0)
+        if (tripHist.NumBufs > 0)
         {
           int tripIndex = 0;
           // Only entries with a non-negative row are collected, so the "Current (RMS)" subheading
