@@ -1433,14 +1433,14 @@ namespace ELVOVIO
       list = PrintTripHistoryCounts ();
 
       top += 2 * fontHeight;
-      float top1 = top;
+      float tablesTop = top;
       ListPrinter.PrintList (e, font, list, ref left, ref top);
 
       list = PrintTripHistoryGrid ();
       // left is passed by ref, so the grid's x position is half the margin width past wherever the
-      // counts table left it. top is reset to top1 so the two tables sit side by side.
+      // counts table left it. top is reset to tablesTop so the two tables sit side by side.
       left += (e.MarginBounds.Width / 2);
-      top = top1;
+      top = tablesTop;
       ListPrinter.PrintList (e, font, list, ref left, ref top);
 
       Printer.PrintFooter (e, font, page, 1);
