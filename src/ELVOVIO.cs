@@ -1710,7 +1710,7 @@ namespace ELVOVIO
       if ((MessageBox.Show ("Energy counters will be reset to 0s!", "InfoPro-AC",
                MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK) && (Command != null))
       {
-        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrEnergy (new MsgHdr ((byte)71, 0, 0, 0))));
+        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrEnergy (new MsgHdr (MsgCode.RESET_ENERGY, 0, 0, 0))));
       }
     }
 
@@ -1719,7 +1719,7 @@ namespace ELVOVIO
       if ((MessageBox.Show ("Alarms will be cleared!", "InfoPro-AC",
               MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK) && (Command != null))
       {
-        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrRelAlarms (new MsgHdr ((byte)70, 0, 0, 0), 0)));
+        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrRelAlarms (new MsgHdr (MsgCode.CLR_EVENTS, 0, 0, 0), 0)));
       }
     }
 
@@ -1728,7 +1728,7 @@ namespace ELVOVIO
       if ((MessageBox.Show ("Trip history will be completely erased!", "InfoPro-AC",
               MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK) && (Command != null))
       {
-        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrTripHist (new MsgHdr ((byte)38, 0, 0, 0))));
+        Command.Invoke (this, new CmdEventArgs (COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrTripHist (new MsgHdr (MsgCode.CLR_TRIP_HIST, 0, 0, 0))));
       }
     }
   }

@@ -458,7 +458,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgClrEnergy(
-						new MsgHdr(71, 0, 0, 0)),
+						new MsgHdr(MsgCode.RESET_ENERGY, 0, 0, 0)),
 					null));
 			}
 		}
@@ -471,7 +471,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgSetPowerDemand(
-						new MsgHdr(137, 0, 0, 0),
+						new MsgHdr(MsgCode.SET_POWER_DEMAND, 0, 0, 0),
 						0xDEAD,
 						0),
 					null));
@@ -485,7 +485,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgClrRelAlarms(
-						new MsgHdr(70, 0, 0, 0),
+						new MsgHdr(MsgCode.CLR_EVENTS, 0, 0, 0),
 						0),
 					null));
 			}

@@ -695,7 +695,7 @@ namespace ELVOVIO
             if ((MessageBox.Show("Trip history will be completely erased!", CommonStrings.APP_NAME,
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK) && (Command != null))
             {
-                Command(this, new CmdEventArgs(COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrTripHist(new MsgHdr((byte)38, 0, 0, 0))));
+                Command(this, new CmdEventArgs(COMMAND_TYPE.CMD_TYPE_SEND_MSG, new MsgClrTripHist(new MsgHdr(MsgCode.CLR_TRIP_HIST, 0, 0, 0))));
             }
         }
 
