@@ -555,7 +555,7 @@ namespace ELVOVIO
                 // Currents show one decimal for CT ratings up to 225 A and whole amps above.
                 // LTPickup is in tenths of an amp, LTDelay in tenths of a second, and STDelay and
                 // GFDelay in hundredths. Example: LTPickup 1255 on a 200 A CT shows "125.5 A".
-                string combine = _sysSettings.CTRating <= 225 ? "1" : "0";
+                string decimals = _sysSettings.CTRating <= 225 ? "1" : "0";
 
                 DeviceSettings ds = _devSettings;
 
@@ -568,7 +568,7 @@ namespace ELVOVIO
                     case 0:   // Phase A
                     case 1:   // Phase B
                     case 2:   // Phase C
-                        lstTCCSettings.Items.Add(new ListViewItem(new string[] { "LT Pickup", ds.LTEnabled != 0 ? ((float)ds.LTPickup / 10).ToString("F" + combine) + " A" : "" }));
+                        lstTCCSettings.Items.Add(new ListViewItem(new string[] { "LT Pickup", ds.LTEnabled != 0 ? ((float)ds.LTPickup / 10).ToString("F" + decimals) + " A" : "" }));
                         lstTCCSettings.Items.Add(new ListViewItem(new string[] { "LT Delay", ds.LTEnabled != 0 ? (ds.LTDelay / 10F).ToString() + " Sec" : "" }));
                         lstTCCSettings.Items.Add(new ListViewItem(new string[] { "ST Pickup", ds.STEnabled != 0 ? ds.STPickup.ToString() + " A" : "" }));
                         lstTCCSettings.Items.Add(new ListViewItem(new string[] { "ST Delay", ds.STEnabled != 0 ? (ds.STDelay / 100F).ToString() + " Sec" : "" }));
@@ -640,11 +640,11 @@ namespace ELVOVIO
                 if (ds.InstantEnabled != 0 && LTTest > ds.InstantPickup * 0.85)
                     LTTest = ds.InstantPickup * 0.85;
 
-                string combine = _sysSettings.CTRating <= 225 ? "1" : "0";
+                string decimals = _sysSettings.CTRating <= 225 ? "1" : "0";
 
                 lstTestCurrents.Items.Clear();
 
-                lstTestCurrents.Items.Add(new ListViewItem(new string[] { "LT Test Current", LTTest.ToString("F" + combine) + " A" }));
+                lstTestCurrents.Items.Add(new ListViewItem(new string[] { "LT Test Current", LTTest.ToString("F" + decimals) + " A" }));
                 // The other test currents are 1.15× pickup, above the 1.1× upper band edge.
                 // Example: ST pickup 2000 A gives 2300 A.
                 lstTestCurrents.Items.Add(new ListViewItem(new string[] { "ST Test Current", (ds.STPickup * 1.15).ToString() + " A (1.15 * STPU)" }));
