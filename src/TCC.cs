@@ -760,7 +760,7 @@ namespace ELVOVIO
                     // length and order. Example: Ground leaves only row 3 editable.
                     gridPickupTests.Rows[r].Cells[GRID_PICKUP_COLUMN_CURRENT].ReadOnly = TRIP_TYPES[cBoxTCCtype.SelectedIndex][r] == null;
 
-                    gridPickupTests.Rows[r].Cells[GRID_PICKUP_COLUMN_CURRENT].Style.BackColor = gridPickupTests.Rows[r].Cells[GRID_PICKUP_COLUMN_CURRENT].ReadOnly ? Color.LightGray : gridTCCTripData.Rows[GRID_COLUMN_TRIP].Cells[GRID_COLUMN_CURRENT].Style.BackColor;
+                    gridPickupTests.Rows[r].Cells[GRID_PICKUP_COLUMN_CURRENT].Style.BackColor = gridPickupTests.Rows[r].Cells[GRID_PICKUP_COLUMN_CURRENT].ReadOnly ? Color.LightGray : gridTCCTripData.Rows[0].Cells[GRID_COLUMN_CURRENT].Style.BackColor;
                 }            
             }
             catch (Exception ex)
