@@ -907,9 +907,9 @@ namespace ELVOVIO
                                     result = current > 0.9 * dS.LTPickup / 10D && current < 1.1 * (lim) ? TEST_PASS : TEST_FAIL;
                                     break;
                                 case "ST":
-                                    // The Inst pickup is truncated to whole amps. With Inst off,
-                                    // the top of the current axis is the limit.
-                                    lim = dS.InstantEnabled != 0 ? (uint)((int)_devSettings.InstantPickup) : (uint)_xaxis.Last();
+                                    // The Inst pickup, already in whole amps, is the limit. With
+                                    // Inst off, the top of the current axis is the limit.
+                                    lim = dS.InstantEnabled != 0 ? _devSettings.InstantPickup : (uint)_xaxis.Last();
                                     result = current > 0.9 * (dS.STPickup) && current < 1.1 * lim ? TEST_PASS : TEST_FAIL;
                                     break;
                                 case "Inst":
