@@ -18,7 +18,7 @@ namespace ELVOVIO
         #region Constants
 
         /// <summary>
-        /// Bounds of the time axis in seconds; DrawTCC writes the upper bound as the literal 2000.
+        /// Bounds of the time axis in seconds.
         /// </summary>
         private const float YMIN = 0.01F;
         private const float YMAX = 2000;
@@ -1738,10 +1738,10 @@ namespace ELVOVIO
 
                 for (int t = 0; t <= 5; t++)
                 {
-                    // The time axis is a log scale from YMIN to 2000 s, about 5.3 decades over gh
-                    // pixels; this 2000 must match YMAX. Example: on the 542-pixel panel gh is
+                    // The time axis is a log scale from YMIN to YMAX (2000 s), about 5.3 decades
+                    // over gh pixels. Example: on the 542-pixel panel gh is
                     // 492, and t = 1 s lands 2 / 5.301 × 492 ≈ 186 pixels above the bottom.
-                    float y = gh - (float)((Math.Log10(0.01 * Math.Pow(10, t)) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                    float y = gh - (float)((Math.Log10(0.01 * Math.Pow(10, t)) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
                     pen.Color = Color.Gray;
                     gr.DrawLine(pen, xmin, rct.Y + y, rct.X + rct.Width, rct.Y + y);
 
@@ -1751,8 +1751,8 @@ namespace ELVOVIO
                         // Minor lines are drawn at 2 to 9 times each decade; MAX_TRIPS serves as
                         // the 10 here.
                         for (int m = 2; m < MAX_TRIPS; m++)
-                            gr.DrawLine(pen, xmin, rct.Y + (gh - (float)((Math.Log10(0.01 * Math.Pow(10, t) * m) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh)),
-                                rct.X + rct.Width, rct.Y + (gh - (float)((Math.Log10(0.01 * Math.Pow(10, t) * m) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh)));
+                            gr.DrawLine(pen, xmin, rct.Y + (gh - (float)((Math.Log10(0.01 * Math.Pow(10, t) * m) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh)),
+                                rct.X + rct.Width, rct.Y + (gh - (float)((Math.Log10(0.01 * Math.Pow(10, t) * m) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh)));
                     }
 
                     SizeF size = gr.MeasureString(yval[t], font);
@@ -1810,10 +1810,10 @@ namespace ELVOVIO
                     // The current axis spans three decades, from _xaxis[0] to _xaxis[3], across
                     // the width minus the label margin.
                     TCCmin[k].X = xmin + (float)((Math.Log10(_TCCmin[k].X) - Math.Log10(_xaxis[0])) / (Math.Log10(_xaxis.Last()) - Math.Log10(_xaxis[0])) * (rct.Width - margin));
-                    TCCmin[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCmin[k].Y) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                    TCCmin[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCmin[k].Y) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
 
                     TCCmax[k].X = xmin + (float)((Math.Log10(_TCCmax[k].X) - Math.Log10(_xaxis[0])) / (Math.Log10(_xaxis.Last()) - Math.Log10(_xaxis[0])) * (rct.Width - margin));
-                    TCCmax[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCmax[k].Y) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                    TCCmax[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCmax[k].Y) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
                 }
 
                 // The band is drawn only when every point maps inside the plot, so a single zero
@@ -1841,10 +1841,10 @@ namespace ELVOVIO
                 for (int k = 0; k < TCCQTmin.Length; k++)
                 {
                     TCCQTmin[k].X = xmin + (float)((Math.Log10(_TCCQTmin[k].X) - Math.Log10(_xaxis[0])) / (Math.Log10(_xaxis.Last()) - Math.Log10(_xaxis[0])) * (rct.Width - margin));
-                    TCCQTmin[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCQTmin[k].Y) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                    TCCQTmin[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCQTmin[k].Y) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
 
                     TCCQTmax[k].X = xmin + (float)((Math.Log10(_TCCQTmax[k].X) - Math.Log10(_xaxis[0])) / (Math.Log10(_xaxis.Last()) - Math.Log10(_xaxis[0])) * (rct.Width - margin));
-                    TCCQTmax[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCQTmax[k].Y) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                    TCCQTmax[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCQTmax[k].Y) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
                 }
 
                 if (TCCQTmin.Max(p => p.X) <= rct.X + rct.Width && TCCQTmin.Max(p => p.Y) <= rct.Y + gh && TCCQTmin.Min(p => p.X) >= margin && TCCQTmin.Min(p => p.Y) >= 0 &&
@@ -1872,7 +1872,7 @@ namespace ELVOVIO
                     {
                         pen.Color = br.Color = (string)gridTCCTripData.Rows[k].Cells[GRID_COLUMN_RESULT].Value == TEST_PASS ? Color.Green : Color.Red;
                         TCCpts[k].X = xmin + (float)((Math.Log10(_TCCTrips[k].X) - Math.Log10(_xaxis[0])) / (Math.Log10(_xaxis.Last()) - Math.Log10(_xaxis[0])) * (rct.Width - margin));
-                        TCCpts[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCTrips[k].Y) - Math.Log10(YMIN)) / (Math.Log10(2000) - Math.Log10(YMIN)) * gh);
+                        TCCpts[k].Y = rct.Y + gh - (float)((Math.Log10(_TCCTrips[k].Y) - Math.Log10(YMIN)) / (Math.Log10(YMAX) - Math.Log10(YMIN)) * gh);
 
                         gr.DrawEllipse(pen, new RectangleF(TCCpts[k].X - 3, TCCpts[k].Y - 3, 6, 6));
                         gr.FillEllipse(br, new RectangleF(TCCpts[k].X - 3, TCCpts[k].Y - 3, 6, 6));
