@@ -250,7 +250,7 @@ namespace ELVOVIO
             Label[] legend = { lblVa, lblVb, lblVc, lblIa, lblIb, lblIc, lblIn };
             for (int i = 0; i < legend.Length; i++)
             {
-                int chan = (i == 6 && conv.Current != "Neutral") ? Waveforms.OFFSET_GROUND : i;
+                int chan = (i == Waveforms.OFFSET_NEUTRAL && conv.Current != "Neutral") ? Waveforms.OFFSET_GROUND : i;
                 legend[i].Text = conv.Channels[chan]?.Name ?? legend[i].Text;
             }
             SetColors();
@@ -434,10 +434,10 @@ namespace ELVOVIO
             file.WriteLine(SaveTags.CT + "=" + buf.CTRating);
             file.WriteLine(SaveTags.Current + "=" + conv.Current);
             uint[] rms = { buf.Vab, buf.Vbc, buf.Vca, buf.Ia, buf.Ib, buf.Ic, buf.In, buf.Ig };
-            for (int i = vdm ? 0 : 3; i < 7; i++)
+            for (int i = vdm ? Waveforms.OFFSET_VOLTAGES : Waveforms.OFFSET_CURRENTS; i < 7; i++)
             {
                 // As in SaveHeaderFile, ground return takes the neutral line.
-                if (i == 6 && conv.Current == "Ground Return") i++;
+                if (i == Waveforms.OFFSET_NEUTRAL && conv.Current == "Ground Return") i++;
                 file.WriteLine(conv.Channels[i].Name + "=" + rms[i]);
             }
             file.WriteLine("");
