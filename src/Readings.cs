@@ -52,8 +52,8 @@ namespace ELVOVIO
 
 		private void Readings_Load(object sender, EventArgs e)
 		{
-			var f1 = new Font(Font.FontFamily, Font.Size * 1.2f, FontStyle.Bold);
-			var f2 = new Font(Font.FontFamily, Font.Size, FontStyle.Bold);
+			var listFont = new Font(Font.FontFamily, Font.Size * 1.2f, FontStyle.Bold);
+			var textFont = new Font(Font.FontFamily, Font.Size, FontStyle.Bold);
 
 			// Update fonts of controls.
 			foreach (Control a in Controls)
@@ -66,11 +66,11 @@ namespace ELVOVIO
 					{
 						if (b.GetType() == typeof(ListView))
 						{
-							b.Font = f1;
+							b.Font = listFont;
 						}
 						else if (b.GetType() == typeof(TextBox))
 						{
-							b.Font = f2;
+							b.Font = textFont;
 						}
 					}
 				}
