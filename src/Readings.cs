@@ -114,22 +114,22 @@ namespace ELVOVIO
 			// These flags come from the last status passed to DisplayStatusTU, not from measures.
 			// Status must therefore be displayed before readings for the groups to enable
 			// correctly.
-			bool newMeasures = (_dynamics.StatTU.Status & 4u) != 0;
-			bool tuPowered = (_dynamics.StatTU.Status & 8u) == 0;
-			grpVoltages.Enabled = newMeasures & tuPowered;
-			grpPower.Enabled = newMeasures & tuPowered;
-			grpEnergy.Enabled = newMeasures & tuPowered;
-			grpPowerDemand.Enabled = measures.Version >= Settings.REL_4_VERSION && newMeasures & tuPowered;
+			bool vdmAttached = (_dynamics.StatTU.Status & 4u) != 0;
+			bool vdmPowered = (_dynamics.StatTU.Status & 8u) == 0;
+			grpVoltages.Enabled = vdmAttached & vdmPowered;
+			grpPower.Enabled = vdmAttached & vdmPowered;
+			grpEnergy.Enabled = vdmAttached & vdmPowered;
+			grpPowerDemand.Enabled = measures.Version >= Settings.REL_4_VERSION && vdmAttached & vdmPowered;
 
 			// Power / Energy.
-			segPwrReal.Text = GetPowerText(measures, measures.KW, newMeasures, tuPowered, displayLimit);
-			segPwrAppar.Text = GetPowerText(measures, measures.KVA, newMeasures, tuPowered, displayLimit);
-			segPwrFactor.Text = GetPowerFactorText(measures, measures.PF, newMeasures, tuPowered, displayLimit);
+			segPwrReal.Text = GetPowerText(measures, measures.KW, vdmAttached, vdmPowered, displayLimit);
+			segPwrAppar.Text = GetPowerText(measures, measures.KVA, vdmAttached, vdmPowered, displayLimit);
+			segPwrFactor.Text = GetPowerFactorText(measures, measures.PF, vdmAttached, vdmPowered, displayLimit);
 			// WHr holds the value times 1000, so dividing by 1000 gives back the combined register
 			// count. For example, words 1 and 5 give 65541000, which shows as 65541.
-			segEnergyReal.Text = !newMeasures ? "" : (measures.WHr / 1000).ToString("D");
-			segEnergyAppar.Text = !newMeasures ? "" : (measures.VAHr / 1000).ToString("D");
-			segEnergyRev.Text = !newMeasures ? "" : (measures.VARHr / 1000).ToString("D");
+			segEnergyReal.Text = !vdmAttached ? "" : (measures.WHr / 1000).ToString("D");
+			segEnergyAppar.Text = !vdmAttached ? "" : (measures.VAHr / 1000).ToString("D");
+			segEnergyRev.Text = !vdmAttached ? "" : (measures.VARHr / 1000).ToString("D");
 
 			// Voltages.
 			if (measures.Version >= Settings.VERSION_L_L_VOLTAGE)
@@ -141,9 +141,9 @@ namespace ELVOVIO
 				lblVa.Text = "Phase A-B:";
 				lblVb.Text = "Phase B-C:";
 				lblVc.Text = "Phase C-A:";
-				segVa.Text = GetPhaseVoltageText(measures.Vab, newMeasures, tuPowered);
-				segVb.Text = GetPhaseVoltageText(measures.Vbc, newMeasures, tuPowered);
-				segVc.Text = GetPhaseVoltageText(measures.Vca, newMeasures, tuPowered);
+				segVa.Text = GetPhaseVoltageText(measures.Vab, vdmAttached, vdmPowered);
+				segVb.Text = GetPhaseVoltageText(measures.Vbc, vdmAttached, vdmPowered);
+				segVc.Text = GetPhaseVoltageText(measures.Vca, vdmAttached, vdmPowered);
 
 				lblNSOV.Visible = segNSOV.Visible = true;
 				// NSOV is shown only when all three voltages are readable, and a value above 100
@@ -161,9 +161,9 @@ namespace ELVOVIO
 				lblVa.Text = "Phase A:";
 				lblVb.Text = "Phase B:";
 				lblVc.Text = "Phase C:";
-				segVa.Text = GetPhaseVoltageText(measures.Va, newMeasures, tuPowered);
-				segVb.Text = GetPhaseVoltageText(measures.Vb, newMeasures, tuPowered);
-				segVc.Text = GetPhaseVoltageText(measures.Vc, newMeasures, tuPowered);
+				segVa.Text = GetPhaseVoltageText(measures.Va, vdmAttached, vdmPowered);
+				segVb.Text = GetPhaseVoltageText(measures.Vb, vdmAttached, vdmPowered);
+				segVc.Text = GetPhaseVoltageText(measures.Vc, vdmAttached, vdmPowered);
 			}
 
 			// Currents.
@@ -180,11 +180,11 @@ namespace ELVOVIO
 
 		public void DisplayPowerDemand(PowerDemand demand)
 		{
-			bool newMeasures = (_dynamics.StatTU.Status & 4u) != 0;
-			segPwrDRL.Text = newMeasures ? demand.LastKWD.ToString() : "";
-			segPwrDRP.Text = newMeasures ? demand.PeakKWD.ToString() : "";
-			segPwrDAL.Text = newMeasures ? demand.LastKVAD.ToString() : "";
-			segPwrDAP.Text = newMeasures ? demand.PeakKVAD.ToString() : "";
+			bool vdmAttached = (_dynamics.StatTU.Status & 4u) != 0;
+			segPwrDRL.Text = vdmAttached ? demand.LastKWD.ToString() : "";
+			segPwrDRP.Text = vdmAttached ? demand.PeakKWD.ToString() : "";
+			segPwrDAL.Text = vdmAttached ? demand.LastKVAD.ToString() : "";
+			segPwrDAP.Text = vdmAttached ? demand.PeakKVAD.ToString() : "";
 		}
 
 		public void DisplayAlarms(RelayAlarms alms)
