@@ -85,10 +85,10 @@ namespace ELVOVIO
 		{
 			// Control states.
 			btnRstAlarms.Enabled = available && ((_dynamics.RelAlarms.Alarms & 0x88DC) != 0);
-			btnRstEnergy.Enabled = available && ((_dynamics.StatTU.Status & 4u) != 0);
+			btnRstEnergy.Enabled = available && ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
 			// grpPowerDemand.Enabled is set by DisplayReadings, so this reflects the last readings
 			// shown.
-			btnRstPowerDemand.Enabled = available && grpPowerDemand.Enabled && ((_dynamics.StatTU.Status & 4u) != 0);
+			btnRstPowerDemand.Enabled = available && grpPowerDemand.Enabled && ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
 
 			// NOTE: During normal use, you never blank out the current data, because you want to see the last
 			// data you received.
@@ -114,8 +114,8 @@ namespace ELVOVIO
 			// These flags come from the last status passed to DisplayStatusTU, not from measures.
 			// Status must therefore be displayed before readings for the groups to enable
 			// correctly.
-			bool vdmAttached = (_dynamics.StatTU.Status & 4u) != 0;
-			bool vdmPowered = (_dynamics.StatTU.Status & 8u) == 0;
+			bool vdmAttached = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0;
+			bool vdmPowered = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0;
 			grpVoltages.Enabled = vdmAttached & vdmPowered;
 			grpPower.Enabled = vdmAttached & vdmPowered;
 			grpEnergy.Enabled = vdmAttached & vdmPowered;
@@ -180,7 +180,7 @@ namespace ELVOVIO
 
 		public void DisplayPowerDemand(PowerDemand demand)
 		{
-			bool vdmAttached = (_dynamics.StatTU.Status & 4u) != 0;
+			bool vdmAttached = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0;
 			segPwrDRL.Text = vdmAttached ? demand.LastKWD.ToString() : "";
 			segPwrDRP.Text = vdmAttached ? demand.PeakKWD.ToString() : "";
 			segPwrDAL.Text = vdmAttached ? demand.LastKVAD.ToString() : "";
