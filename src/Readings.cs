@@ -225,33 +225,33 @@ namespace ELVOVIO
 				(stat.BrkCycleCount <= 65535u && _dynamics.StatTU.BrkCycleCount != stat.BrkCycleCount))
 			{
 				// Display pop-within-a-pop windows.
-				foreach ((uint tuple1, string tuple2, bool tuple3) in StatusAlarm.StatusPopup)
+				foreach ((uint bit, string text, bool activeWhenSet) in StatusAlarm.StatusPopup)
 				{
-					if ((stat.Mask & tuple1) != 0)
+					if ((stat.Mask & bit) != 0)
 					{
-						if (!tuple3)
+						if (!activeWhenSet)
 						{
 							// Bit[n] is active when clear, e.g. TU located.
-							if ((((_dynamics.StatTU.Status ^ stat.Status) & tuple1) != 0) && ((stat.Status & tuple1) == 0))
+							if ((((_dynamics.StatTU.Status ^ stat.Status) & bit) != 0) && ((stat.Status & bit) == 0))
 							{
 								// Clearing this stored bit before the modal box opens means a call
 								// that arrives while the box is still open sees no change on the
 								// bit, so the same warning does not pop up a second time. The
 								// whole stored status is overwritten further down anyway.
-								_dynamics.StatTU.Status &= ~tuple1;
-								MessageBox.Show(this, tuple2, "TortaFen-AC", MessageBoxButtons.OK,
+								_dynamics.StatTU.Status &= ~bit;
+								MessageBox.Show(this, text, "TortaFen-AC", MessageBoxButtons.OK,
 											MessageBoxIcon.Exclamation);
 							}
 						}
 						else
 						{
 							// Bit[n] is active when set, e.g. TU error
-							if ((((_dynamics.StatTU.Status ^ stat.Status) & tuple1) != 0) && ((stat.Status & tuple1) != 0))
+							if ((((_dynamics.StatTU.Status ^ stat.Status) & bit) != 0) && ((stat.Status & bit) != 0))
 							{
 								// Setting the stored bit before the modal box opens stops a call
 								// made while the box is open from showing the same warning again.
-								_dynamics.StatTU.Status |= tuple1;
-								MessageBox.Show(this, tuple2, "TortaFen-AC", MessageBoxButtons.OK,
+								_dynamics.StatTU.Status |= bit;
+								MessageBox.Show(this, text, "TortaFen-AC", MessageBoxButtons.OK,
 											MessageBoxIcon.Exclamation);
 							}
 						}
