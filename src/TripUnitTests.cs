@@ -466,10 +466,10 @@ namespace ELVOVIO
                         // The first two lines are the version line and the save-time line written
                         // by CollectTests. When the file is empty, ReadLine returns null and the
                         // log below reads "Saved by , ".
-                        String Line1 = Reader.ReadLine();
-                        String Line2 = Reader.ReadLine();
+                        String versionLine = Reader.ReadLine();
+                        String saveTimeLine = Reader.ReadLine();
 
-                        _logWriter.log("Saved by " + Line1 + ", " + Line2);
+                        _logWriter.log("Saved by " + versionLine + ", " + saveTimeLine);
 
                         // TextFieldParser.ReadLine returns the raw line whatever these settings
                         // are, so the two header lines above are never split on the comma inside
