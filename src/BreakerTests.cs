@@ -714,7 +714,7 @@ namespace ELVOVIO
             float y = e.MarginBounds.Y;
             // h is the line step between titles and grids, a quarter more than one text line; a
             // font height of 12 gives a step of 15.
-            float l, h = fnt.GetHeight(e.Graphics) * 1.25f;
+            float left, h = fnt.GetHeight(e.Graphics) * 1.25f;
 
             // The margin area is painted white before anything is drawn on it.
             e.Graphics.FillRectangle(Brushes.White, e.MarginBounds);
@@ -741,16 +741,16 @@ namespace ELVOVIO
                 Printer.PrintLine(e, fnt, BREAKER_INSP_HEADER, x + e.MarginBounds.Width / 2 + Printer.CenterText(e, fnt, gridBreakerInsp, BREAKER_INSP_HEADER) / 2, "", x, y);
                 y += h;
 
-                l = x;
+                left = x;
                 // Both grids start at the same y. y1 restores it after the first grid advances y,
                 // and x moves to the right half.
                 float y1 = y;
                 ListPrinter.PrintGrid(e, fnt, gridBreakerInfo, 0.5f, ref x, ref y);
-                x = l + e.MarginBounds.Width / 2;
+                x = left + e.MarginBounds.Width / 2;
                 y = y1;
                 ListPrinter.PrintGrid(e, fnt, gridBreakerInsp, 0.5f, ref x, ref y);
                 // Back to the left margin for the comments section, one line step below.
-                x = l;
+                x = left;
                 y += h;
 
                 Printer.PrintLine(e, fnt, COMMENTS_HEADER, x + Printer.CenterText(e, fnt, gridOther, COMMENTS_HEADER), "", x, y);
