@@ -101,8 +101,7 @@ namespace ELVOVIO
         private float GetCellWidth(int r, int c, float available)
         {
             SizeF size = new SizeF(0, 0);
-            TextGridCell.WIDTH_TYPE type = _cells[r][c].WidthType;
-            switch (type)
+            switch (_cells[r][c].WidthType)
             {
                 case TextGridCell.WIDTH_TYPE.TEXT:
                     Graphics g = CreateGraphics();
