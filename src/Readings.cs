@@ -52,8 +52,8 @@ namespace ELVOVIO
 
 		private void Readings_Load(object sender, EventArgs e)
 		{
-			var f1 = new Font(Font.FontFamily, Font.Size * 1.2f, FontStyle.Bold);
-			var f2 = new Font(Font.FontFamily, Font.Size, FontStyle.Bold);
+			var listFont = new Font(Font.FontFamily, Font.Size * 1.2f, FontStyle.Bold);
+			var textFont = new Font(Font.FontFamily, Font.Size, FontStyle.Bold);
 
 			// Update fonts of controls.
 			foreach (Control a in Controls)
@@ -66,11 +66,11 @@ namespace ELVOVIO
 					{
 						if (b.GetType() == typeof(ListView))
 						{
-							b.Font = f1;
+							b.Font = listFont;
 						}
 						else if (b.GetType() == typeof(TextBox))
 						{
-							b.Font = f2;
+							b.Font = textFont;
 						}
 					}
 				}
@@ -85,10 +85,10 @@ namespace ELVOVIO
 		{
 			// Control states.
 			btnRstAlarms.Enabled = available && ((_dynamics.RelAlarms.Alarms & 0x88DC) != 0);
-			btnRstEnergy.Enabled = available && ((_dynamics.StatTU.Status & 4u) != 0);
+			btnRstEnergy.Enabled = available && ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
 			// grpPowerDemand.Enabled is set by DisplayReadings, so this reflects the last readings
 			// shown.
-			btnRstPowerDemand.Enabled = available && grpPowerDemand.Enabled && ((_dynamics.StatTU.Status & 4u) != 0);
+			btnRstPowerDemand.Enabled = available && grpPowerDemand.Enabled && ((_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0);
 
 			// NOTE: During normal use, you never blank out the current data, because you want to see the last
 			// data you received.
@@ -114,22 +114,22 @@ namespace ELVOVIO
 			// These flags come from the last status passed to DisplayStatusTU, not from measures.
 			// Status must therefore be displayed before readings for the groups to enable
 			// correctly.
-			bool newMeasures = (_dynamics.StatTU.Status & 4u) != 0;
-			bool tuPowered = (_dynamics.StatTU.Status & 8u) == 0;
-			grpVoltages.Enabled = newMeasures & tuPowered;
-			grpPower.Enabled = newMeasures & tuPowered;
-			grpEnergy.Enabled = newMeasures & tuPowered;
-			grpPowerDemand.Enabled = measures.Version >= Settings.REL_4_VERSION && newMeasures & tuPowered;
+			bool vdmAttached = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0;
+			bool vdmPowered = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_NOT_POWERED) == 0;
+			grpVoltages.Enabled = vdmAttached & vdmPowered;
+			grpPower.Enabled = vdmAttached & vdmPowered;
+			grpEnergy.Enabled = vdmAttached & vdmPowered;
+			grpPowerDemand.Enabled = measures.Version >= Settings.REL_4_VERSION && vdmAttached & vdmPowered;
 
 			// Power / Energy.
-			segPwrReal.Text = GetPowerText(measures, measures.KW, newMeasures, tuPowered, displayLimit);
-			segPwrAppar.Text = GetPowerText(measures, measures.KVA, newMeasures, tuPowered, displayLimit);
-			segPwrFactor.Text = GetPowerFactorText(measures, measures.PF, newMeasures, tuPowered, displayLimit);
+			segPwrReal.Text = GetPowerText(measures, measures.KW, vdmAttached, vdmPowered, displayLimit);
+			segPwrAppar.Text = GetPowerText(measures, measures.KVA, vdmAttached, vdmPowered, displayLimit);
+			segPwrFactor.Text = GetPowerFactorText(measures, measures.PF, vdmAttached, vdmPowered, displayLimit);
 			// WHr holds the value times 1000, so dividing by 1000 gives back the combined register
 			// count. For example, words 1 and 5 give 65541000, which shows as 65541.
-			segEnergyReal.Text = !newMeasures ? "" : (measures.WHr / 1000).ToString("D");
-			segEnergyAppar.Text = !newMeasures ? "" : (measures.VAHr / 1000).ToString("D");
-			segEnergyRev.Text = !newMeasures ? "" : (measures.VARHr / 1000).ToString("D");
+			segEnergyReal.Text = !vdmAttached ? "" : (measures.WHr / 1000).ToString("D");
+			segEnergyAppar.Text = !vdmAttached ? "" : (measures.VAHr / 1000).ToString("D");
+			segEnergyRev.Text = !vdmAttached ? "" : (measures.VARHr / 1000).ToString("D");
 
 			// Voltages.
 			if (measures.Version >= Settings.VERSION_L_L_VOLTAGE)
@@ -141,9 +141,9 @@ namespace ELVOVIO
 				lblVa.Text = "Phase A-B:";
 				lblVb.Text = "Phase B-C:";
 				lblVc.Text = "Phase C-A:";
-				segVa.Text = GetPhaseVoltageText(measures.Vab, newMeasures, tuPowered);
-				segVb.Text = GetPhaseVoltageText(measures.Vbc, newMeasures, tuPowered);
-				segVc.Text = GetPhaseVoltageText(measures.Vca, newMeasures, tuPowered);
+				segVa.Text = GetPhaseVoltageText(measures.Vab, vdmAttached, vdmPowered);
+				segVb.Text = GetPhaseVoltageText(measures.Vbc, vdmAttached, vdmPowered);
+				segVc.Text = GetPhaseVoltageText(measures.Vca, vdmAttached, vdmPowered);
 
 				lblNSOV.Visible = segNSOV.Visible = true;
 				// NSOV is shown only when all three voltages are readable, and a value above 100
@@ -161,9 +161,9 @@ namespace ELVOVIO
 				lblVa.Text = "Phase A:";
 				lblVb.Text = "Phase B:";
 				lblVc.Text = "Phase C:";
-				segVa.Text = GetPhaseVoltageText(measures.Va, newMeasures, tuPowered);
-				segVb.Text = GetPhaseVoltageText(measures.Vb, newMeasures, tuPowered);
-				segVc.Text = GetPhaseVoltageText(measures.Vc, newMeasures, tuPowered);
+				segVa.Text = GetPhaseVoltageText(measures.Va, vdmAttached, vdmPowered);
+				segVb.Text = GetPhaseVoltageText(measures.Vb, vdmAttached, vdmPowered);
+				segVc.Text = GetPhaseVoltageText(measures.Vc, vdmAttached, vdmPowered);
 			}
 
 			// Currents.
@@ -180,11 +180,11 @@ namespace ELVOVIO
 
 		public void DisplayPowerDemand(PowerDemand demand)
 		{
-			bool newMeasures = (_dynamics.StatTU.Status & 4u) != 0;
-			segPwrDRL.Text = newMeasures ? demand.LastKWD.ToString() : "";
-			segPwrDRP.Text = newMeasures ? demand.PeakKWD.ToString() : "";
-			segPwrDAL.Text = newMeasures ? demand.LastKVAD.ToString() : "";
-			segPwrDAP.Text = newMeasures ? demand.PeakKVAD.ToString() : "";
+			bool vdmAttached = (_dynamics.StatTU.Status & STATUS_ALARM_TYPE.STS_VDM_ATTACHED) != 0;
+			segPwrDRL.Text = vdmAttached ? demand.LastKWD.ToString() : "";
+			segPwrDRP.Text = vdmAttached ? demand.PeakKWD.ToString() : "";
+			segPwrDAL.Text = vdmAttached ? demand.LastKVAD.ToString() : "";
+			segPwrDAP.Text = vdmAttached ? demand.PeakKVAD.ToString() : "";
 		}
 
 		public void DisplayAlarms(RelayAlarms alms)
@@ -225,33 +225,33 @@ namespace ELVOVIO
 				(stat.BrkCycleCount <= 65535u && _dynamics.StatTU.BrkCycleCount != stat.BrkCycleCount))
 			{
 				// Display pop-within-a-pop windows.
-				foreach ((uint tuple1, string tuple2, bool tuple3) in StatusAlarm.StatusPopup)
+				foreach ((uint bit, string text, bool activeWhenSet) in StatusAlarm.StatusPopup)
 				{
-					if ((stat.Mask & tuple1) != 0)
+					if ((stat.Mask & bit) != 0)
 					{
-						if (!tuple3)
+						if (!activeWhenSet)
 						{
 							// Bit[n] is active when clear, e.g. TU located.
-							if ((((_dynamics.StatTU.Status ^ stat.Status) & tuple1) != 0) && ((stat.Status & tuple1) == 0))
+							if ((((_dynamics.StatTU.Status ^ stat.Status) & bit) != 0) && ((stat.Status & bit) == 0))
 							{
 								// Clearing this stored bit before the modal box opens means a call
 								// that arrives while the box is still open sees no change on the
 								// bit, so the same warning does not pop up a second time. The
 								// whole stored status is overwritten further down anyway.
-								_dynamics.StatTU.Status &= ~tuple1;
-								MessageBox.Show(this, tuple2, "TortaFen-AC", MessageBoxButtons.OK,
+								_dynamics.StatTU.Status &= ~bit;
+								MessageBox.Show(this, text, "TortaFen-AC", MessageBoxButtons.OK,
 											MessageBoxIcon.Exclamation);
 							}
 						}
 						else
 						{
 							// Bit[n] is active when set, e.g. TU error
-							if ((((_dynamics.StatTU.Status ^ stat.Status) & tuple1) != 0) && ((stat.Status & tuple1) != 0))
+							if ((((_dynamics.StatTU.Status ^ stat.Status) & bit) != 0) && ((stat.Status & bit) != 0))
 							{
 								// Setting the stored bit before the modal box opens stops a call
 								// made while the box is open from showing the same warning again.
-								_dynamics.StatTU.Status |= tuple1;
-								MessageBox.Show(this, tuple2, "TortaFen-AC", MessageBoxButtons.OK,
+								_dynamics.StatTU.Status |= bit;
+								MessageBox.Show(this, text, "TortaFen-AC", MessageBoxButtons.OK,
 											MessageBoxIcon.Exclamation);
 							}
 						}
@@ -418,9 +418,9 @@ namespace ELVOVIO
 			m.Ig = (uint)(readings2.Ig * multiplier);
 			m.Freq = readings2.Frequency;
 			// Flag bits 0x100, 0x200 and 0x400 carry the sign for phases A, B and C.
-			m.KWa = (int)(Modbus.GetSignedNumber((ushort)readings2.KWa, (ushort)(readings2.KWFlags & 0x100)) * multiplier);
-			m.KWb = (int)(Modbus.GetSignedNumber((ushort)readings2.KWb, (ushort)(readings2.KWFlags & 0x200)) * multiplier);
-			m.KWc = (int)(Modbus.GetSignedNumber((ushort)readings2.KWc, (ushort)(readings2.KWFlags & 0x400)) * multiplier);
+			m.KWa = (int)(Modbus.GetSignedNumber(readings2.KWa, (ushort)(readings2.KWFlags & 0x100)) * multiplier);
+			m.KWb = (int)(Modbus.GetSignedNumber(readings2.KWb, (ushort)(readings2.KWFlags & 0x200)) * multiplier);
+			m.KWc = (int)(Modbus.GetSignedNumber(readings2.KWc, (ushort)(readings2.KWFlags & 0x400)) * multiplier);
 			m.KW = m.KWa + m.KWb + m.KWc;
 			m.KVAa = readings2.KVAa;
 			m.KVAb = readings2.KVAb;
@@ -458,7 +458,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgClrEnergy(
-						new MsgHdr(71, 0, 0, 0)),
+						new MsgHdr(MsgCode.RESET_ENERGY, 0, 0, 0)),
 					null));
 			}
 		}
@@ -471,7 +471,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgSetPowerDemand(
-						new MsgHdr(137, 0, 0, 0),
+						new MsgHdr(MsgCode.SET_POWER_DEMAND, 0, 0, 0),
 						0xDEAD,
 						0),
 					null));
@@ -485,7 +485,7 @@ namespace ELVOVIO
 				Command?.Invoke(this, new CmdEventArgs(
 					COMMAND_TYPE.CMD_TYPE_SEND_MSG,
 					new MsgClrRelAlarms(
-						new MsgHdr(70, 0, 0, 0),
+						new MsgHdr(MsgCode.CLR_EVENTS, 0, 0, 0),
 						0),
 					null));
 			}
