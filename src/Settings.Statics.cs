@@ -20,9 +20,9 @@ namespace ELVOVIO
         /// </summary>
         public static SwVer FULL_MODBUS_SUPPORT = MODBUS.ModbusConst.FULL_MODBUS_SUPPORT;
 
-        // These refer to the REL_* fields of Settings.2.2.cs as well. Field initializers of different
-        // parts of a partial class run in no set order, so the static constructor fills them once
-        // every initializer has run.
+        // These refer to the REL_* fields of Settings.TypesAndVersions.cs as well. Field
+        // initializers of different parts of a partial class run in no set order, so the static
+        // constructor fills them once every initializer has run.
         public static SwVer VERSION_L_L_VOLTAGE;
         public static SwVer REL_NW_CT_6300;
         /// <summary>
