@@ -180,7 +180,7 @@ namespace ELVOVIO
             cBoxGFSlope.Enabled = cBoxGFMode.Enabled && cBoxGFMode.SelectedIndex == (int)Ranges.GF_MODE.GF_MODE_TRIP;
             // A slope index outside the list falls back to 0. When disabled the selection is
             // cleared with -1.
-            cBoxGFSlope.SelectedIndex = cBoxGFSlope.Enabled ? (index < cBoxGFSlope.Items.Count ? index : 0) : -1;
+            cBoxGFSlope.SelectedIndex = cBoxGFSlope.Enabled ? (index >= 0 && index < cBoxGFSlope.Items.Count ? index : 0) : -1;
         }
 
         public void DisplaySysSettings(string brkr)

@@ -163,12 +163,13 @@ namespace ELVOVIO.Tests
             lt.Text = (lt.Maximum + 1000).ToString();
             Assert.Equal(lt.Maximum, lt.Value);
             lt.Value = lt.Minimum;
-            // Ground fault switched off and on again, then a type chosen: its delay box offers the first delay.
+            // Ground fault switched off and on again, then a type chosen: its delay and slope boxes offer their first entries.
             var gfMode = Ui.Field<ComboBox>(settings, "cBoxGFMode");
             gfMode.SelectedIndex = 0;
             gfMode.SelectedIndex = 1;
             Ui.Field<ComboBox>(settings, "cBoxGFType").SelectedIndex = 0;
             Assert.Equal(0, Ui.Field<ComboBox>(settings, "cBoxGFdelay").SelectedIndex);
+            Assert.Equal(0, Ui.Field<ComboBox>(settings, "cBoxGFSlope").SelectedIndex);
 
             string file = Path.Combine(_dir, "settings.xml");
             Assert.Empty(Click("saveAsToolStripMenuItem", file));
