@@ -477,9 +477,10 @@ namespace ELVOVIO
                     cBoxProgRelay.SelectedIndex = Array.FindIndex(Ranges.PROG_RELEY_STATE, p => p.index == settings.ProgRelay);
                     grpRR1.Visible = cBoxProgRelay.SelectedIndex >= 0
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.ALARMS_RELEY;
-                    grpZoneBlock1.Visible = cBoxProgRelay.SelectedIndex >= 0 
+                    bool zoneBlock1 = cBoxProgRelay.SelectedIndex >= 0 
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK;
-                    if (cBoxProgRelay.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK)
+                    grpZoneBlock1.Visible = zoneBlock1;
+                    if (zoneBlock1)
                     {
                         ShowZoneBlock(ALARM.R1, settings.ZoneBlock);
                     }
@@ -489,15 +490,17 @@ namespace ELVOVIO
                     ShowRelay(ALARM.R1,settings.RelayAlarms);
 
                 // Relay 2 and the close output exist only on ELVOVIO_NW from REL_4_1.
-                grpProgRelay2.Visible = ckBxCloseBkrOutput.Visible = FrmRev >= REL_4_1_VERSION && FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW;
-                if (FrmRev >= REL_4_1_VERSION && FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW)
+                bool relay2 = FrmRev >= REL_4_1_VERSION && FormMain.UnitType == MODBUS.UNIT_TYPE.ELVOVIO_NW;
+                grpProgRelay2.Visible = ckBxCloseBkrOutput.Visible = relay2;
+                if (relay2)
                 {
                     cBoxProgRelay2.SelectedIndex = Array.FindIndex(Ranges.PROG_RELEY_STATE, p => p.index == settings.ProgRelay2);
                     grpRR2.Visible = cBoxProgRelay2.SelectedIndex >= 0
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.ALARMS_RELEY;
-                    grpZoneBlock2.Visible = cBoxProgRelay2.SelectedIndex >= 0
+                    bool zoneBlock2 = cBoxProgRelay2.SelectedIndex >= 0
                         && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK;
-                    if (cBoxProgRelay2.SelectedIndex >= 0 && Ranges.PROG_RELEY_STATE[cBoxProgRelay2.SelectedIndex].index == (int)Ranges.SETTING_STATES.Z_BLOCK)
+                    grpZoneBlock2.Visible = zoneBlock2;
+                    if (zoneBlock2)
                     {
                         ShowZoneBlock(ALARM.R2, settings.ZoneBlock2);
                     }
