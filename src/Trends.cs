@@ -1149,6 +1149,10 @@ namespace ELVOVIO
             try
             {
                 var events = GetEventsChanges();
+                // The old markers and their tooltips are released, not only taken off the panel.
+                _marker.RemoveAll();
+                foreach (Control old in pnlEvents.Controls.Cast<Control>().ToArray())
+                    old.Dispose();
                 pnlEvents.Controls.Clear();
                 for (int i = 0; i < events.Length; i++)
                 {

@@ -301,9 +301,12 @@ namespace ELVOVIO.Tests
                 Ui.ChooseUnit(_form, Ranges.TRIP_UNITS.First(u => u.P1 == MODBUS.UNIT_TYPE.ELVOVIO_II).P2);
                 Select("tabTrends");
                 Assert.Empty(Click("openToolStripMenuItem", Data("trends.csv")));
+                // The first record's status shows as an event marker; a redraw disposes the old one.
+                Control marker = Ui.Field<Panel>(Get<Trends>("trendsCtrl"), "pnlEvents").Controls[0];
                 string bin = Path.Combine(_dir, "trends.bin"), csv = Path.Combine(_dir, "trends.csv");
                 Assert.Empty(Click("saveAsToolStripMenuItem", bin));
                 Assert.Empty(Click("openToolStripMenuItem", bin));
+                Assert.True(marker.IsDisposed);
                 Assert.Empty(Click("saveAsToolStripMenuItem", csv));
                 // The lines past the program version and save time are the records as they were.
                 Assert.Equal(File.ReadAllLines(Data("trends.csv")).Skip(5), File.ReadAllLines(csv).Skip(5));
