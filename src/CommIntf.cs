@@ -249,7 +249,7 @@ namespace ELVOVIO
             return totalbytes;
         }
 
-        // returns a single line (<cr>)
+        // returns a single line (<cr>), or null on timeout or failure
         public string GetInputLine(int timeout = 5000)
         {
             try
@@ -257,11 +257,10 @@ namespace ELVOVIO
                 _serialPort.ReadTimeout = timeout;
                 return _serialPort.ReadLine();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // On timeout or other failure, the exception message is returned as if it were a
-                // line. ReadLine ends at the port's NewLine, which is not set here.
-                return ex.Message;
+                // ReadLine ends at the port's NewLine, which is not set here.
+                return null;
             }
         }
 
